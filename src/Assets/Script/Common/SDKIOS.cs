@@ -1,0 +1,6 @@
+public class SDKIOS
+{
+    public SDKIOS()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class KingShieldLightItem : MonoBehaviour {
+
+    public int indexOrder;
+	void Start () {
+	
+	}
+	
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BottleRewardSystem : RewardAnimation
+{
+
+		void OnDisable ()
+		{
+				BottleSystem.Instance.OnRefresh ();
+		}
+
+
+}

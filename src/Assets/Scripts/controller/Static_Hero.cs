@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class Static_Hero {
+    public const int tiny = 1;
+    public const int am = 2;
+    public const int sniper = 3;
+    public const int jugg = 4;
+    public const int lina = 5;
+    public const int sil = 6;
+    public const int bm = 7;
+    public const int coco = 8;
+    public const int cw = 9;
+    public const int dr = 13;
+    public const int bh = 10;
+    public const int fv = 11;
+    public const int pa = 12;
+    public const int cm = 14;
+    public const int eh = 15;
+    public const int thd = 16;
+    public const int dirge = 17;
+    public const int th = 18;
+    public const int axe = 19;
+    public const int kaolin = 20;
+    public const int em = 21;
+    public const int storm = 22;
+    public const int naga = 23;
+    public const int meidusa = 24;
+    public const int pom = 25;
+    public const int wl = 26;
+    public const int wr = 27;
+    public const int pugna = 28;
+    public const int snk = 29;
+    public const int pl = 30;
+    public const int ok = 31;
+    public const int ta = 32;
+    public const int bone = 33;
+    public const int vip = 34;
+    public const int puck = 35;
+    public const int sp = 36;
+    public const int od = 37;
+    public const int es = 38;
+    public const int sven = 39;
+    public const int tusk = 40;
+    public const int tk = 41;
+    public const int lc = 42;
+    public const int panda = 43;
+}

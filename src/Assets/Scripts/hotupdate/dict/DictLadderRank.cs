@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictLadderRank : DataObj
+{
+    public DictLadderRank() { }
+    public string name { get; set; }
+    public int score { get; set; }
+    public int topLimit { get; set; }
+    public int image { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

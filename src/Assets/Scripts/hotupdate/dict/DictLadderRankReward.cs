@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictLadderRankReward : DataObj
+{
+    public DictLadderRankReward() { }
+    public int ladderRankId { get; set; }
+    public int playerRank { get; set; }
+    public int conditionTypeId { get; set; }
+    public int conditionObj { get; set; }
+    public float conditionValue { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictLevelGiftItem : DataObj
+{
+    public DictLevelGiftItem() { }
+    public string name { get; set; }
+    public int getLevel { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

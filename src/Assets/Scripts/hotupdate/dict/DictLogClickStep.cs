@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictLogClickStep : DataObj
+{
+    public DictLogClickStep() { }
+    public string name { get; set; }
+    public int type { get; set; }
+    public int stepId { get; set; }
+    public int indexOrder { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictLoginConsume : DataObj
+{
+    public DictLoginConsume() { }
+    public int times { get; set; }
+    public int conditionTypeId { get; set; }
+    public int conditionObj { get; set; }
+    public float conditionValue { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictMagicBook : DataObj
+{
+    public DictMagicBook() { }
+    public int round { get; set; }
+    public int buyVipId { get; set; }
+    public int indexOrder { get; set; }
+    public int buyConcume { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

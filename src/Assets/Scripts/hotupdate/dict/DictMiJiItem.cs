@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictMiJiItem : DataObj
+{
+    public DictMiJiItem() { }
+    public string name { get; set; }
+    public int imageId { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictPlayerBaseProp : DataObj
+{
+    public DictPlayerBaseProp() { }
+    public string name { get; set; }
+    public string description { get; set; }
+    public string sname { get; set; }
+    public string version { get; set; }
+}

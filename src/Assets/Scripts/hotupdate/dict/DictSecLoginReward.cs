@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictSecLoginReward : DataObj
+{
+    public DictSecLoginReward() { }
+    public int conditionTypeId { get; set; }
+    public int conditionObj { get; set; }
+    public float conditionValie { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

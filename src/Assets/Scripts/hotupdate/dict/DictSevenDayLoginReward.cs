@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictSevenDayLoginReward : DataObj
+{
+    public DictSevenDayLoginReward() { }
+    public int sevenDayLoginId { get; set; }
+    public int conditionTypeId { get; set; }
+    public int conditionObj { get; set; }
+    public float conditionValue { get; set; }
+    public string sname { get; set; }
+    public string version { get; set; }
+}

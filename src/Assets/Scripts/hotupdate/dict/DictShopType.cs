@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictShopType : DataObj
+{
+    public DictShopType() { }
+    public string name { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictSkillDescription : DataObj
+{
+    public DictSkillDescription() { }
+    public int skilleffecttypeid { get; set; }
+    public int index { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

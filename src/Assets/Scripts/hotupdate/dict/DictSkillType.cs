@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using com.ootii.Messages;
+
+[System.Serializable]public class DictSkillType : DataObj
+{
+    public DictSkillType() { }
+    public string name { get; set; }
+    public string sname { get; set; }
+    public float fightValue { get; set; }
+    public string description { get; set; }
+    public string version { get; set; }
+}

@@ -1,0 +1,15 @@
+namespace SevenZip.CommandLineParser
+{
+    public enum SwitchType
+    {
+        Simple,
+
+        PostMinus,
+
+        LimitedPostString,
+
+        UnLimitedPostString,
+
+        PostChar
+    }
+}

@@ -1,0 +1,7 @@
+namespace SevenZip
+{
+    public interface ISetDecoderProperties
+    {
+        void SetDecoderProperties(byte[] properties);
+    }
+}

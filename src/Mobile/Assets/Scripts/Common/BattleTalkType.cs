@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum BattleTalkType
+{
+    BattleStart = 1,
+    BattleEnd = 2
+}

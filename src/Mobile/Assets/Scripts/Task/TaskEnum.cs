@@ -1,0 +1,5 @@
+public enum TaskEnum
+{
+    task=0,
+    achievement=1
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StorySkillEffHandler : StoryHeroShowBase {
+
+	public override void action ()
+	{
+
+		base.action ();
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using I2BinarySerialization;
+using System.Collections.Generic;
+using Y4;
+using protocol;
+using System.Collections;
+using ProtoBuf;
+using mutantAPI;
+using Y4Internal;
+using pomelo;
+using LitJson;
+
+
+
+public class tempBossScript : MonoBehaviour
+{
+	
+	
+	
+	private Transform boss;
+	void Start(){
+		boss = GameObject.Find("200").transform;
+		StartCoroutine(showInfo());
+	}
+	
+	private IEnumerator showInfo()
+	{
+		boss.animation.Play("Idle1");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Idle3");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Ready");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Attack");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Skill1");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Skill2");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Skill3");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Skill4");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Hurt");
+		yield return new WaitForSeconds(4f);
+		boss.animation.Play("Die");
+		
+
+		
+	}
+}

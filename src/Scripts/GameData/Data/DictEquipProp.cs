@@ -1,0 +1,15 @@
+using System;
+
+[Serializable]
+public class DictEquipProp : DataObj
+{
+	public int equipId { get; set; }
+
+	public int propId { get; set; }
+
+	public float fightValue { get; set; }
+
+	public string description { get; set; }
+
+	public string version { get; set; }
+}

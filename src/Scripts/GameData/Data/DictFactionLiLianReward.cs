@@ -1,0 +1,17 @@
+using System;
+
+[Serializable]
+public class DictFactionLiLianReward : DataObj
+{
+	public int liLianId { get; set; }
+
+	public int conditionTypeId { get; set; }
+
+	public int conditionObj { get; set; }
+
+	public float conditionValue { get; set; }
+
+	public string description { get; set; }
+
+	public string version { get; set; }
+}

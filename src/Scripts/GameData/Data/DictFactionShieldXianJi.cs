@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class DictFactionShieldXianJi : DataObj
+{
+	public string name { get; set; }
+
+	public string description { get; set; }
+
+	public string version { get; set; }
+}

@@ -1,0 +1,17 @@
+using System;
+
+[Serializable]
+public class DictFactionWorship : DataObj
+{
+	public int worshipId { get; set; }
+
+	public int type { get; set; }
+
+	public int conditionTypeId { get; set; }
+
+	public int conditionObj { get; set; }
+
+	public float conditionValue { get; set; }
+
+	public string version { get; set; }
+}

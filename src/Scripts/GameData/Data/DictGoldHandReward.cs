@@ -1,0 +1,17 @@
+using System;
+
+[Serializable]
+public class DictGoldHandReward : DataObj
+{
+	public int goldHandId { get; set; }
+
+	public int conditionTypeId { get; set; }
+
+	public int conditionObj { get; set; }
+
+	public float conditionValue { get; set; }
+
+	public string description { get; set; }
+
+	public string version { get; set; }
+}

@@ -1,0 +1,19 @@
+using System;
+
+[Serializable]
+public class DictHeroSynthesisConsume : DataObj
+{
+	public int heroId { get; set; }
+
+	public int star { get; set; }
+
+	public int conditionTypeId { get; set; }
+
+	public int conditionObj { get; set; }
+
+	public float conditionValue { get; set; }
+
+	public string description { get; set; }
+
+	public string version { get; set; }
+}

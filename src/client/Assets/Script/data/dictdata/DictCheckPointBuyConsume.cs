@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DictCheckPointBuyConsume : DataObj 
+{
+	public DictCheckPointBuyConsume()
+	{
+	}
+	public  int buyTimes { get; set; }
+	public  int conditionTypeId { get; set; }
+	public  int conditionObj { get; set; }
+	public  float conditionValue { get; set; }
+	public  string description { get; set; }
+	public  string version { get; set; }
+}
