@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using com.ootii.Messages;
 
 [System.Serializable]public class DictSevenDayLoginReward : DataObj
 {
