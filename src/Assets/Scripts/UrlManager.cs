@@ -15,6 +15,11 @@ public class UrlManager
     }
 
 
+    public enum Urls
+    {
+        betaActivityGet = 125,//NetConst.GetActiveAward
+    }
+
     public static string chatSend_url = string.Empty;//聊天发送
     public static string chatQuery_url = string.Empty;//聊天查询
 

@@ -138,7 +138,7 @@ public class GlobalDataManager
     #region 经验川引导相关
 
 
-    public static ExperienceState curState = ExperienceState.NULL;
+    public static ExperienceState curState = ExperienceState.None;
     public static DictFactionLiLian dictGE = null;
 
     public static int skillPointTime = 0;

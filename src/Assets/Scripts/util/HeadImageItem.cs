@@ -26,4 +26,9 @@ public class ClickObject : MonoBehaviour {
     /// </summary>
     public System.Action<int> OnItemClick;
 
+    public virtual void OnClick()
+    {
+        if (OnItemClick != null) OnItemClick(ItemId);
+    }
+
 }

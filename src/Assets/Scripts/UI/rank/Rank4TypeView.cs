@@ -20,7 +20,7 @@ public class Rank4TypeView : MonoBehaviour {
     public void SetInfo(ReponseBody body, RankType type)
     {
         int index = 0;
-        if (type==RankType.RankLvl)
+        if (type==RankType.RankFight)
         {
             index = 0;
         }
