@@ -4,7 +4,6 @@ using Y4;
 using UnityEngine;
 using System.IO;
 using SQLite4Unity3d;
-using I10N;
 public class DictManager
 {
     private static ISQLiteConnection _connection;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using I10NLibrary.IO;
 using Y4;
 using I10NLibrary.Extensions;
 
