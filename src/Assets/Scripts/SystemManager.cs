@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using I10NLibrary.Extensions;
 using Y4;
 using System;
-using y4Serializer;
 using BaseData;
-using Y4Plugins;
 public class SystemManager : MonoBehaviour
 {
     public static string sys_name = "_system";

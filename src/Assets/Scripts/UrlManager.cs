@@ -1,5 +1,4 @@
 using UnityEngine;
-using Y4Plugins;
 using Y4;
 
 public class UrlManager

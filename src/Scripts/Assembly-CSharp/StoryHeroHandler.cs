@@ -7,7 +7,6 @@ using Y4;
 using protocol;
 using ProtoBuf;
 using mutantAPI;
-using Y4Internal;
 
 using pomelo;
 using LitJson;

@@ -6,7 +6,6 @@ using protocol;
 using System.Collections;
 using ProtoBuf;
 using mutantAPI;
-using Y4Internal;
 using pomelo;
 using LitJson;
 

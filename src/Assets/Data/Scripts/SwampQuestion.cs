@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using y4Serializer;
 using I10NLibrary.Extensions;
 
 public class SwampQuestion : ExtendedMonoBehaviour {

@@ -32,7 +32,7 @@ public class FriendGiftHandler : MonoBehaviour {
 		if(obj==giveBtn){
 			SetInfo(0,instFriend);
 		}else{
-			Common.netRequest("206",delegate(ReponseBody data) {
+			Common.netRequest("206",delegate(Y4.ReponseBody data) {
 				if(data.flag==1){
 					SetInfo(1,instFriend,data);
 				}

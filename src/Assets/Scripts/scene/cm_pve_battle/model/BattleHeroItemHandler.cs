@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Y4Utils;
 
 public class BattleHeroItemHandler : MonoBehaviour {
 	//hero

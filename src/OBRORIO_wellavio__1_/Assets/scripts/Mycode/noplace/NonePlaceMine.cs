@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using y4Serializer;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using y4Serializer;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using y4Serializer;
 using UnityEngine;
 using Y4;
 using I10NLibrary.Extensions;

@@ -1,5 +1,4 @@
 using System;
-using y4Serializer;
 using UnityEngine;
 using Y4;
 using I10NLibrary.Extensions;

@@ -1,5 +1,4 @@
 using System;
-using y4Serializer;
 using System.Collections;
 using UnityEngine;
 using Y4;

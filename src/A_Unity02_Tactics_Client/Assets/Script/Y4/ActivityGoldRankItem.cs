@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class ActivityGoldRankItem
+    {
+        [ProtoMember(1)] public string pid = "";
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class ActivityPVPRankItem
+    {
+        [ProtoMember(1)] public string pid = "";
+        [ProtoMember(2)] public string rank = "";
+    }
+}

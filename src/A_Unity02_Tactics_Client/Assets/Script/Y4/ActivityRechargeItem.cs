@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class ActivityRechargeItem
+    {
+        [ProtoMember(1)] public string goldNum = "";
+        [ProtoMember(2)] public string pid = "";
+    }
+}

@@ -1,0 +1,9 @@
+namespace Y4
+{
+    public enum ActivityStatus
+    {
+        unfinish,
+        finish,
+        geted,
+    }
+}

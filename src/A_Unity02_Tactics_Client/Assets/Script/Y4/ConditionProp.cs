@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class ConditionProp
+    {
+        [ProtoMember(1)] public List<Condition> condition = new List<Condition>();
+        [ProtoMember(2)] public string conditionRush = "";
+    }
+}

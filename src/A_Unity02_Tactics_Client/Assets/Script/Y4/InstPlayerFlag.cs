@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class InstPlayerFlag
+    {
+        [ProtoMember(1)] public string funstionId = "";
+        [ProtoMember(2)] public string state = "";
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class InstPlayerVIP
+    {
+        [ProtoMember(1)] public string rechargeNum = "";
+        [ProtoMember(2)] public string vipRewardId = "";
+    }
+}

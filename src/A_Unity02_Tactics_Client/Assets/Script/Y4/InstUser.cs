@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class InstUser
+    {
+        [ProtoMember(1)] public string passWord = "";
+        [ProtoMember(2)] public string userName = "";
+    }
+}

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Y4
+{
+    [ProtoContract]
+    public class ReponseBody
+    {
+        [ProtoMember(1)] public List<ActivityBetaItem> activityBetaItem = new List<ActivityBetaItem>();
+        [ProtoMember(2)] public List<ActivityCommonTargetType> activityCommonTargetType = new List<ActivityCommonTargetType>();
+        [ProtoMember(3)] public List<ActivityFightValueItem> activityFightValueItem = new List<ActivityFightValueItem>();
+        [ProtoMember(4)] public List<ActivityGoldRankItem> activityGoldRankItem = new List<ActivityGoldRankItem>();
+        [ProtoMember(5)] public List<ActivityHeroScoreItem> activityHeroScoreItem = new List<ActivityHeroScoreItem>();
+        [ProtoMember(6)] public List<ActivityHeroStarItem> activityHeroStarItem = new List<ActivityHeroStarItem>();
+        [ProtoMember(7)] public List<ActivityPVPRankItem> activityPVPRankItem = new List<ActivityPVPRankItem>();
+        [ProtoMember(8)] public List<ActivityRechargeItem> activityRechargeItem = new List<ActivityRechargeItem>();
+        [ProtoMember(9)] public List<ActivityReward> activityReward = new List<ActivityReward>();
+        [ProtoMember(10)] public List<ActivityTotalItem> activityTotalItem = new List<ActivityTotalItem>();
+        [ProtoMember(11)] public List<ActivityType> activityType = new List<ActivityType>();
+        [ProtoMember(12)] public List<Condition> condition = new List<Condition>();
+        [ProtoMember(13)] public List<ConditionProp> conditionProp = new List<ConditionProp>();
+        [ProtoMember(14)] public List<CoolingTime> coolingTime = new List<CoolingTime>();
+        [ProtoMember(15)] public List<DictSpecialCp> dictSpecialCp = new List<DictSpecialCp>();
+        [ProtoMember(16)] public string exceptionFlg = "";
+        [ProtoMember(17)] public string exType = "";
+        [ProtoMember(18)] public int flag;
+        [ProtoMember(19)] public List<InstAbyss> instAbyss = new List<InstAbyss>();
+        [ProtoMember(20)] public List<InstAbyssShop> instAbyssShop = new List<InstAbyssShop>();
+        [ProtoMember(21)] public List<InstActivity> instActivity = new List<InstActivity>();
+        [ProtoMember(22)] public List<InstBloodPVPAttr> instBloodPVPAttr = new List<InstBloodPVPAttr>();
+        [ProtoMember(23)] public List<InstEquipMagic> instEquipMagic = new List<InstEquipMagic>();
+        [ProtoMember(24)] public List<InstFaction> instFaction = new List<InstFaction>();
+        [ProtoMember(25)] public List<InstFactionBoss> instFactionBoss = new List<InstFactionBoss>();
+        [ProtoMember(26)] public List<InstFactionBossHurt> instFactionBossHurt = new List<InstFactionBossHurt>();
+        [ProtoMember(27)] public List<InstFactionLiLian> instFactionLiLian = new List<InstFactionLiLian>();
+        [ProtoMember(28)] public List<InstFactionLiLianLog> instFactionLiLianLog = new List<InstFactionLiLianLog>();
+        [ProtoMember(29)] public List<InstFactionLog> instFactionLog = new List<InstFactionLog>();
+        [ProtoMember(30)] public List<InstFactionMember> instFactionMember = new List<InstFactionMember>();
+        [ProtoMember(31)] public List<InstFactionRequest> instFactionRequest = new List<InstFactionRequest>();
+        [ProtoMember(32)] public List<InstFactionShield> instFactionShield = new List<InstFactionShield>();
+        [ProtoMember(33)] public List<InstFactionShieldTask> instFactionShieldTask = new List<InstFactionShieldTask>();
+        [ProtoMember(34)] public List<InstFriend> instFriend = new List<InstFriend>();
+        [ProtoMember(35)] public List<InstFriendLog> instFriendLog = new List<InstFriendLog>();
+        [ProtoMember(36)] public List<InstFriendProp> instFriendProp = new List<InstFriendProp>();
+        [ProtoMember(37)] public List<InstHero> instHero = new List<InstHero>();
+        [ProtoMember(38)] public List<InstHeroAwaken> instHeroAwaken = new List<InstHeroAwaken>();
+        [ProtoMember(39)] public List<InstHeroAwakenTask> instHeroAwakenTask = new List<InstHeroAwakenTask>();
+        [ProtoMember(40)] public List<InstHeroEquip> instHeroEquip = new List<InstHeroEquip>();
+        [ProtoMember(41)] public List<InstHeroFightPosition> instHeroFightPosition = new List<InstHeroFightPosition>();
+        [ProtoMember(42)] public List<InstHeroRobot> instHeroRobot = new List<InstHeroRobot>();
+        [ProtoMember(43)] public List<InstHeroSkill> instHeroSkill = new List<InstHeroSkill>();
+        [ProtoMember(44)] public List<InstKaer> instKaer = new List<InstKaer>();
+        [ProtoMember(45)] public List<InstKaerElement> instKaerElement = new List<InstKaerElement>();
+        [ProtoMember(46)] public List<InstKaerEquip> instKaerEquip = new List<InstKaerEquip>();
+        [ProtoMember(47)] public List<InstLadder> instLadder = new List<InstLadder>();
+        [ProtoMember(48)] public List<InstLadderRecord> instLadderRecord = new List<InstLadderRecord>();
+        [ProtoMember(49)] public List<InstLevelGift> instLevelGift = new List<InstLevelGift>();
+        [ProtoMember(50)] public List<InstMail> instMail = new List<InstMail>();
+        [ProtoMember(51)] public List<InstMailReward> instMailReward = new List<InstMailReward>();
+        [ProtoMember(52)] public List<InstMonster> instMonster = new List<InstMonster>();
+        [ProtoMember(53)] public List<InstOldYears> instOldYears = new List<InstOldYears>();
+        [ProtoMember(54)] public List<InstPlayerChapterProp> instPlayerChapterProp = new List<InstPlayerChapterProp>();
+        [ProtoMember(55)] public List<InstPlayerEveryDoActive> instPlayerEveryDoActive = new List<InstPlayerEveryDoActive>();
+        [ProtoMember(56)] public List<InstPlayerFactionProp> instPlayerFactionProp = new List<InstPlayerFactionProp>();
+        [ProtoMember(57)] public List<InstPlayerFlag> instPlayerFlag = new List<InstPlayerFlag>();
+        [ProtoMember(58)] public List<InstPlayerMail> instPlayerMail = new List<InstPlayerMail>();
+        [ProtoMember(59)] public List<InstPlayerPVPRank> instPlayerPVPRank = new List<InstPlayerPVPRank>();
+        [ProtoMember(60)] public List<InstPlayerShop> instPlayerShop = new List<InstPlayerShop>();
+        [ProtoMember(61)] public List<InstPlayerTask> instPlayerTask = new List<InstPlayerTask>();
+        [ProtoMember(62)] public List<InstPlayerTeam> instPlayerTeam = new List<InstPlayerTeam>();
+        [ProtoMember(63)] public List<InstPlayerTeamProp> instPlayerTeamProp = new List<InstPlayerTeamProp>();
+        [ProtoMember(64)] public List<InstPlayerThing> instPlayerThing = new List<InstPlayerThing>();
+        [ProtoMember(65)] public List<InstPlayerVIP> instPlayerVIP = new List<InstPlayerVIP>();
+        [ProtoMember(66)] public List<InstPVPFightReport> instPVPFightReport = new List<InstPVPFightReport>();
+        [ProtoMember(67)] public List<InstPVPTeam> instPVPTeam = new List<InstPVPTeam>();
+        [ProtoMember(68)] public List<InstSevenDayLogin> instSevenDayLogin = new List<InstSevenDayLogin>();
+        [ProtoMember(69)] public List<InstShopRefTimes> instShopRefTimes = new List<InstShopRefTimes>();
+        [ProtoMember(70)] public List<InstSpaceVoidPVE> instSpaceVoidPVE = new List<InstSpaceVoidPVE>();
+        [ProtoMember(71)] public List<InstSpaceVoidPVP> instSpaceVoidPVP = new List<InstSpaceVoidPVP>();
+        [ProtoMember(72)] public List<InstSpaceVoidPVPReport> instSpaceVoidPVPReport = new List<InstSpaceVoidPVPReport>();
+        [ProtoMember(73)] public List<InstUser> instUser = new List<InstUser>();
+        [ProtoMember(74)] public List<InstYellowPoint> instYellowPoint = new List<InstYellowPoint>();
+        [ProtoMember(75)] public string message = "";
+        [ProtoMember(76)] public List<PlayerPVPHeroInfo> playerPVPHeroInfo = new List<PlayerPVPHeroInfo>();
+        [ProtoMember(77)] public List<RetuenThings> retuenThings = new List<RetuenThings>();
+        [ProtoMember(78)] public List<ServerLoginModel> serverLoginModel = new List<ServerLoginModel>();
+        [ProtoMember(79)] public List<ServerLoginModelGroup> serverLoginModelGroup = new List<ServerLoginModelGroup>();
+        [ProtoMember(80)] public List<SingleParam> singleParam = new List<SingleParam>();
+    }
+}
