@@ -1,0 +1,51 @@
+// Stands in for the Unity engine's player loop: the entry point of the host program (not Unity API).
+// Player.LoadScene("logo") builds the first scene, Player.Frames(n) / Player.Seconds(s) run the game,
+// Player.Roots and Player.Find("Root/child") show the object tree, Player.Click(path) does what a tap does.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Player
+    {
+        internal static readonly List<string> openedUrls = new List<string>();
+
+        // where Debug.Log writes (standard error by default; null for silence)
+        public static TextWriter Log { get; set; } = Console.Error;
+        public static float FrameTime { get { return Engine.step; } }
+        public static bool QuitRequested { get; internal set; }
+        public static IList<string> OpenedUrls { get { return openedUrls.AsReadOnly(); } }
+        public static string DataRoot { get { return Application.dataRoot; } }
+
+        public static void LoadScene(string name) { Scenes.LoadNow(name); }
+        public static void Frame() { Engine.Frame(); }
+        public static void Frames(int count) { for (int i = 0; i < count && !QuitRequested; i++) Engine.Frame(); }
+        public static void Seconds(float seconds) { Frames((int)Math.Ceiling(seconds / Engine.step - 1e-4)); }
+
+        // the scene's root objects in order, active or not
+        public static GameObject[] Roots { get { return Engine.roots.ToArray(); } }
+
+        // "Root/child/grandchild" among the active objects
+        public static GameObject Find(string path)
+        {
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            foreach (GameObject root in Engine.roots.ToArray())
+            {
+                if (root.name != parts[0] || !root.activeInHierarchy) continue;
+                Transform t = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
+            return null;
+        }
+
+        // as a tap does: "OnClick" to the object's components
+        public static bool Click(string path) { return Click(Find(path)); }
+        public static bool Click(GameObject target)
+        {
+            if (!target || !target.activeInHierarchy) return false;
+            target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            return true;
+        }
+    }
+}
