@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class ActivityGoldRankItem
     {
-        [ProtoMember(1)] public string pid = "";
+        [ProtoMember(1)] public string pid { get; set; } = "";
     }
 }

@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class ActivityHeroScoreItem
     {
-        [ProtoMember(1)] public string pid = "";
-        [ProtoMember(2)] public string score = "";
+        [ProtoMember(1)] public string pid { get; set; } = "";
+        [ProtoMember(2)] public string score { get; set; } = "";
     }
 }

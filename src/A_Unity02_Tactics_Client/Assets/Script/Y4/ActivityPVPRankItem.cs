@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class ActivityPVPRankItem
     {
-        [ProtoMember(1)] public string pid = "";
-        [ProtoMember(2)] public string rank = "";
+        [ProtoMember(1)] public string pid { get; set; } = "";
+        [ProtoMember(2)] public string rank { get; set; } = "";
     }
 }

@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class ActivityReward
     {
-        [ProtoMember(1)] public string activityItemId = "";
-        [ProtoMember(2)] public string activityTypeId = "";
-        [ProtoMember(3)] public string conditionObj = "";
-        [ProtoMember(4)] public string conditionTypeId = "";
-        [ProtoMember(5)] public string conditionValue = "";
+        [ProtoMember(1)] public string activityItemId { get; set; } = "";
+        [ProtoMember(2)] public string activityTypeId { get; set; } = "";
+        [ProtoMember(3)] public string conditionObj { get; set; } = "";
+        [ProtoMember(4)] public string conditionTypeId { get; set; } = "";
+        [ProtoMember(5)] public string conditionValue { get; set; } = "";
     }
 }

@@ -5,12 +5,12 @@ namespace Y4
     [ProtoContract]
     public class ActivityTotalItem
     {
-        [ProtoMember(1)] public string activityTypeId = "";
-        [ProtoMember(2)] public string dayIndex = "";
-        [ProtoMember(3)] public string description = "";
-        [ProtoMember(4)] public string name = "";
-        [ProtoMember(5)] public string pid = "";
-        [ProtoMember(6)] public string typeId = "";
-        [ProtoMember(7)] public string value = "";
+        [ProtoMember(1)] public string activityTypeId { get; set; } = "";
+        [ProtoMember(2)] public string dayIndex { get; set; } = "";
+        [ProtoMember(3)] public string description { get; set; } = "";
+        [ProtoMember(4)] public string name { get; set; } = "";
+        [ProtoMember(5)] public string pid { get; set; } = "";
+        [ProtoMember(6)] public string typeId { get; set; } = "";
+        [ProtoMember(7)] public string value { get; set; } = "";
     }
 }

@@ -6,7 +6,7 @@ namespace Y4
     [ProtoContract]
     public class ConditionProp
     {
-        [ProtoMember(1)] public List<Condition> condition = new List<Condition>();
-        [ProtoMember(2)] public string conditionRush = "";
+        [ProtoMember(1)] public List<Condition> condition { get; set; } = new List<Condition>();
+        [ProtoMember(2)] public string conditionRush { get; set; } = "";
     }
 }

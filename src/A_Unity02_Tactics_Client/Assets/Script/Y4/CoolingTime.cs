@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class CoolingTime
     {
-        [ProtoMember(1)] public string remainTime = "";
+        [ProtoMember(1)] public string remainTime { get; set; } = "";
     }
 }

@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstBloodPVPSkill
     {
-        [ProtoMember(1)] public string attrId = "";
-        [ProtoMember(2)] public string skillId = "";
-        [ProtoMember(3)] public string skillLevel = "";
+        [ProtoMember(1)] public string attrId { get; set; } = "";
+        [ProtoMember(2)] public string skillId { get; set; } = "";
+        [ProtoMember(3)] public string skillLevel { get; set; } = "";
     }
 }

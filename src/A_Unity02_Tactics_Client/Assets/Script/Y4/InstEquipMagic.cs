@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class InstEquipMagic
     {
-        [ProtoMember(1)] public string equipId = "";
-        [ProtoMember(2)] public string exp = "";
-        [ProtoMember(3)] public string heroId = "";
-        [ProtoMember(4)] public string level = "";
-        [ProtoMember(5)] public string pid = "";
+        [ProtoMember(1)] public string equipId { get; set; } = "";
+        [ProtoMember(2)] public string exp { get; set; } = "";
+        [ProtoMember(3)] public string heroId { get; set; } = "";
+        [ProtoMember(4)] public string level { get; set; } = "";
+        [ProtoMember(5)] public string pid { get; set; } = "";
     }
 }

@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstFactionBoss
     {
-        [ProtoMember(1)] public string blood = "";
-        [ProtoMember(2)] public string maxBlood = "";
-        [ProtoMember(3)] public string nowLevel = "";
+        [ProtoMember(1)] public string blood { get; set; } = "";
+        [ProtoMember(2)] public string maxBlood { get; set; } = "";
+        [ProtoMember(3)] public string nowLevel { get; set; } = "";
     }
 }

@@ -5,9 +5,9 @@ namespace Y4
     [ProtoContract]
     public class InstFactionLiLianLog
     {
-        [ProtoMember(1)] public string liLianType = "";
-        [ProtoMember(2)] public string num = "";
-        [ProtoMember(3)] public string result = "";
-        [ProtoMember(4)] public string targetUserId = "";
+        [ProtoMember(1)] public string liLianType { get; set; } = "";
+        [ProtoMember(2)] public string num { get; set; } = "";
+        [ProtoMember(3)] public string result { get; set; } = "";
+        [ProtoMember(4)] public string targetUserId { get; set; } = "";
     }
 }

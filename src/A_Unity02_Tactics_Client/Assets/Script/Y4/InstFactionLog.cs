@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class InstFactionLog
     {
-        [ProtoMember(1)] public string description = "";
-        [ProtoMember(2)] public string doTime = "";
-        [ProtoMember(3)] public string doUserName = "";
-        [ProtoMember(4)] public string operationType = "";
-        [ProtoMember(5)] public string toUserName = "";
+        [ProtoMember(1)] public string description { get; set; } = "";
+        [ProtoMember(2)] public string doTime { get; set; } = "";
+        [ProtoMember(3)] public string doUserName { get; set; } = "";
+        [ProtoMember(4)] public string operationType { get; set; } = "";
+        [ProtoMember(5)] public string toUserName { get; set; } = "";
     }
 }

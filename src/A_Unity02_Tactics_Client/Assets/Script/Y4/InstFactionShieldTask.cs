@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstFactionShieldTask
     {
-        [ProtoMember(1)] public string pid = "";
-        [ProtoMember(2)] public string shieldTaskId = "";
-        [ProtoMember(3)] public string state = "";
+        [ProtoMember(1)] public string pid { get; set; } = "";
+        [ProtoMember(2)] public string shieldTaskId { get; set; } = "";
+        [ProtoMember(3)] public string state { get; set; } = "";
     }
 }

@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstFriendProp
     {
-        [ProtoMember(1)] public string todayGetPhyNum = "";
+        [ProtoMember(1)] public string todayGetPhyNum { get; set; } = "";
     }
 }

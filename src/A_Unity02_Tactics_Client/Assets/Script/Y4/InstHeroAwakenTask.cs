@@ -5,9 +5,9 @@ namespace Y4
     [ProtoContract]
     public class InstHeroAwakenTask
     {
-        [ProtoMember(1)] public string finishNum = "";
-        [ProtoMember(2)] public string heroId = "";
-        [ProtoMember(3)] public string state = "";
-        [ProtoMember(4)] public string userId = "";
+        [ProtoMember(1)] public string finishNum { get; set; } = "";
+        [ProtoMember(2)] public string heroId { get; set; } = "";
+        [ProtoMember(3)] public string state { get; set; } = "";
+        [ProtoMember(4)] public string userId { get; set; } = "";
     }
 }

@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstHeroEquip
     {
-        [ProtoMember(1)] public string equipId = "";
-        [ProtoMember(2)] public string heroId = "";
-        [ProtoMember(3)] public string pid = "";
+        [ProtoMember(1)] public string equipId { get; set; } = "";
+        [ProtoMember(2)] public string heroId { get; set; } = "";
+        [ProtoMember(3)] public string pid { get; set; } = "";
     }
 }

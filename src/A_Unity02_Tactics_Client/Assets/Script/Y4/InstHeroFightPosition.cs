@@ -5,9 +5,9 @@ namespace Y4
     [ProtoContract]
     public class InstHeroFightPosition
     {
-        [ProtoMember(1)] public string fightTypeId = "";
-        [ProtoMember(2)] public string heroId = "";
-        [ProtoMember(3)] public string pid = "";
-        [ProtoMember(4)] public string position = "";
+        [ProtoMember(1)] public string fightTypeId { get; set; } = "";
+        [ProtoMember(2)] public string heroId { get; set; } = "";
+        [ProtoMember(3)] public string pid { get; set; } = "";
+        [ProtoMember(4)] public string position { get; set; } = "";
     }
 }

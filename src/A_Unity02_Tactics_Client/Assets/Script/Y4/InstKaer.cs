@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstKaer
     {
-        [ProtoMember(1)] public string id = "";
-        [ProtoMember(2)] public string nowLevel = "";
-        [ProtoMember(3)] public string userId = "";
+        [ProtoMember(1)] public string id { get; set; } = "";
+        [ProtoMember(2)] public string nowLevel { get; set; } = "";
+        [ProtoMember(3)] public string userId { get; set; } = "";
     }
 }

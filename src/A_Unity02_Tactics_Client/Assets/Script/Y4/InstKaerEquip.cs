@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class InstKaerEquip
     {
-        [ProtoMember(1)] public string equipId = "";
-        [ProtoMember(2)] public string level = "";
-        [ProtoMember(3)] public string pid = "";
-        [ProtoMember(4)] public string rpId = "";
-        [ProtoMember(5)] public string userId = "";
+        [ProtoMember(1)] public string equipId { get; set; } = "";
+        [ProtoMember(2)] public string level { get; set; } = "";
+        [ProtoMember(3)] public string pid { get; set; } = "";
+        [ProtoMember(4)] public string rpId { get; set; } = "";
+        [ProtoMember(5)] public string userId { get; set; } = "";
     }
 }

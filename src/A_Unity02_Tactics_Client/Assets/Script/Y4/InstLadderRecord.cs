@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class InstLadderRecord
     {
-        [ProtoMember(1)] public string ladderRankId = "";
-        [ProtoMember(2)] public string name = "";
+        [ProtoMember(1)] public string ladderRankId { get; set; } = "";
+        [ProtoMember(2)] public string name { get; set; } = "";
     }
 }

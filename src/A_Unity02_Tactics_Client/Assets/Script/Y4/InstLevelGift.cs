@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstLevelGift
     {
-        [ProtoMember(1)] public string itemId = "";
+        [ProtoMember(1)] public string itemId { get; set; } = "";
     }
 }

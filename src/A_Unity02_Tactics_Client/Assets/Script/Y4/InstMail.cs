@@ -5,11 +5,11 @@ namespace Y4
     [ProtoContract]
     public class InstMail
     {
-        [ProtoMember(1)] public string author = "";
-        [ProtoMember(2)] public string content = "";
-        [ProtoMember(3)] public string doTime = "";
-        [ProtoMember(4)] public string mailType = "";
-        [ProtoMember(5)] public string pid = "";
-        [ProtoMember(6)] public string title = "";
+        [ProtoMember(1)] public string author { get; set; } = "";
+        [ProtoMember(2)] public string content { get; set; } = "";
+        [ProtoMember(3)] public string doTime { get; set; } = "";
+        [ProtoMember(4)] public string mailType { get; set; } = "";
+        [ProtoMember(5)] public string pid { get; set; } = "";
+        [ProtoMember(6)] public string title { get; set; } = "";
     }
 }

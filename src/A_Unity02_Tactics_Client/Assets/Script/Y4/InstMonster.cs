@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstMonster
     {
-        [ProtoMember(1)] public string monsterId = "";
+        [ProtoMember(1)] public string monsterId { get; set; } = "";
     }
 }

@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstOldYears
     {
-        [ProtoMember(1)] public string oldYearsId = "";
-        [ProtoMember(2)] public string state = "";
-        [ProtoMember(3)] public string type = "";
+        [ProtoMember(1)] public string oldYearsId { get; set; } = "";
+        [ProtoMember(2)] public string state { get; set; } = "";
+        [ProtoMember(3)] public string type { get; set; } = "";
     }
 }

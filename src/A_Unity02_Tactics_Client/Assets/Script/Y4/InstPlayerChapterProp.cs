@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerChapterProp
     {
-        [ProtoMember(1)] public string soulBuyTimes = "";
+        [ProtoMember(1)] public string soulBuyTimes { get; set; } = "";
     }
 }

@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerFactionProp
     {
-        [ProtoMember(1)] public string selfContribute = "";
+        [ProtoMember(1)] public string selfContribute { get; set; } = "";
     }
 }

@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerFlag
     {
-        [ProtoMember(1)] public string funstionId = "";
-        [ProtoMember(2)] public string state = "";
+        [ProtoMember(1)] public string funstionId { get; set; } = "";
+        [ProtoMember(2)] public string state { get; set; } = "";
     }
 }

@@ -5,8 +5,8 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerMail
     {
-        [ProtoMember(1)] public string isRead = "";
-        [ProtoMember(2)] public string mailId = "";
-        [ProtoMember(3)] public string rewardTime = "";
+        [ProtoMember(1)] public string isRead { get; set; } = "";
+        [ProtoMember(2)] public string mailId { get; set; } = "";
+        [ProtoMember(3)] public string rewardTime { get; set; } = "";
     }
 }

@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerThing
     {
-        [ProtoMember(1)] public string num = "";
-        [ProtoMember(2)] public string pid = "";
-        [ProtoMember(3)] public string thingId = "";
-        [ProtoMember(4)] public string thingQualityId = "";
-        [ProtoMember(5)] public string thingTypeId = "";
+        [ProtoMember(1)] public string num { get; set; } = "";
+        [ProtoMember(2)] public string pid { get; set; } = "";
+        [ProtoMember(3)] public string thingId { get; set; } = "";
+        [ProtoMember(4)] public string thingQualityId { get; set; } = "";
+        [ProtoMember(5)] public string thingTypeId { get; set; } = "";
     }
 }

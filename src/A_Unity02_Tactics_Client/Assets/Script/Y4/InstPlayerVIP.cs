@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class InstPlayerVIP
     {
-        [ProtoMember(1)] public string rechargeNum = "";
-        [ProtoMember(2)] public string vipRewardId = "";
+        [ProtoMember(1)] public string rechargeNum { get; set; } = "";
+        [ProtoMember(2)] public string vipRewardId { get; set; } = "";
     }
 }

@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstSevenDayLogin
     {
-        [ProtoMember(1)] public string sevenDayLoginId = "";
+        [ProtoMember(1)] public string sevenDayLoginId { get; set; } = "";
     }
 }

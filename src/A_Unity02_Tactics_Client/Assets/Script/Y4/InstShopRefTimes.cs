@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class InstShopRefTimes
     {
-        [ProtoMember(1)] public string refTimes = "";
-        [ProtoMember(2)] public string shopTypeId = "";
+        [ProtoMember(1)] public string refTimes { get; set; } = "";
+        [ProtoMember(2)] public string shopTypeId { get; set; } = "";
     }
 }

@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class InstSpaceVoidPVPReport
     {
-        [ProtoMember(1)] public string contentStr = "";
+        [ProtoMember(1)] public string contentStr { get; set; } = "";
     }
 }

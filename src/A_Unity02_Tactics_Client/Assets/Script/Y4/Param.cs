@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class Param
     {
-        [ProtoMember(1)] public string param = "";
+        [ProtoMember(1)] public string param { get; set; } = "";
     }
 }

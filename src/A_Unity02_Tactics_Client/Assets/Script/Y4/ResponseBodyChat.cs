@@ -6,7 +6,7 @@ namespace Y4
     [ProtoContract]
     public class ResponseBodyChat
     {
-        [ProtoMember(1)] public List<ChatMessage> chatMessage = new List<ChatMessage>();
-        [ProtoMember(2)] public int flag;
+        [ProtoMember(1)] public List<ChatMessage> chatMessage { get; set; } = new List<ChatMessage>();
+        [ProtoMember(2)] public int flag { get; set; }
     }
 }

@@ -5,10 +5,10 @@ namespace Y4
     [ProtoContract]
     public class ServerLoginModel
     {
-        [ProtoMember(1)] public string pid = "";
-        [ProtoMember(2)] public string serverGroupId = "";
-        [ProtoMember(3)] public string serverKey = "";
-        [ProtoMember(4)] public string serverName = "";
-        [ProtoMember(5)] public string serverState = "";
+        [ProtoMember(1)] public string pid { get; set; } = "";
+        [ProtoMember(2)] public string serverGroupId { get; set; } = "";
+        [ProtoMember(3)] public string serverKey { get; set; } = "";
+        [ProtoMember(4)] public string serverName { get; set; } = "";
+        [ProtoMember(5)] public string serverState { get; set; } = "";
     }
 }

@@ -5,7 +5,7 @@ namespace Y4
     [ProtoContract]
     public class ServerLoginModelGroup
     {
-        [ProtoMember(1)] public string name = "";
-        [ProtoMember(2)] public string pid = "";
+        [ProtoMember(1)] public string name { get; set; } = "";
+        [ProtoMember(2)] public string pid { get; set; } = "";
     }
 }

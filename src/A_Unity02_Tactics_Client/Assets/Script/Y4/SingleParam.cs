@@ -5,6 +5,6 @@ namespace Y4
     [ProtoContract]
     public class SingleParam
     {
-        [ProtoMember(1)] public string indexOrder = "";
+        [ProtoMember(1)] public string indexOrder { get; set; } = "";
     }
 }
