@@ -36,7 +36,9 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
-            if (go) go.transform.root.gameObject.keep = true;
+            if (!go) return;
+            go.keep = true;
+            if (go.transform.parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root objects: " + go.name);
         }
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }

@@ -52,6 +52,8 @@ namespace UnityEngine
         internal static int building;
         internal static float levelTime;
         internal static bool endOfFramePhase;
+        static double clock;
+        static long frames;
         static readonly List<Coroutine> routines = new List<Coroutine>();
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
@@ -64,8 +66,10 @@ namespace UnityEngine
             Time.frameCount++;
             Time.unscaledDeltaTime = step;
             Time.deltaTime = step * Time.timeScale;
-            Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += step;
+            clock += Time.deltaTime;
+            frames++;
+            Time.time = (float)clock;
+            Time.realtimeSinceStartup = (float)(frames * (double)step);
             List<MonoBehaviour> live = Live();
             foreach (MonoBehaviour b in live)
                 if (b.live && !b.started && !b.destroyed)
@@ -83,7 +87,7 @@ namespace UnityEngine
             RunRoutines(true);
             endOfFramePhase = false;
             for (int i = 0; i < doomed.Count; i++)
-                if (doomed[i].Value <= Time.time) { Object o = doomed[i].Key; doomed.RemoveAt(i--); DestroyNow(o); }
+                if (doomed[i].Value <= Time.time + 1e-4f) { Object o = doomed[i].Key; doomed.RemoveAt(i--); DestroyNow(o); }
             Scenes.Tick();
         }
 
@@ -224,7 +228,7 @@ namespace UnityEngine
             co.atEndOfFrame = false;
             co.frame = Time.frameCount + 1;
             co.ready = null;
-            if (y is WaitForSeconds) { float at = Time.time + ((WaitForSeconds)y).seconds; co.ready = () => Time.time >= at; }
+            if (y is WaitForSeconds) { float at = Time.time + ((WaitForSeconds)y).seconds; co.ready = () => Time.time + 1e-4f >= at; }
             else if (y is WaitForEndOfFrame) { co.atEndOfFrame = true; co.frame = endOfFramePhase ? Time.frameCount + 1 : Time.frameCount; }
             else if (y is WWW) { WWW w = (WWW)y; co.ready = () => w.isDone; co.frame = Time.frameCount; }
             else if (y is AsyncOperation) { AsyncOperation op = (AsyncOperation)y; co.ready = () => op.isDone; co.frame = Time.frameCount; }
@@ -265,7 +269,7 @@ namespace UnityEngine
             {
                 if (!invokes.Contains(i)) continue;
                 if (i.owner.destroyed) { invokes.Remove(i); continue; }
-                if (Time.time < i.at) continue;
+                if (Time.time + 1e-4f < i.at) continue;
                 if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
                 MethodInfo m = FindMethod(i.owner.GetType(), i.method, 0);
                 if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
