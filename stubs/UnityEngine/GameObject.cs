@@ -60,6 +60,7 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public Component GetComponent(string type) { Type t = Scenes.FindType(type); return t == null ? null : GetComponent(t); }
         public Component[] GetComponents(Type type) { return Collect<Component>(type, false, false, true); }
         public T[] GetComponents<T>() { return Collect<T>(typeof(T), false, false, true); }
         public Component GetComponentInChildren(Type type) { return First<Component>(GetComponentsInChildren(type)); }
