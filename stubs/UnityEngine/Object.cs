@@ -36,9 +36,7 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
-            if (!go) return;
-            go.keep = true;
-            if (go.transform.parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root objects: " + go.name);
+            if (go) go.transform.root.gameObject.keep = true;
         }
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
