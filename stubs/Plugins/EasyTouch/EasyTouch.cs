@@ -1,0 +1,36 @@
+// Stands in for the EasyTouch plug-in: its settings and the touch events callers subscribe to. No touch source exists here, so nothing raises them.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EasyTouch
+{
+    public delegate void TouchStartHandler(Gesture gesture);
+    public delegate void TouchUpHandler(Gesture gesture);
+    public delegate void SimpleTapHandler(Gesture gesture);
+    public delegate void SwipeHandler(Gesture gesture);
+    public delegate void DragStartHandler(Gesture gesture);
+    public delegate void DragHandler(Gesture gesture);
+    public delegate void DragEndHandler(Gesture gesture);
+
+    public static event TouchStartHandler On_TouchStart;
+    public static event TouchUpHandler On_TouchUp;
+    public static event SimpleTapHandler On_SimpleTap;
+    public static event SwipeHandler On_Swipe;
+    public static event DragStartHandler On_DragStart;
+    public static event DragHandler On_Drag;
+    public static event DragEndHandler On_DragEnd;
+
+    public static readonly EasyTouch instance = new EasyTouch();
+
+    public bool enabledNGuiMode;
+    public List<Camera> nGUICameras = new List<Camera>();
+    public LayerMask nGUILayers;
+
+    Camera camera;
+    // the camera touches are cast from: the main camera unless one is set
+    public Camera easyTouchCamera
+    {
+        get { return camera != null ? camera : Camera.main; }
+        set { camera = value; }
+    }
+}
