@@ -131,10 +131,10 @@ namespace UnityEngine
             else if (!on && b.live) { b.live = false; CallNamed(b, "OnDisable"); }
         }
 
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static MethodInfo FindMethod(Type type, string name, int argCount)
         {
-            string key = type.FullName + "|" + name + "|" + argCount;
+            var key = (type, name, argCount);
             MethodInfo found;
             if (methods.TryGetValue(key, out found)) return found;
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
