@@ -19,6 +19,8 @@ namespace UnityEngine
         public static string DataRoot { get { return Application.dataRoot; } }
 
         public static void LoadScene(string name) { Scenes.LoadNow(name); }
+        // as the device's quit: OnApplicationQuit to the running components, then QuitRequested is set
+        public static void Quit() { Engine.Quit(); }
         public static void Frame() { Engine.Frame(); }
         public static void Frames(int count) { for (int i = 0; i < count && !QuitRequested; i++) Engine.Frame(); }
         public static void Seconds(float seconds) { Frames((int)Math.Ceiling(seconds / Engine.step - 1e-4)); }

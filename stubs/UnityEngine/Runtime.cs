@@ -91,6 +91,13 @@ namespace UnityEngine
             Scenes.Tick();
         }
 
+        internal static void Quit()
+        {
+            if (Player.QuitRequested) return;
+            Player.QuitRequested = true;
+            foreach (MonoBehaviour b in Live()) CallNamed(b, "OnApplicationQuit");
+        }
+
         static void Each(List<MonoBehaviour> live, string name)
         {
             foreach (MonoBehaviour b in live)
