@@ -52,7 +52,7 @@ namespace UnityEngine
             List<Object> found = new List<Object>();
             foreach (GameObject root in Engine.roots.ToArray())
                 foreach (Component c in root.GetComponentsInChildren(typeof(Component), false))
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled)) found.Add(c);
+                    if (type.IsInstanceOfType(c)) found.Add(c);
                     else if (type == typeof(GameObject) && c is Transform) found.Add(c.gameObject);
             return found.ToArray();
         }
