@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]public class DictTaskType : DataObj
+{
+    public DictTaskType() { }
+    public int functionId { get; set; }
+    public int openLevel { get; set; }
+}
