@@ -12,6 +12,7 @@ public class EasyTouch
     public delegate void DragHandler(Gesture gesture);
     public delegate void DragEndHandler(Gesture gesture);
 
+#pragma warning disable CS0067 // raised by a device's touch source, which does not exist here
     public static event TouchStartHandler On_TouchStart;
     public static event TouchUpHandler On_TouchUp;
     public static event SimpleTapHandler On_SimpleTap;
@@ -19,6 +20,7 @@ public class EasyTouch
     public static event DragStartHandler On_DragStart;
     public static event DragHandler On_Drag;
     public static event DragEndHandler On_DragEnd;
+#pragma warning restore CS0067
 
     public static readonly EasyTouch instance = new EasyTouch();
 
