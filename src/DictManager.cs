@@ -46,7 +46,7 @@ public class DictManager
         }
     }
 
-    public static ArrayList findData<T>(string[] prt, object[] values) where T : new()
+    public static ArrayList findData<T>(string[] prt, params object[] values) where T : new()
     {
         List<T> arr = FindData<T>(prt, values);
         ArrayList temparr = new ArrayList(arr);
@@ -54,7 +54,7 @@ public class DictManager
         return temparr;
     }
     //查询所有属性为xx的类型对象
-    public static List<T> FindData<T>(string[] prt, object[] values) where T : new()
+    public static List<T> FindData<T>(string[] prt, params object[] values) where T : new()
     {
 
 
