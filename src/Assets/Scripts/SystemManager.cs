@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using I10NLibrary.Extensions;
 using Y4;
 using System;
-using BaseData;
 public class SystemManager : MonoBehaviour
 {
     public static string sys_name = "_system";

@@ -1,13 +1,9 @@
 using UnityEngine;
-using I2BinarySerialization;
 using System.Collections.Generic;
 using Y4;
-using protocol;
 using System;
 using ProtoBuf;
-using mutantAPI;
 
-using pomelo;
 using LitJson;
 
 public class StoryAttackFire :MonoBehaviour

@@ -2,13 +2,9 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using I2BinarySerialization;
 using Y4;
-using protocol;
 using ProtoBuf;
-using mutantAPI;
 
-using pomelo;
 using LitJson;
 
 

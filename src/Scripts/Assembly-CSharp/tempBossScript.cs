@@ -1,12 +1,8 @@
 using UnityEngine;
-using I2BinarySerialization;
 using System.Collections.Generic;
 using Y4;
-using protocol;
 using System.Collections;
 using ProtoBuf;
-using mutantAPI;
-using pomelo;
 using LitJson;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using Y4;
-using GameDataEditor.DataModel;
 
 public class RedLogic
 {

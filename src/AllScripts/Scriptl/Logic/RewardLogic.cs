@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using Y4;
-using GameDataEditor.DataModel;
 using System.Reflection;
 public class RewardLogic
 {

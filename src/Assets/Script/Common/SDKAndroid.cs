@@ -1,6 +1,5 @@
 using LitJson;
 using UnityEngine;
-using Assets.Script.Systems.Chat;
 
 public class SDKAndroid
 {

@@ -1,7 +1,6 @@
 using LitJson;
 using UnityEngine;
 using I10NLibrary.Extensions;
-using Assets.Script.Systems.Chat;
 
 public class SDKHandler
 {

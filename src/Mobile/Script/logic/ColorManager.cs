@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataEditor.DataModel;
 
 public class ColorManager : MonoBehaviour {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using I10NLibrary.Extensions;
-using Module.Log;
 
 public class FightFailGoWay : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Y4;
 using I10NLibrary.Extensions;
-using Module.Log;
 using System;
 
 public class FightWinThingHandler : ExtendedMonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Y4;
 using I10NLibrary.Extensions;
-using Module.Log;
 
 public class ResultItemHandler : ExtendedMonoBehaviour
 {

@@ -1,4 +1,3 @@
-using BaseJson;
 using UnityEngine;
 using System.Collections.Generic;
 

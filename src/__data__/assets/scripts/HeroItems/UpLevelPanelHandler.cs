@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.Obdavik.NetWork;
 using Y4;
 using I10NLibrary;
 
