@@ -34,6 +34,12 @@ public class UIGrid : MonoBehaviour
 
     protected virtual void Sort(List<Transform> list) { }
 
+    public Transform GetChild(int index)
+    {
+        List<Transform> list = GetChildList();
+        return index >= 0 && index < list.Count ? list[index] : null;
+    }
+
     public void Reposition() { Place(GetChildList()); }
 
     // Takes the child out of the layout (it stays a child) and lays out the others again.

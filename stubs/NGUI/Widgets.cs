@@ -48,6 +48,15 @@ public class UIPanel : UIRect
     public int depth;
     public int startingRenderQueue = 3000;
     public Vector2 clipOffset;
+    public Vector4 baseClipRegion = new Vector4(0, 0, 100, 100);
 
     public override float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
+    public float width { get { return baseClipRegion.z; } }
+    public float height { get { return baseClipRegion.w; } }
+
+    // The clipped area: x, y its lower left corner, then its size.
+    public void SetRect(float x, float y, float width, float height)
+    {
+        baseClipRegion = new Vector4(x + width * 0.5f, y + height * 0.5f, width, height);
+    }
 }
