@@ -104,7 +104,7 @@ public class UIButtonColor : MonoBehaviour
 {
     public enum State { Normal, Hover, Pressed, Disabled }
 
-    public GameObject tweenTarget;
+    [HideInInspector] public GameObject tweenTarget;
     protected State mState = State.Normal;
 
     public State state { get { return mState; } }
@@ -121,7 +121,7 @@ public class UIButton : UIButtonColor
 {
     public static UIButton current;
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    string mNormalSprite;
+    [SerializeField] string mNormalSprite;
 
     // Off when the component or its collider is off.
     public bool isEnabled
@@ -229,7 +229,7 @@ public class UIInput : MonoBehaviour
     public Color activeTextColor = Color.white;
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    string mValue = "", mDefaultText = "";
+    [SerializeField] string mValue = "", mDefaultText = "";
 
     public string defaultText { get { return mDefaultText; } set { mDefaultText = value ?? ""; UpdateLabel(); } }
 
@@ -249,6 +249,12 @@ public class UIInput : MonoBehaviour
         }
     }
 
+    void Start()
+    {
+        if (label != null && mValue.Length == 0 && mDefaultText.Length == 0) mDefaultText = label.text;
+        UpdateLabel();
+    }
+
     public void Submit()
     {
         current = this;
@@ -263,7 +269,7 @@ public class UIProgressBar : MonoBehaviour
 {
     public static UIProgressBar current;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    float mValue = 1f;
+    [SerializeField] float mValue = 1f;
 
     public float value
     {

@@ -141,7 +141,9 @@ public class UIScrollView : MonoBehaviour
 
 public class UIDragScrollView : MonoBehaviour
 {
-    public UIScrollView scrollView;
+    [HideInInspector] public UIScrollView scrollView;
+
+    void Start() { if (scrollView == null) scrollView = NGUITools.FindInParents<UIScrollView>(gameObject); }
 }
 
 // Moves a panel towards target frame by frame (faster with more strength), keeping its clipped area in place.
@@ -173,5 +175,5 @@ public class SpringPanel : MonoBehaviour
 
 public class UIAnchor : MonoBehaviour
 {
-    public Camera uiCamera;
+    [HideInInspector] public Camera uiCamera;
 }

@@ -44,7 +44,7 @@ public class UITexture : UIWidget
 
 public class UIPanel : UIRect
 {
-    float mAlpha = 1f;
+    [SerializeField] float mAlpha = 1f;
     public int depth;
     public int startingRenderQueue = 3000;
     public Vector2 clipOffset;
