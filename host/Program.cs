@@ -1,0 +1,133 @@
+// The engine's part and no more: loads scene logo, runs frames, and takes typed commands from standard input.
+using System;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+    const string Help = "commands: show | click <path> | type <path> <text> | frames <n> | wait <seconds> | quit\n"
+        + "paths are as show prints them after 'click' or 'type', e.g. Scripts/panel/button";
+    const float Settle = 2f;       // game seconds run after each command, so that its results show
+    const int FrameSleepMs = 3;    // a frame's share of real time, so that requests and sockets get answered
+
+    static int Main(string[] args)
+    {
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            if (args[i] == "--data") Environment.SetEnvironmentVariable("GAME_DATA", args[i + 1]);
+            else if (args[i] == "--home") Environment.SetEnvironmentVariable("GAME_HOME", args[i + 1]);
+            else { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
+        }
+        if (args.Length % 2 != 0) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
+        Console.OutputEncoding = Encoding.UTF8;
+        Assembly.Load("Game");    // scene descriptions name the game's component types
+        Player.LoadScene("logo");
+        string scene = Application.loadedLevelName;
+        Console.WriteLine("scene " + scene + " (type 'help' for the commands)");
+        Run(Settle);
+        bool prompt = !Console.IsInputRedirected;
+        while (!Player.QuitRequested)
+        {
+            if (scene != Application.loadedLevelName) Console.WriteLine("scene " + (scene = Application.loadedLevelName));
+            if (prompt) Console.Write("> ");
+            string line = Console.ReadLine();
+            if (line == null) break;
+            line = line.Trim();
+            if (line.Length == 0) continue;
+            try { if (!Command(line)) break; }
+            catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+        }
+        return 0;
+    }
+
+    // one command; false ends the program
+    static bool Command(string line)
+    {
+        int space = line.IndexOf(' ');
+        string verb = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+        float number;
+        switch (verb)
+        {
+            case "quit":
+                Player.Quit();
+                return false;
+            case "show":
+                foreach (GameObject root in Player.Roots) Show(root, 0, "");
+                return true;
+            case "click":
+                if (!Player.Click(rest)) Console.WriteLine("no active object " + rest);
+                Run(Settle);
+                return true;
+            case "type":
+                TypeInto(rest);
+                Run(Settle);
+                return true;
+            case "frames":
+                int count;
+                if (int.TryParse(rest, out count) && count >= 0) { Frames(count); return true; }
+                break;
+            case "wait":
+                if (float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) && number >= 0) { Run(number); return true; }
+                break;
+        }
+        Console.WriteLine(Help);
+        return true;
+    }
+
+    // "type <path> <text>": the path is the longest leading part that names an active input (names may hold spaces)
+    static void TypeInto(string rest)
+    {
+        for (int end = rest.Length; end > 0; end = rest.LastIndexOf(' ', end - 1))
+        {
+            GameObject g = Player.Find(rest.Substring(0, end));
+            UIInput input = g == null ? null : g.GetComponent<UIInput>();
+            if (input == null) continue;
+            input.value = end < rest.Length ? rest.Substring(end + 1) : "";
+            return;
+        }
+        Console.WriteLine("no active input at the start of: " + rest);
+    }
+
+    static void Run(float seconds) { Frames((int)Math.Ceiling(seconds / Player.FrameTime - 1e-4)); }
+
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count && !Player.QuitRequested; i++)
+        {
+            Player.Frame();
+            Thread.Sleep(FrameSleepMs);
+        }
+        for (int i = 0; i < 300 && Application.isLoadingLevel && !Player.QuitRequested; i++) Player.Frame();
+    }
+
+    static bool HasOnClick(Type type)
+    {
+        for (; type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+            if (type.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null) return true;
+        return false;
+    }
+
+    // an active object, indented by depth: its name, its widgets' values, and the path to give for a click or a typed text
+    static void Show(GameObject g, int depth, string parent)
+    {
+        if (!g.activeInHierarchy) return;
+        string path = parent.Length == 0 ? g.name : parent + "/" + g.name;
+        StringBuilder s = new StringBuilder(new string(' ', depth * 2)).Append(g.name);
+        bool clickable = false;
+        foreach (Component c in g.GetComponents<Component>())
+        {
+            if (c is UILabel) s.Append("  \"").Append(((UILabel)c).text.Replace("\n", "\\n")).Append('"');
+            else if (c is UISprite) s.Append("  sprite ").Append(((UISprite)c).spriteName);
+            else if (c is UIToggle) s.Append("  toggle ").Append(((UIToggle)c).value ? "on" : "off");
+            else if (c is UIInput) s.Append("  input \"").Append(((UIInput)c).value).Append("\"  [type ").Append(path).Append(" ...]");
+            if (c is UIEventListener) clickable |= ((UIEventListener)c).onClick != null;
+            else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && HasOnClick(c.GetType())) clickable = true;
+        }
+        if (clickable) s.Append("  [click ").Append(path).Append(']');
+        Console.WriteLine(s);
+        foreach (Transform t in g.transform) Show(t.gameObject, depth + 1, path);
+    }
+}
