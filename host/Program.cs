@@ -100,7 +100,6 @@ static class Program
             Player.Frame();
             Thread.Sleep(FrameSleepMs);
         }
-        for (int i = 0; i < 300 && Application.isLoadingLevel && !Player.QuitRequested; i++) Player.Frame();
     }
 
     static bool HasOnClick(Type type)
