@@ -1,9 +1,11 @@
 using System;
+using ProtoBuf;
 using UnityEngine;
 
-[System.Serializable]public class DictSpecialCp : DataObj
+// also a message of the protocol: ReponseBody.dictSpecialCp
+[System.Serializable][ProtoContract]public class DictSpecialCp : DataObj
 {
     public DictSpecialCp() { }
-    public string pid { get; set; }
-    public string isOpen { get; set; }
+    [ProtoMember(1)] public string isOpen { get; set; }
+    [ProtoMember(2)] public string pid { get; set; }
 }
