@@ -5,7 +5,7 @@ using Y4;
 
 
 
-public class LoginHandler : ExtendedMonoBehaviour {
+public class LoginHandler : I10NLibrary.Extensions.ExtendedMonoBehaviour {
 
 
     public UIInput nameLbl;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class LoginMsg : ExtendedMonoBehaviour {
+public class LoginMsg : I10NLibrary.Extensions.ExtendedMonoBehaviour {
 
 
     public GameObject contentObj;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Y4;
 
-public class LoginProcess : ExtendedMonoBehaviour
+public class LoginProcess : I10NLibrary.Extensions.ExtendedMonoBehaviour
 {
 
 

@@ -4,7 +4,7 @@ using Y4;
 using System.Text;
 using System.Collections.Generic;
 
-public class LoginRegisterSystem : ExtendedMonoBehaviour 
+public class LoginRegisterSystem : I10NLibrary.Extensions.ExtendedMonoBehaviour 
 {
 
     //登录登录页面

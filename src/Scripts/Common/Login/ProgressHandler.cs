@@ -6,7 +6,7 @@ using SevenZip.Compression.LZMA;
 using UnityEngine;
 
 
-public class ProgressHandler : ExtendedMonoBehaviour
+public class ProgressHandler : I10NLibrary.Extensions.ExtendedMonoBehaviour
 {
     /// <summary>
     ///  是否是新手(从准备战斗开始的)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Y4;
 
-public class RegisterHandler : ExtendedMonoBehaviour
+public class RegisterHandler : I10NLibrary.Extensions.ExtendedMonoBehaviour
 {
 
     public UIInput nameLbl;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Y4;
 
-public class FriendApplyItem : ExtendedMonoBehaviour {
+public class FriendApplyItem : I10NLibrary.Extensions.ExtendedMonoBehaviour {
 
 	public  UISprite vipNum;
 	public  UITexture mainHead;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Y4;
 
-public class FriendGiftGiveItem : ExtendedMonoBehaviour {
+public class FriendGiftGiveItem : I10NLibrary.Extensions.ExtendedMonoBehaviour {
 
 	public NormalThingItem item;
 	public UILabel nameLb;

@@ -1,0 +1,8 @@
+namespace I10NLibrary.Definations
+{
+    public enum LoadLanguageType
+    {
+        LoadFromNet,
+        LoadFromLocal
+    }
+}
