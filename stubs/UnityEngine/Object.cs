@@ -65,6 +65,7 @@ namespace UnityEngine
         public Transform transform { get { return go != null ? go.transform : null; } }
         public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
+        public bool active { get { return go.active; } set { go.active = value; } }
         public bool CompareTag(string t) { return go.CompareTag(t); }
 
         public Component GetComponent(Type type) { return go.GetComponent(type); }

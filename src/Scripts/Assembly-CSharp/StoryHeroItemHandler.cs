@@ -122,7 +122,7 @@ public class StoryHeroItemHandler : MonoBehaviour {
 		}
 		
 		
-		UnityEngine.GameObject go =ResManager.getRes<GameObject>("battle/skillImg/"+num);
+		UnityEngine.GameObject go =ResManager.getRes("battle/skillImg/"+num) as GameObject;
 		if (go != null){
 			
 			

@@ -15,7 +15,7 @@ public class StoryTalkPop : StoryHeroShowBase
 	public override void action ()
 	{
 		Vector3 moveToPostion = Vector3.zero;
-		pop = NGUITools.AddChild (GlobalDataManager.gameUI.gameObject, ResManager.getRes<GameObject> ("battle/StoryPop")).transform;
+		pop = NGUITools.AddChild (GlobalDataManager.gameUI.gameObject, ResManager.getRes ("battle/StoryPop") as GameObject).transform;
 		if (thingName == null || thingName == string.Empty) {
 				
 						moveToPostion = inisPos;

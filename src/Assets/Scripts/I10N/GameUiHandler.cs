@@ -143,7 +143,7 @@ public class GameUiHandler : MonoBehaviour {
 			{
 				return true;
 			}
-			if(Application.loadedLevelName != SceneName.town)
+			if(Application.loadedLevelName != SceneName.town.ToString())
 			{
 				RemoveAllUI();
 				SceneManager.LoadScene(SceneName.town,CheckGuide);

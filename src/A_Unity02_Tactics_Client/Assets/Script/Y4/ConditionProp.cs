@@ -7,6 +7,6 @@ namespace Y4
     public class ConditionProp
     {
         [ProtoMember(1)] public List<Condition> condition { get; set; } = new List<Condition>();
-        [ProtoMember(2)] public string conditionRush { get; set; } = "";
+        [ProtoMember(2)] public List<Condition> conditionRush { get; set; } = new List<Condition>();
     }
 }

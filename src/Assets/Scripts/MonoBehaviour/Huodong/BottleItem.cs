@@ -39,7 +39,7 @@ public class BottleItem : ExtendedMonoBehaviour
 				}
 				if (hammerCount < num) {
 						GameObject systemPrefab = ResManager.getRes ("MUI/huodong/hammerBuy") as GameObject;
-						GameObject topLayer = GameUiHandler.instance.AddToGameUi((UnityEngine.Object)systemPrefab, 0, false);
+						GameObject topLayer = GameUiHandler.instance.AddToGameUi_res((UnityEngine.Object)systemPrefab, 0, false);
 						topLayer.GetComponent<HammerBuySystem> ().SetInfo (keyThing, bottle, OnBuyHandler);
 						return;
 				}

@@ -23,7 +23,7 @@ public class GuildOpenLogic : MonoBehaviour
             {
                 //拉取公会信息后才移除GameUI界面 呈现时间无差异
                 Common.RemoveTownUI();
-            }), needClear: true, hasProxyDo: true);
+            }), true, true);
             if (data.singleParam.Count != 0)
             {
                 GuildHandler.WaitTime = int.Parse(data.singleParam[0].indexOrder);

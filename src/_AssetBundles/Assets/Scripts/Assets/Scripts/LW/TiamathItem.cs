@@ -121,6 +121,6 @@ public class TiamathItem : ClickObject
     {
         if (reward == null) return;
 
-        goods.SetInfo(reward.conditionTypeId + string.Empty, reward.conditionObj + string.Empty, reward.conditionValue + string.Empty, isTip: true);
+        goods.SetInfo(reward.conditionTypeId + string.Empty, reward.conditionObj + string.Empty, reward.conditionValue + string.Empty, showTips: true);
     }
 }

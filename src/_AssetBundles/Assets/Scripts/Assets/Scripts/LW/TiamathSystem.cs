@@ -85,7 +85,7 @@ public class TiamathSystem : ExtendedMonoBehaviour
     {
         SoundManager.clickSound();
 
-        GameObject obj = GameUiHandler.instance.AddToGameUi(ResManager.getRes("MUI/Tiamath/tiamathShop") as GameObject, showBG: true);
+        GameObject obj = GameUiHandler.instance.AddToGameUi(ResManager.getRes("MUI/Tiamath/tiamathShop") as GameObject, addToList: true);
         obj.GetComponent<TiamathShopSystem>().stoneCount = moneyCountLbl.text;
     }
 
@@ -104,7 +104,7 @@ public class TiamathSystem : ExtendedMonoBehaviour
             return a.monsterId == id.ToString();
         });
 
-        GameObject gameobj = GameUiHandler.instance.AddToGameUi(ResManager.getRes("MUI/util/DeployPanel") as GameObject, showBG: true);
+        GameObject gameobj = GameUiHandler.instance.AddToGameUi(ResManager.getRes("MUI/util/DeployPanel") as GameObject, addToList: true);
         DeploySystem.Instance.SetInfo(27, ArrayHandler, true);
         BattleConst.instMonster = monster;
     }
