@@ -108,6 +108,9 @@ public class DictManagerTests
     {
         string name = "dict-" + Guid.NewGuid().ToString("N") + ".db";
         string asset = Path.Combine(Application.dataPath, name);
+        string made = Application.dataPath;
+        while (!Directory.Exists(Path.GetDirectoryName(made))) made = Path.GetDirectoryName(made);
+        if (Directory.Exists(made)) made = null;
         Directory.CreateDirectory(Application.dataPath);
         Factory.BuildFromSql(DictTables.Sql, asset);
         try
@@ -120,6 +123,7 @@ public class DictManagerTests
         {
             DictManager.ReadDb("dictd.b");
             File.Delete(asset);
+            if (made != null) Directory.Delete(made, true);
         }
     }
 }
