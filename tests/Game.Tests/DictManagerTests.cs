@@ -116,8 +116,8 @@ public class DictManagerTests
         try
         {
             DictManager.ReadDb(name);
-            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, name)));
-            Assert.Equal("Hero 3", DictManager.getDataById<DictHero>("3").name);
+            Assert.Equal(File.ReadAllBytes(asset), File.ReadAllBytes(Path.Combine(Application.persistentDataPath, name)));
+            Assert.Equal("Fight type 2", DictManager.getDataById<DictFightType>("2").name);
         }
         finally
         {
