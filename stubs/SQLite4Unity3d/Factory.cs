@@ -7,9 +7,10 @@ namespace SQLite4Unity3d
 {
     public class Factory
     {
+        // serialized: the program also reads the tables from worker threads (HeroInfoThread, FightValueThread)
         public ISQLiteConnection Create(string path)
         {
-            return new Connection(new SQLiteConnection(path, SQLiteOpenFlags.ReadWrite));
+            return new Connection(new SQLiteConnection(path, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.FullMutex));
         }
 
         // Makes the shipped database file from its SQL text.
