@@ -50,8 +50,12 @@ namespace GameServer
             {
                 HttpListenerContext ctx = listener.GetContext();
                 try { Serve(ctx); }
-                catch (Exception e) { Console.Error.WriteLine(ctx.Request.Url.AbsolutePath + ": " + e); ctx.Response.StatusCode = 500; }
-                ctx.Response.Close();
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine(ctx.Request.Url.AbsolutePath + ": " + e.Message);
+                    try { ctx.Response.StatusCode = 500; } catch (InvalidOperationException) { }
+                }
+                try { ctx.Response.Close(); } catch (HttpListenerException) { }
             }
         }
 
