@@ -77,6 +77,21 @@ public class SelectLevel : ExtendedMonoBehaviour
         }
         int chapterId = point != null ? point.chapterId : (chapters.Count > 0 ? int.Parse(chapters[0].id) : 0);
         ShowChapter(chapters.FindIndex(c => c.id == chapterId.ToString()), point != null ? int.Parse(point.id) : 0);
+        if (GlobalDataManager.battleCheckPointData == null)
+        {
+            Common.netRequest("3", LevelData_Handler, false);
+        }
+    }
+
+    /// <summary>
+    /// 战斗后关卡数据已清空, 重新读取后刷新星数
+    /// </summary>
+    void LevelData_Handler(ReponseBody data)
+    {
+        if (data.flag != 1)
+            return;
+        GlobalDataManager.battleCheckPointData = data;
+        ShowChapter(chapterIndex, levelId);
     }
 
     void OnDestroy()
