@@ -227,6 +227,7 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Texture mainTexture { get; set; }
         public Color color { get; set; } = Color.white;
+        public int renderQueue { get; set; }
     }
 
     public class Renderer : Component
