@@ -163,8 +163,8 @@ public class UIButton : UIButtonColor
     {
         if (current != null || !isEnabled) return;
         current = this;
-        EventDelegate.Execute(onClick, this);
-        current = null;
+        try { EventDelegate.Execute(onClick, this); }
+        finally { current = null; }
     }
 }
 
