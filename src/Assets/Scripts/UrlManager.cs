@@ -10,7 +10,7 @@ public class UrlManager
 
     public static string ConfigUrl
     {
-        get { return "http://203.0.113.10/Y4160219/url.cfg"; }
+        get { return System.Environment.GetEnvironmentVariable("GAME_CONFIG_URL") ?? "http://203.0.113.10/Y4160219/url.cfg"; }
     }
 
 

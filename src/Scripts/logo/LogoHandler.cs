@@ -16,7 +16,7 @@ public class LogoHandler : ExtendedMonoBehaviour
     private GameObject gongsiLogo;
     private GameObject jiankangZhonggao;
     private GameObject shangyouLogo;
-    private string InternetConnectivityTestHost = "www.baidu.com";
+    private string InternetConnectivityTestHost = Environment.GetEnvironmentVariable("GAME_TEST_HOST") ?? "www.baidu.com"; // host or host:port
     private int InternetConnectivityTestMaxWaitFrames = 120; 
     
     public static LogoHandler Instance
@@ -190,7 +190,8 @@ public class LogoHandler : ExtendedMonoBehaviour
 
             // Check if this device can communicate with a known host
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            result = socket.BeginConnect(InternetConnectivityTestHost, 80, null, null);
+            Uri testHost = new Uri("http://" + InternetConnectivityTestHost);
+            result = socket.BeginConnect(testHost.Host, testHost.Port, null, null);
         }
         catch (Exception e)
         {
