@@ -3,11 +3,13 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    // Instantiates the prefab (or a new empty object) under the parent, at its origin, with its layer.
+    // Instantiates the prefab (or a new empty object) under the parent, at its origin, with its layer and the prefab's name
+    // (callers find the copies by it: "mainUi", "townUI", "selectLevel", ...).
     public static GameObject AddChild(GameObject parent, UnityEngine.Object prefab)
     {
         GameObject go = prefab != null ? UnityEngine.Object.Instantiate(prefab) as GameObject : null;
         if (go == null) go = new GameObject();
+        else go.name = prefab.name;
         if (parent != null)
         {
             Transform t = go.transform;
