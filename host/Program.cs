@@ -1,5 +1,7 @@
 // The engine's part and no more: loads scene logo, runs frames, and takes typed commands from standard input.
 using System;
+using System.Diagnostics;
+using System.Diagnostics.Metrics;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -9,8 +11,9 @@ static class Program
 {
     const string Help = "commands: show | click <path> | type <path> <text> | frames <n> | wait <seconds> | quit\n"
         + "paths are as show prints them after 'click' or 'type', e.g. Scripts/panel/button";
-    const float Settle = 2f;       // game seconds run after each command, so that its results show
-    const int FrameSleepMs = 3;    // a frame's share of real time, so that requests and sockets get answered
+    const float Least = 2f, Quiet = 1f;    // after each command: at least Least game seconds, then until no request was under way for Quiet
+    const int FrameSleepMs = 3;            // a frame's share of real time, so that requests and sockets get answered
+    static int inFlight;                   // HTTP requests under way (the engine's WWW), counted from the runtime's HTTP metrics
 
     static int Main(string[] args)
     {
@@ -23,10 +26,17 @@ static class Program
         if (args.Length % 2 != 0) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
         Console.OutputEncoding = Encoding.UTF8;
         Assembly.Load("Game");    // scene descriptions name the game's component types
+        MeterListener http = new MeterListener();
+        http.InstrumentPublished = (instrument, listener) =>
+        {
+            if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests") listener.EnableMeasurementEvents(instrument);
+        };
+        http.SetMeasurementEventCallback<long>((instrument, change, tags, state) => Interlocked.Add(ref inFlight, (int)change));
+        http.Start();
         Player.LoadScene("logo");
         string scene = Application.loadedLevelName;
         Console.WriteLine("scene " + scene + " (type 'help' for the commands)");
-        Run(Settle);
+        Settle();
         bool prompt = !Console.IsInputRedirected;
         while (!Player.QuitRequested)
         {
@@ -59,11 +69,11 @@ static class Program
                 return true;
             case "click":
                 if (!Player.Click(rest)) Console.WriteLine("no active object " + rest);
-                Run(Settle);
+                Settle();
                 return true;
             case "type":
                 TypeInto(rest);
-                Run(Settle);
+                Settle();
                 return true;
             case "frames":
                 int count;
@@ -91,7 +101,20 @@ static class Program
         Console.WriteLine("no active input at the start of: " + rest);
     }
 
-    static void Run(float seconds) { Frames((int)Math.Ceiling(seconds / Player.FrameTime - 1e-4)); }
+    static void Settle()
+    {
+        int least = FramesOf(Least), quietFrames = FramesOf(Quiet), quiet = 0;
+        Stopwatch clock = Stopwatch.StartNew();
+        for (int i = 0; (i < least || quiet < quietFrames) && clock.Elapsed.TotalSeconds < 60 && !Player.QuitRequested; i++)
+        {
+            Frames(1);
+            quiet = Volatile.Read(ref inFlight) > 0 ? 0 : quiet + 1;
+        }
+    }
+
+    static int FramesOf(float seconds) { return (int)Math.Ceiling(seconds / Player.FrameTime - 1e-4); }
+
+    static void Run(float seconds) { Frames(FramesOf(seconds)); }
 
     static void Frames(int count)
     {
