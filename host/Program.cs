@@ -11,7 +11,7 @@ static class Program
 {
     const string Help = "commands: show | click <path> | type <path> <text> | frames <n> | wait <seconds> | quit\n"
         + "paths are as show prints them after 'click' or 'type', e.g. Scripts/panel/button";
-    const float Least = 2f, Quiet = 1f;    // after each command: at least Least game seconds, then until no request was under way for Quiet
+    const float Quiet = 3f;                // after each command, frames run until no request was under way for so many game seconds
     const int FrameSleepMs = 3;            // a frame's share of real time, so that requests and sockets get answered
     static int inFlight;                   // HTTP requests under way (the engine's WWW), counted from the runtime's HTTP metrics
 
@@ -103,9 +103,9 @@ static class Program
 
     static void Settle()
     {
-        int least = FramesOf(Least), quietFrames = FramesOf(Quiet), quiet = 0;
+        int quietFrames = FramesOf(Quiet), quiet = 0;
         Stopwatch clock = Stopwatch.StartNew();
-        for (int i = 0; (i < least || quiet < quietFrames) && clock.Elapsed.TotalSeconds < 60 && !Player.QuitRequested; i++)
+        while (quiet < quietFrames && clock.Elapsed.TotalSeconds < 60 && !Player.QuitRequested)
         {
             Frames(1);
             quiet = Volatile.Read(ref inFlight) > 0 ? 0 : quiet + 1;
