@@ -10,20 +10,19 @@ using UnityEngine;
 static class Program
 {
     const string Help = "commands: show | click <path> | type <path> <text> | frames <n> | wait <seconds> | quit\n"
-        + "paths are as show prints them after 'click' or 'type', e.g. Scripts/panel/button";
+        + "show prints the active objects by depth; [click <path>] and [type <path> ...] give the paths, e.g. gameUI/mainUi/returnBtn";
     const float Quiet = 3f;                // after each command, frames run until no request was under way for so many game seconds
     const int FrameSleepMs = 3;            // a frame's share of real time, so that requests and sockets get answered
     static int inFlight;                   // HTTP requests under way (the engine's WWW), counted from the runtime's HTTP metrics
 
     static int Main(string[] args)
     {
-        for (int i = 0; i + 1 < args.Length; i += 2)
+        for (int i = 0; i < args.Length; i += 2)
         {
-            if (args[i] == "--data") Environment.SetEnvironmentVariable("GAME_DATA", args[i + 1]);
-            else if (args[i] == "--home") Environment.SetEnvironmentVariable("GAME_HOME", args[i + 1]);
-            else { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
+            string setting = args[i] == "--data" ? "GAME_DATA" : args[i] == "--home" ? "GAME_HOME" : null;
+            if (setting == null || i + 1 == args.Length) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
+            Environment.SetEnvironmentVariable(setting, args[i + 1]);
         }
-        if (args.Length % 2 != 0) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
         Console.OutputEncoding = Encoding.UTF8;
         Assembly.Load("Game");    // scene descriptions name the game's component types
         MeterListener http = new MeterListener();
@@ -49,6 +48,7 @@ static class Program
             try { if (!Command(line)) break; }
             catch (Exception e) { Console.WriteLine("error: " + e.Message); }
         }
+        Player.Quit();
         return 0;
     }
 
@@ -62,7 +62,6 @@ static class Program
         switch (verb)
         {
             case "quit":
-                Player.Quit();
                 return false;
             case "show":
                 foreach (GameObject root in Player.Roots) Show(root, 0, "");
@@ -142,7 +141,7 @@ static class Program
         foreach (Component c in g.GetComponents<Component>())
         {
             if (c is UILabel) s.Append("  \"").Append(((UILabel)c).text.Replace("\n", "\\n")).Append('"');
-            else if (c is UISprite) s.Append("  sprite ").Append(((UISprite)c).spriteName);
+            else if (c is UISprite && ((UISprite)c).spriteName.Length > 0) s.Append("  sprite ").Append(((UISprite)c).spriteName);
             else if (c is UIToggle) s.Append("  toggle ").Append(((UIToggle)c).value ? "on" : "off");
             else if (c is UIInput) s.Append("  input \"").Append(((UIInput)c).value).Append("\"  [type ").Append(path).Append(" ...]");
             if (c is UIEventListener) clickable |= ((UIEventListener)c).onClick != null;
