@@ -64,7 +64,7 @@ static class Program
             case "quit":
                 return false;
             case "show":
-                foreach (GameObject root in Player.Roots) Show(root, 0, "");
+                Show(Player.Roots, 0, "");
                 return true;
             case "click":
                 if (!Player.Click(rest)) Console.WriteLine("no active object " + rest);
@@ -132,10 +132,21 @@ static class Program
     }
 
     // an active object, indented by depth: its name, its widgets' values, and the path to give for a click or a typed text
-    static void Show(GameObject g, int depth, string parent)
+    // a second object of the same name among its siblings is given as name#2, and so on
+    static void Show(System.Collections.Generic.IEnumerable<GameObject> objects, int depth, string parent)
     {
-        if (!g.activeInHierarchy) return;
-        string path = parent.Length == 0 ? g.name : parent + "/" + g.name;
+        System.Collections.Generic.Dictionary<string, int> seen = new System.Collections.Generic.Dictionary<string, int>();
+        foreach (GameObject g in objects)
+        {
+            if (!g.activeInHierarchy) continue;
+            int n;
+            seen[g.name] = n = seen.TryGetValue(g.name, out n) ? n + 1 : 1;
+            Show(g, depth, (parent.Length == 0 ? "" : parent + "/") + g.name + (n > 1 ? "#" + n : ""));
+        }
+    }
+
+    static void Show(GameObject g, int depth, string path)
+    {
         StringBuilder s = new StringBuilder(new string(' ', depth * 2)).Append(g.name);
         bool clickable = false;
         foreach (Component c in g.GetComponents<Component>())
@@ -149,6 +160,8 @@ static class Program
         }
         if (clickable) s.Append("  [click ").Append(path).Append(']');
         Console.WriteLine(s);
-        foreach (Transform t in g.transform) Show(t.gameObject, depth + 1, path);
+        System.Collections.Generic.List<GameObject> children = new System.Collections.Generic.List<GameObject>();
+        foreach (Transform t in g.transform) children.Add(t.gameObject);
+        Show(children, depth + 1, path);
     }
 }

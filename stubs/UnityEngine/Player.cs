@@ -29,16 +29,26 @@ namespace UnityEngine
         public static GameObject[] Roots { get { return Engine.roots.ToArray(); } }
 
         // "Root/child/grandchild" among the active objects
+        // "Root/child/grandchild"; "name#2" is the second active object of that name among its siblings
         public static GameObject Find(string path)
         {
-            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
-            foreach (GameObject root in Engine.roots.ToArray())
+            GameObject found = null;
+            foreach (string part in path.Trim('/').Split('/'))
             {
-                if (root.name != parts[0] || !root.activeInHierarchy) continue;
-                Transform t = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
-                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                int hash = part.LastIndexOf('#'), nth = 1;
+                string name = hash > 0 && int.TryParse(part.Substring(hash + 1), out nth) ? part.Substring(0, hash) : part;
+                if (name == part) nth = 1;
+                GameObject next = null;
+                foreach (GameObject g in found == null ? Engine.roots.ToArray() : Children(found))
+                    if (g.name == name && g.activeInHierarchy && --nth == 0) { next = g; break; }
+                if ((found = next) == null) return null;
             }
-            return null;
+            return found;
+        }
+
+        static System.Collections.Generic.IEnumerable<GameObject> Children(GameObject g)
+        {
+            foreach (Transform t in g.transform) yield return t.gameObject;
         }
 
         // as a tap does: "OnClick" to the object's components
