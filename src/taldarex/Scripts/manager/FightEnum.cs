@@ -1,18 +1,18 @@
 /// <summary>
-/// Ids of the fight properties (rows of DictFightProp) that the hero property logic names.
+/// The hero property logic's names for the fight properties of Static_FightProp (rows of DictFightProp).
 /// </summary>
 public static class FightEnum
 {
-    public const int PE_BLOOD = 1;         //血量
-    public const int FA_ATK = 3;           //外功攻击
-    public const int FA_ATR = 4;           //内功攻击
-    public const int FA_DEF = 5;           //外功防御
-    public const int FA_DEFR = 6;          //内功防御
-    public const int FA_AUTOREPRO = 7;     //血量回复
-    public const int FA_SPEED = 9;         //速度
-    public const int PE_POWER = 15;        //力量
-    public const int PE_AGILE = 16;        //敏捷
-    public const int PE_MEMORY = 17;       //智力
-    public const int FA_PHYREPROCD = 50;   //卡尔技能冷却
-    public const int FA_SKILLREPROCD = 51; //卡尔技能
+    public const int PE_BLOOD = Static_FightProp.hp;
+    public const int FA_ATK = Static_FightProp.outerHurt;
+    public const int FA_ATR = Static_FightProp.innerHurt;
+    public const int FA_DEF = Static_FightProp.outerDefense;
+    public const int FA_DEFR = Static_FightProp.innerDefense;
+    public const int FA_AUTOREPRO = Static_FightProp.boolReply;
+    public const int FA_SPEED = Static_FightProp.speed;
+    public const int PE_POWER = Static_FightProp.power;
+    public const int PE_AGILE = Static_FightProp.agile;
+    public const int PE_MEMORY = Static_FightProp.intellect;
+    public const int FA_PHYREPROCD = Static_FightProp.cooldown;
+    public const int FA_SKILLREPROCD = Static_FightProp.kaerbasehurtratio;
 }
