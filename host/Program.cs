@@ -157,6 +157,7 @@ static class Program
             else if (c is UIInput) s.Append("  input \"").Append(((UIInput)c).value).Append("\"  [type ").Append(path).Append(" ...]");
             if (c is UIEventListener) clickable |= ((UIEventListener)c).onClick != null;
             else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && HasOnClick(c.GetType())) clickable = true;
+            else if (c is Collider && ((Collider)c).enabled) clickable = true;    // a tap lands on it (the town's buildings)
         }
         if (clickable) s.Append("  [click ").Append(path).Append(']');
         Console.WriteLine(s);

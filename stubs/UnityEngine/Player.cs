@@ -51,12 +51,16 @@ namespace UnityEngine
             foreach (Transform t in g.transform) yield return t.gameObject;
         }
 
-        // as a tap does: "OnClick" to the object's components
+        // a tap on an object, for the touch plug-in's listeners (the town's buildings, the models)
+        public static event System.Action<GameObject> Tapped;
+
+        // as a tap does: "OnClick" to the object's components, and the tap to the touch listeners
         public static bool Click(string path) { return Click(Find(path)); }
         public static bool Click(GameObject target)
         {
             if (!target || !target.activeInHierarchy) return false;
             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            if (Tapped != null) Tapped(target);
             return true;
         }
     }

@@ -1,4 +1,4 @@
-// Stands in for the EasyTouch plug-in: its settings and the touch events callers subscribe to. No touch source exists here, so nothing raises them.
+// Stands in for the EasyTouch plug-in: its settings and the touch events callers subscribe to. The host's click on an object is a simple tap on it (touch start, tap, touch up); no drags or swipes are raised.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,7 +12,7 @@ public class EasyTouch
     public delegate void DragHandler(Gesture gesture);
     public delegate void DragEndHandler(Gesture gesture);
 
-#pragma warning disable CS0067 // raised by a device's touch source, which does not exist here
+#pragma warning disable CS0067 // drags and swipes: raised by a device's touch source, which does not exist here
     public static event TouchStartHandler On_TouchStart;
     public static event TouchUpHandler On_TouchUp;
     public static event SimpleTapHandler On_SimpleTap;
@@ -23,6 +23,17 @@ public class EasyTouch
 #pragma warning restore CS0067
 
     public static readonly EasyTouch instance = new EasyTouch();
+
+    static EasyTouch()
+    {
+        Player.Tapped += picked =>
+        {
+            Gesture gesture = new Gesture { pickObject = picked };
+            if (On_TouchStart != null) On_TouchStart(gesture);
+            if (On_SimpleTap != null) On_SimpleTap(gesture);
+            if (On_TouchUp != null) On_TouchUp(gesture);
+        };
+    }
 
     public bool enabledNGuiMode;
     public List<Camera> nGUICameras = new List<Camera>();
