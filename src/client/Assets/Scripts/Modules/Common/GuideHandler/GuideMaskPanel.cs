@@ -7,13 +7,7 @@ public class GuideMaskPanel : MonoBehaviour
 {
     private static GuideMaskPanel _instance;
 
-    /// <summary>
-    /// 遮罩最多挡住的时间 (秒), 引导找不到按钮时不会一直挡住屏幕
-    /// </summary>
-    public float maxShowTime = 5f;
-
     private BoxCollider box;
-    private float hideTime;
 
     public static GuideMaskPanel instance
     {
@@ -50,15 +44,6 @@ public class GuideMaskPanel : MonoBehaviour
     public void Show(bool show)
     {
         box.enabled = show;
-        hideTime = Time.time + maxShowTime;
-    }
-
-    void Update()
-    {
-        if (box.enabled && Time.time > hideTime)
-        {
-            box.enabled = false;
-        }
     }
 
     void OnDestroy()
