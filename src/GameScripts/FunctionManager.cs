@@ -64,7 +64,7 @@ public class FunctionManager : ExtendedMonoBehaviour
                 GameUiHandler.instance.AddToGameUi_res(ResManager.getRes("MUI/selectLevel/selectLevel"), i);
                 break;
             case 23: //竞技场
-                GameUiHandler.instance.AddToGameUi_res(ResManager.getRes("MUI/arena/arenaPanel"), 0);
+                GameUiHandler.instance.AddToGameUi_res(ResManager.getRes("MUI/arena/arenaPanel"), 0, true);
                 break;
             case 13: //抽卡
                 SceneManager.LoadScene(SceneName.zhaohuan);
@@ -162,6 +162,9 @@ public class FunctionManager : ExtendedMonoBehaviour
                     }
                 });
 
+                break;
+            case 56: //公会
+                (new GameObject()).AddComponent<GuildOpenLogic>();
                 break;
             case 57:
                 GuildHandler.instance.open(GuildHandler.ActivityType_Enum.guildMember);
