@@ -11,6 +11,7 @@ CREATE TABLE Dict_Hero (id INTEGER PRIMARY KEY, name TEXT, heroTypeId INTEGER, z
 INSERT INTO Dict_Hero VALUES (1, 'Hero 1', 1, 1, 1, '1', 1, 1, 1, 0, 1, 'hero1', 'Hero 1', '');
 INSERT INTO Dict_Hero VALUES (2, 'Hero 2', 2, 1, 1, '2', 2, 1, 1, 0, 1, 'hero2', 'Hero 2', '');
 INSERT INTO Dict_Hero VALUES (3, 'Hero 3', 3, 1, 1, '3', 3, 1, 1, 0, 1, 'hero3', 'Hero 3', '');
+INSERT INTO Dict_Hero VALUES (4, 'Hero 4', 1, 1, 1, '4', 1, 1, 2, 0, 1, 'hero4', 'Hero 4', '');
 CREATE TABLE Dict_FightNpc_Skill (id INTEGER PRIMARY KEY, fightNpcId INTEGER, skillId INTEGER, dValue INTEGER, version TEXT);
 INSERT INTO Dict_FightNpc_Skill VALUES (1, 1, 11, 0, '');
 INSERT INTO Dict_FightNpc_Skill VALUES (2, 2, 11, 0, '');
@@ -239,6 +240,8 @@ CREATE TABLE Dict_ShopThing (id INTEGER PRIMARY KEY, thingId INTEGER, num INTEGE
 INSERT INTO Dict_ShopThing VALUES (201, 1, 2, 1, 1, 2, 1, 'Arena item 1', '');
 INSERT INTO Dict_ShopThing VALUES (202, 2, 1, 1, 1, 2, 1, 'Arena item 2', '');
 INSERT INTO Dict_ShopThing VALUES (203, 3, 5, 1, 1, 2, 1, 'Arena item 3', '');
+INSERT INTO Dict_ShopThing VALUES (301, 1, 1, 1, 1, 8, 1, 'Guild item 1', '');
+INSERT INTO Dict_ShopThing VALUES (302, 2, 3, 1, 1, 8, 1, 'Guild item 2', '');
 CREATE TABLE Dict_Physical_Consume (id INTEGER PRIMARY KEY, buyTimes INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_Physical_Consume VALUES (1, 1, 1, 1, 50, '', '');
 INSERT INTO Dict_Physical_Consume VALUES (2, 2, 1, 1, 50, '', '');
@@ -553,6 +556,8 @@ CREATE TABLE Dict_ShopThingPrice (id INTEGER PRIMARY KEY, shopThingId INTEGER, c
 INSERT INTO Dict_ShopThingPrice VALUES (201, 201, 1, 7, 100, 'Arena item 1', '');
 INSERT INTO Dict_ShopThingPrice VALUES (202, 202, 1, 7, 150, 'Arena item 2', '');
 INSERT INTO Dict_ShopThingPrice VALUES (203, 203, 1, 3, 2000, 'Arena item 3', '');
+INSERT INTO Dict_ShopThingPrice VALUES (301, 301, 1, 15, 100, 'Guild item 1', '');
+INSERT INTO Dict_ShopThingPrice VALUES (302, 302, 1, 15, 200, 'Guild item 2', '');
 CREATE TABLE Dict_Equip_LevelUp (id INTEGER PRIMARY KEY, level INTEGER, rpId INTEGER, exp REAL, consumeCoin INTEGER, consumeGold INTEGER, fightValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_Equip_LevelUp VALUES (1, 1, 1, 100, 100, 0, 0.1, 'Level 1', '');
 INSERT INTO Dict_Equip_LevelUp VALUES (2, 2, 1, 200, 200, 0, 0.2, 'Level 2', '');
