@@ -115,37 +115,33 @@ namespace UnityEngine
         public Camera camera { get { return GetComponent<Camera>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
-        // active objects of the scene only; "a/b/c" is a path from a root object
+        // active objects of the scene only; "/a/b" is a path from a root object, "a/b" from any object named a
         public static GameObject Find(string name)
         {
             if (name == null) return null;
-            if (name.IndexOf('/') >= 0)
-            {
-                string path = name.TrimStart('/');
-                int cut = path.IndexOf('/');
-                string first = cut < 0 ? path : path.Substring(0, cut);
-                foreach (GameObject root in Engine.roots.ToArray())
-                {
-                    if (root.name != first || !root.activeInHierarchy) continue;
-                    Transform t = cut < 0 ? root.tr : root.tr.Find(path.Substring(cut + 1));
-                    if (t != null && t.go.activeInHierarchy) return t.go;
-                }
-                return null;
-            }
+            bool fromRoot = name.StartsWith("/");
+            string path = name.TrimStart('/');
+            int cut = path.IndexOf('/');
+            string first = cut < 0 ? path : path.Substring(0, cut);
             foreach (GameObject root in Engine.roots.ToArray())
             {
-                GameObject g = FindActive(root, name);
+                GameObject g = FindActive(root, first, cut < 0 ? null : path.Substring(cut + 1), fromRoot);
                 if (g != null) return g;
             }
             return null;
         }
-        static GameObject FindActive(GameObject g, string name)
+        static GameObject FindActive(GameObject g, string name, string rest, bool rootOnly)
         {
             if (!g.selfActive || g.destroyed) return null;
-            if (g.name == name) return g;
+            if (g.name == name)
+            {
+                Transform t = rest == null ? g.tr : g.tr.Find(rest);
+                if (t != null && t.go.activeInHierarchy) return t.go;
+            }
+            if (rootOnly) return null;
             foreach (Transform c in g.tr.children)
             {
-                GameObject f = FindActive(c.go, name);
+                GameObject f = FindActive(c.go, name, rest, false);
                 if (f != null) return f;
             }
             return null;

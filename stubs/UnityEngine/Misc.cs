@@ -253,6 +253,16 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length { get; set; }
+        public WrapMode wrapMode { get; set; }
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+    }
+
+    // a call a clip makes at its time to the scripts on the animated object
+    public sealed class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
+        public int intParameter { get; set; }
     }
 
     public sealed class AnimationState
@@ -265,30 +275,71 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
     }
 
-    // plays nothing; keeps its clips by name (an unknown name gets a blank clip of no length)
+    // keeps its clips by name (an unknown name gets a blank clip of no length); a playing clip runs over the frames
+    // and sends its events; the clips are given in the description ("clips": [{"name", "length", "wrapMode", "events"}])
     public class Animation : Behaviour, IEnumerable
     {
+        internal static readonly List<Animation> running = new List<Animation>();
         readonly List<AnimationState> states = new List<AnimationState>();
+        [SerializeField] AnimationClip[] clips = new AnimationClip[0];
         string playing;
+        float elapsed;
         public AnimationClip clip;
         public WrapMode wrapMode;
         public AnimationState this[string name] { get { return State(name); } }
         AnimationState State(string name)
         {
             foreach (AnimationState s in states) if (s.name == name) return s;
-            AnimationState n = new AnimationState { name = name, clip = new AnimationClip { name = name } };
+            AnimationClip c = Array.Find(clips, k => k != null && k.name == name);
+            AnimationState n = new AnimationState { name = name, clip = c ?? new AnimationClip { name = name } };
             states.Add(n);
             return n;
         }
         public AnimationClip GetClip(string name) { return State(name).clip; }
         public void AddClip(AnimationClip c, string name) { State(name).clip = c; }
-        public bool Play() { playing = clip != null ? clip.name : null; return true; }
-        public bool Play(string name) { State(name); playing = name; return true; }
+        public bool Play() { return clip != null && Play(clip.name); }
+        public bool Play(string name)
+        {
+            State(name);
+            playing = name;
+            elapsed = 0;
+            if (!running.Contains(this)) running.Add(this);
+            return true;
+        }
         public void CrossFade(string name) { Play(name); }
         public void Stop() { playing = null; }
-        public bool isPlaying { get { return false; } }
-        public bool IsPlaying(string name) { return false; }
+        bool Loops(AnimationClip c) { return c.wrapMode == WrapMode.Loop || (c.wrapMode == WrapMode.Default && wrapMode == WrapMode.Loop); }
+        public bool isPlaying { get { return playing != null && IsPlaying(playing); } }
+        public bool IsPlaying(string name)
+        {
+            if (name != playing) return false;
+            AnimationClip c = State(name).clip;
+            return c.length > 0 && (Loops(c) || elapsed < c.length);
+        }
         public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+
+        // each frame: the playing clips advance and send the events they pass
+        internal static void Tick()
+        {
+            foreach (Animation a in running.ToArray())
+            {
+                if (Dead(a) || a.playing == null || a.State(a.playing).clip.length <= 0) { running.Remove(a); continue; }
+                if (!a.gameObject.activeInHierarchy) continue;
+                string name = a.playing;
+                AnimationClip c = a.State(name).clip;
+                float from = a.elapsed;
+                a.elapsed += Time.deltaTime;
+                foreach (AnimationEvent e in c.events)
+                    if (e.time > from && e.time <= a.elapsed || from == 0 && e.time == 0)
+                    {
+                        a.gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver);
+                        if (a.playing != name || a.elapsed == 0) break;
+                    }
+                if (a.playing != name) continue;
+                if (a.Loops(c)) { if (a.elapsed >= c.length) a.elapsed -= c.length; }
+                else if (a.elapsed >= c.length) running.Remove(a);
+            }
+        }
     }
 
     public class Animator : Behaviour

@@ -82,6 +82,7 @@ namespace UnityEngine
             Each(live, "Update");
             RunInvokes();
             RunRoutines(false);
+            Animation.Tick();
             Each(live, "LateUpdate");
             endOfFramePhase = true;
             RunRoutines(true);
