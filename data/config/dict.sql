@@ -742,6 +742,7 @@ CREATE TABLE Dict_MagicBookReward (id INTEGER PRIMARY KEY, magicBookId INTEGER, 
 CREATE TABLE Dict_MonthCard (id INTEGER PRIMARY KEY, name TEXT, buyGold INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_MonthCardReward (id INTEGER PRIMARY KEY, monthCardId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_FactionCondition (id INTEGER PRIMARY KEY, inLevel INTEGER, description TEXT, version TEXT);
+INSERT INTO Dict_FactionCondition VALUES (1, 10, 'Level 10', '');
 CREATE TABLE Dict_Bottle (id INTEGER PRIMARY KEY, name TEXT, image INTEGER, thingId INTEGER, keyThingId INTEGER, useKeyThingNum INTEGER, oneKeyGoldNum INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Bottle_Reward (id INTEGER PRIMARY KEY, bottleId INTEGER, "group" INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, prop INTEGER, showOrder INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_OldYears (id INTEGER PRIMARY KEY, name TEXT, time INTEGER, indexOrder INTEGER, description TEXT, version TEXT);
@@ -774,6 +775,8 @@ CREATE TABLE Dict_HeroAwaken_Prop (id INTEGER PRIMARY KEY, heroId INTEGER, propI
 CREATE TABLE Dict_FactionLevel (id INTEGER PRIMARY KEY, factionLevel INTEGER, exp INTEGER, memberNum INTEGER, factionShopNum INTEGER, xianJiTimes INTEGER, shieldTaskNum INTEGER, openLiLianId INTEGER, liLianRewardPercent REAL, openLiLianSeatId INTEGER, liLianQiangJieTimes INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Faction_LiLian_QuickFinishConcume (id INTEGER PRIMARY KEY, times INTEGER, liLianTypeId INTEGER, time INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, version TEXT);
 CREATE TABLE Dict_FactionConsume (id INTEGER PRIMARY KEY, type INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, version TEXT);
+INSERT INTO Dict_FactionConsume VALUES (1, 1, 1, 2, 500, '');
+INSERT INTO Dict_FactionConsume VALUES (2, 1, 1, 3, 100, '');
 CREATE TABLE Dict_Faction_Worship (id INTEGER PRIMARY KEY, worshipId INTEGER, type INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, version TEXT);
 CREATE TABLE Dict_Faction_Shield_AdditionType (id INTEGER PRIMARY KEY, name TEXT, desception TEXT, version TEXT);
 CREATE TABLE Dict_DayTask (id INTEGER PRIMARY KEY, name TEXT, desception TEXT, functionId INTEGER, version TEXT);
