@@ -54,4 +54,44 @@ public class GuildTests
         screen = After(screen, "scene town");
         After(screen, "guild  [click townObjs/model/guild]");
     }
+
+    [Fact]
+    public void AfterQuittingTheGuildListOffersGuildsToJoin()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/info",
+            "click gameUI/guildInfoPanel/quitBtn",
+            "click gameUI/guildQuitPanel/quitBtn",
+            "click gameUI/guildCrateJoinPanel/joinBtn",
+            "show",
+            "click gameUI/findGuildPanel/ScrollView/grid/guildItem/itemBtn",
+            "click guildObjs/model/info",
+            "show"), "guildCrateJoinPanel");
+        screen = After(screen, "nameLabel  \"Guild 2\"");
+        screen = After(screen, "levelLimit  \"无限制\"");
+        screen = After(screen, "nameLabel  \"Guild 3\"");
+        screen = After(screen, "levelLimit  \"等级不低于10\"");
+        screen = After(screen, "Label  \"[FFDE00]恭喜加入公会 ： Guild 2[-]\"");
+        After(screen, "guildOwnerLabel  \"[EAE0B5]公会会长 :  [-]Owner 2\"");
+    }
+
+    [Fact]
+    public void AfterQuittingAGuildIsCreatedUnderTheTypedName()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/info",
+            "click gameUI/guildInfoPanel/quitBtn",
+            "click gameUI/guildQuitPanel/quitBtn",
+            "click gameUI/guildCrateJoinPanel/crateBtn",
+            "type gameUI/guildCratePanel/NameInput Lions",
+            "click gameUI/guildCratePanel/createBtnLabel",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click guildObjs/model/info",
+            "show"), "CoinLabel  \"500\"");
+        screen = After(screen, "contentLbl  \"确定建立公会？\"");
+        After(screen, "nameLabel  \"Lions\"");
+    }
 }
