@@ -31,28 +31,85 @@ public class SummonKaerTests
     }
 
     [Fact]
-    public void KaerLevelUpShowsTheNextLevelAndItsEquipment()
+    public void KaerLevelUpShowsTheServersNextLevelThenTheTown()
     {
         string screen = InTown(
             "click townObjs/model/kaer",
             "show",
             "click gameUI/kaerPanel/kaerLevelUpView/upLevelBtn",
             "show",
-            "click gameUI/kaerPanel/3equipBtn",
-            "show",
             "click gameUI/mainUi/returnBtn",
             "show");
         screen = After(screen, "scene zhaohuanshi");
         screen = After(screen, "[FFDE00]级 1[-][-]\"");
+        screen = After(screen, "rightPropLb  \"\\n[61EA17] +10[-][FFFFFF]  [-][869fa6] (+20)[-]");
         screen = After(screen, "energyLb  \"[EAE0B5][61EA17]10[-]/5\"");
         screen = After(screen, "rateLb  \"成功率100%\"");
-        // the server's level-up answer: level 2 and its cost
+        // the server's level-up answer: level 2, its cost and rate
         screen = After(screen, "[FFDE00]级 2[-][-]\"");
         screen = After(screen, "energyLb  \"[EAE0B5][61EA17]10[-]/8\"");
-        // the equipment: both pieces, the first one's name and properties
+        screen = After(screen, "rateLb  \"成功率80%\"");
+        After(screen, "scene town");
+    }
+
+    [Fact]
+    public void KaerEquipmentStrengthensToTheServersLevel()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/3equipBtn",
+            "show",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "show",
+            "click gameUI/kaerEquipStrengthPanel/strengthBtn",
+            "show");
         screen = After(screen, "kaerEquipItem  [click gameUI/kaerPanel/kaerEquipView/equipGrid/kaerEquipItem#2]");
         screen = After(screen, "nameLb  \"[E8E8E8]Kaer Equip 1\"");
-        screen = After(screen, "introduce  \"[FFFFFF]对己方Scope 1[-]\\n[EAE0B5]Prop 1[-]: [FFDE00]10[-]");
-        After(screen, "scene town");
+        screen = After(screen, "introduce  \"[FFFFFF]对己方Scope 1[-]\\n[EAE0B5]Prop 1[-]: [FFDE00]10[-]\\n[EAE0B5]Prop 3[-]: [FFDE00]5[-]");
+        // this level and the next, the cost of one step and of all steps to the rank's end
+        screen = After(screen, "nameLb  \"[E8E8E8]1级Kaer Equip 1\"");
+        screen = After(screen, "nameLb  \"[E8E8E8]2级Kaer Equip 1\"");
+        screen = After(screen, "strengthLb  \"[FFCC66]100\"");
+        screen = After(screen, "onekeyStrengthLb  \"[FFCC66]1000\"");
+        // the server's answer: level 2 on the item and in the panel
+        screen = After(screen, "levelLabel  \"2\"");
+        screen = After(screen, "introduce  \"[FFFFFF]对己方Scope 1[-]\\n[EAE0B5]Prop 1[-]: [FFDE00]10[-]\\n[EAE0B5]Prop 3[-]: [FFDE00]10[-]");
+        screen = After(screen, "nameLb  \"[E8E8E8]3级Kaer Equip 1\"");
+        After(screen, "strengthLb  \"[FFCC66]200\"");
+    }
+
+    [Fact]
+    public void KaerSkillShowsItsElementsAndEffect()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/4skillBtn",
+            "click gameUI/kaerPanel/kaerSkillView/skillGrid/kaerSkillItem",
+            "show");
+        screen = After(screen, "nameLb  \"[EAE0B5]Kaer Skill 1\"");
+        screen = After(screen, "nameLb  \"[EAE0B5]Kaer Skill 2\"");
+        screen = After(screen, "kaerSkillDetailPanel");
+        screen = After(screen, "nameLb  \"[FFDE00]Kaer Skill 1\"");
+        screen = After(screen, "icon3  sprite heroType3");
+        // the placed ice element of level 1 adds to the damage
+        After(screen, "effectLb  \"Deals [FFDE00]100[-] damage [61EA17]+10[-], [FFDE00]1[-] times");
+    }
+
+    [Fact]
+    public void KaerElementLevelsUpWithTheServersAnswer()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/2fillInBtn",
+            "show",
+            "click gameUI/kaerPanel/kaerElementView/elementGrid/0element/zhuneng",
+            "show");
+        screen = After(screen, "0element");
+        screen = After(screen, "elementName  \"[FFDE00]Element 1\"");
+        screen = After(screen, "levelLb  \"[FFDE00]级  1\"");
+        screen = After(screen, "1element");
+        screen = After(screen, "clickFillLb  \"[869fa6]");
+        screen = After(screen, "energyLb  \"[FFCC66]魔能 [FFFFFF]100[-]\"");
+        After(screen, "levelLb  \"[FFDE00]级  2\"");
     }
 }
