@@ -32,12 +32,18 @@ public static class HostSession
     // what the host prints for the commands typed into it, against a server stand-in of its own
     public static string Play(params string[] commands)
     {
+        return PlayWithState(null, commands);
+    }
+
+    // the same, the server stand-in holding the state file given (a path from the repo root)
+    public static string PlayWithState(string state, params string[] commands)
+    {
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
         free.Stop();
         string url = "http://127.0.0.1:" + port + "/";
-        using (Process server = Start("GameServer.dll", "--port " + port, url))
+        using (Process server = Start("GameServer.dll", "--port " + port + (state == null ? "" : " --state " + Path.Combine(Root(), state)), url))
         {
             server.StandardError.ReadToEndAsync();
             Assert.StartsWith("listening on " + url, server.StandardOutput.ReadLine());

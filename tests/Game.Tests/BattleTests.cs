@@ -1,0 +1,105 @@
+using Xunit;
+using static HostSession;
+
+// Battles: the level selection, the formation, the fight run to its end, the result panels and the way back to town;
+// the new player's prologue.
+public class BattleTests
+{
+    static readonly string[] ToBattle =
+    {
+        "click gameUI/townUI/moveGo/grid/fun_1",
+        "show",
+        "click gameUI/selectLevel/rightPanel/enterfight",
+        "show",
+        "click gameUI/DeployPanel/enterBtn",
+        "wait 3",
+        "show",
+    };
+
+    static string[] Then(params string[] more)
+    {
+        string[] all = new string[ToBattle.Length + more.Length];
+        ToBattle.CopyTo(all, 0);
+        more.CopyTo(all, ToBattle.Length);
+        return all;
+    }
+
+    [Fact]
+    public void ChooseALevelDeployWinTheFightAndGoBackToTown()
+    {
+        string screen = InTown(Then(
+            "wait 20",
+            "show",
+            "click gameUI/fightWinResult/uiBg",
+            "show",
+            "click gameUI/fightWinThing/uiBg",
+            "show"));
+        // the chapter and its two levels, the last open one chosen
+        screen = After(screen, "levelName  \"Chapter 1\"");
+        screen = After(screen, "levelName  \"Level 1\"");
+        screen = After(screen, "levelNameLbl  \"[FFDE00]Level 2\"");
+        // the formation: the three heroes by level, on the team
+        screen = After(screen, "DeployPanel");
+        screen = After(screen, "item0  [click gameUI/DeployPanel/scrollView/grid/item0]");
+        screen = After(screen, "levelLbl  \"[FFFFFF]20[-]\"");
+        screen = After(screen, "levelLbl  \"[FFFFFF]10[-]\"");
+        // the fight: the heroes' bar, one wave, the heroes and the two monsters on the field
+        screen = After(screen, "scene battle_Normal01");
+        screen = After(screen, "roundTxt  \"[eae0b5]1/1\"");
+        screen = After(screen, "0_0_ui  [click gameUI/BattleUI/bottom/Grid/0_0_ui]");
+        screen = After(screen, "0_1_0");
+        screen = After(screen, "1_1_0");
+        screen = After(screen, "1_2_1");
+        // won: the server's answer to the win (coins, team experience, the heroes), then the things won
+        screen = After(screen, "fightWinResult");
+        screen = After(screen, "expValueLabel  \"[FFDE00]30\"");
+        screen = After(screen, "coinValueLabel  \"[FFDE00]120\"");
+        screen = After(screen, "fightWinThing");
+        screen = After(screen, "nameLb  \"[E8E8E8]Thing 1\"");
+        screen = After(screen, "num  \"[FFFFFF]2\"");
+        screen = After(screen, "scene town");
+        After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
+    }
+
+    [Fact]
+    public void GivingUpAFightShowsTheFailurePanelThenTheTown()
+    {
+        string screen = InTown(Then(
+            "click gameUI/BattleUI/topRight/quitout",
+            "show",
+            "click gameUI/fightFailure/uiBg",
+            "show"));
+        screen = After(screen, "scene battle_Normal01");
+        screen = After(screen, "battleFail  \"[EAE0B5]失败没什么大不了,勇士请再来一次!\"");
+        screen = After(screen, "scene town");
+        After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
+    }
+
+    [Fact]
+    public void ANewPlayerStartsWithThePrologueThenNamesTheTeamInTown()
+    {
+        // the player's name "*" marks a new player: the state file of this test holds one
+        string screen = PlayWithState("tests/Game.Tests/data/prologue.json",
+            "click noticePanel/bg",
+            "type loginUI/login/nameLbl alice",
+            "type loginUI/login/pwdLbl secret",
+            "click loginUI/login/loginBtn",
+            "click gameUI/systemMsg/btn",
+            "click loginUI/loginUI2/buttomBtnGo/startBtn",
+            "wait 5",
+            "show",
+            "click gameUI/BattleUI/StoryText(Clone)",
+            "show",
+            "type gameUI/changeName/nameLbl Rowan",
+            "click gameUI/changeName/okBtn",
+            "show");
+        screen = After(screen, "scene battle_Normal05");
+        screen = After(screen, "h1_ui  [click gameUI/BattleUI/Grid/h1_ui]");
+        screen = After(screen, "name  \"[FFDE00]Hero 1\"");
+        screen = After(screen, "Label  \"[EAE0B5]The town is in danger. Follow me!\"");
+        screen = After(screen, "scene town");
+        screen = After(screen, "changeName");
+        screen = After(screen, "btnNameLb  \"OK\"");
+        Assert.DoesNotContain("changeName", After(screen, "gameUI"));
+    }
+}
