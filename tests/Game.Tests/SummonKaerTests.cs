@@ -31,6 +31,27 @@ public class SummonKaerTests
     }
 
     [Fact]
+    public void TenSummonsAskFirstThenShowTheHeroAndTheNineOthers()
+    {
+        string screen = InTown(
+            "click townObjs/model/pub",
+            "click gameUI/pubPanel/highBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "wait 3",
+            "show",
+            "click gameUI/getHeroInfo/viewbg",
+            "wait 6",
+            "show");
+        screen = After(screen, "contentLbl  \"[EAE0B5]确定花费[61EA17]2580[-]个钻石进行十次召唤[-]\"");
+        screen = After(screen, "nameLabel  \"[E8E8E8]Hero 3\"");
+        // after the hero, the other nine cards of the answer, the last with 9 of its thing
+        screen = After(screen, "heroType  sprite headType3");
+        screen = After(screen, "numLabel  \"[FFFFFF]2\"");
+        After(screen, "numLabel  \"[FFFFFF]9\"");
+    }
+
+    [Fact]
     public void KaerLevelUpShowsTheServersNextLevelThenTheTown()
     {
         string screen = InTown(
