@@ -167,6 +167,7 @@ CREATE TABLE Dict_Task_Rp_HeroNum (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Sub_CheckPoint (id INTEGER PRIMARY KEY, checkPointId INTEGER, indexOrder INTEGER, lifeRadio REAL, outHurtRadio REAL, outDefenceRadio REAL, innerHurtRadio REAL, innerDefenceRadio REAL);
 INSERT INTO Dict_Sub_CheckPoint VALUES (1, 1, 1, 1, 1, 1, 1, 1);
 INSERT INTO Dict_Sub_CheckPoint VALUES (2, 2, 1, 1, 1, 1, 1, 1);
+INSERT INTO Dict_Sub_CheckPoint VALUES (3, 3, 1, 1, 1, 1, 1, 1);
 CREATE TABLE Dict_HeroType (id INTEGER PRIMARY KEY, name TEXT, version TEXT);
 INSERT INTO Dict_HeroType VALUES (1, 'Type 1', '');
 INSERT INTO Dict_HeroType VALUES (2, 'Type 2', '');
@@ -491,6 +492,7 @@ CREATE TABLE Dict_Skill_Type (id INTEGER PRIMARY KEY, name TEXT, sname TEXT, fig
 CREATE TABLE Dict_CheckPoint (id INTEGER PRIMARY KEY, checkPointName TEXT, checkPointType INTEGER, image TEXT, chapterId INTEGER, indexOrder INTEGER, typeOrder INTEGER, powerConsumeNeed INTEGER, powerConsumeSuccess INTEGER, powerConsumeFail INTEGER, fightNum INTEGER, x REAL, y REAL, fightRepeatTimes INTEGER, minRewardTimes INTEGER, maxRewardTimes INTEGER, heroLevel INTEGER, checkPointImg INTEGER, rpId INTEGER, bossImgId INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_CheckPoint VALUES (1, 'Level 1', 1, '1', 1, 1, 1, 6, 6, 0, 0, 0, 0, 0, 0, 0, 1, 1, 1, 0, 'Level 1', '');
 INSERT INTO Dict_CheckPoint VALUES (2, 'Level 2', 1, '2', 1, 2, 1, 6, 6, 0, 0, 0, 0, 0, 0, 0, 1, 1, 1, 0, 'Level 2', '');
+INSERT INTO Dict_CheckPoint VALUES (3, 'Trial 1', 2, '3', 0, 1, 1, 6, 6, 0, 3, 0, 0, 0, 0, 0, 1, 1, 1, 0, 'Trial 1', '');
 CREATE TABLE Dict_Thing_Type (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Kaer_Skill_GrowUp (id INTEGER PRIMARY KEY, kaerSkillId INTEGER, skillScopeId INTEGER, callPropIdId INTEGER, baseHurtRadio REAL, effectPropId INTEGER, skillEffectTypeId INTEGER, buffValueType INTEGER, hurtType INTEGER, hurtValue REAL, hurtGrowUpValue REAL, times INTEGER, timesGrowUpValue INTEGER, skillTargetId INTEGER, sex INTEGER, bingAddPre REAL, leiAddPre REAL, huoAddPre REAL, description TEXT, version TEXT);
 INSERT INTO Dict_Kaer_Skill_GrowUp VALUES (1, 1, 1, 0, 1, 1, 1, 1, 1, 100, 10, 1, 0, 2, 0, 1, 1, 1, 'Deals [#Base#] damage [#GropUp#], [#Times#] times', '');
@@ -609,6 +611,7 @@ INSERT INTO Dict_Hero_Synthesis_Consume VALUES (11, 3, 4, 2, 3, 30, 'Star 4', ''
 INSERT INTO Dict_Hero_Synthesis_Consume VALUES (12, 3, 5, 2, 3, 40, 'Star 5', '');
 CREATE TABLE Dict_Soul_Refresh_Consume (id INTEGER PRIMARY KEY, refreshTimes INTEGER, flushType INTEGER, conditionValue REAL);
 CREATE TABLE Dict_Special_Cp_CheckPoint (id INTEGER PRIMARY KEY, cpId INTEGER, checkPointId INTEGER, indexOrder INTEGER, openTeamLevel INTEGER);
+INSERT INTO Dict_Special_Cp_CheckPoint VALUES (1, 1, 3, 1, 1);
 CREATE TABLE Dict_Kaer_Skill (id INTEGER PRIMARY KEY, name TEXT, bingNum INTEGER, leiNum INTEGER, huoNum INTEGER, image TEXT, skillTargetId INTEGER, effectImage TEXT, scopeId INTEGER, hitEffPlayType INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Kaer_Skill VALUES (1, 'Kaer Skill 1', 1, 1, 1, '1', 2, '', 1, 0, 'Kaer Skill 1', '');
 INSERT INTO Dict_Kaer_Skill VALUES (2, 'Kaer Skill 2', 3, 0, 0, '2', 2, '', 1, 0, 'Kaer Skill 2', '');
@@ -644,6 +647,7 @@ CREATE TABLE Dict_SubCheckPoint_FightNpc (id INTEGER PRIMARY KEY, subCheckPointI
 INSERT INTO Dict_SubCheckPoint_FightNpc VALUES (1, 1, 1, 1, 0, 1, 0);
 INSERT INTO Dict_SubCheckPoint_FightNpc VALUES (2, 2, 1, 1, 0, 1, 0);
 INSERT INTO Dict_SubCheckPoint_FightNpc VALUES (3, 2, 2, 1, 1, 1, 0);
+INSERT INTO Dict_SubCheckPoint_FightNpc VALUES (4, 3, 2, 1, 0, 1, 0);
 CREATE TABLE Dict_SpecialProp (id INTEGER PRIMARY KEY, level INTEGER, dodge REAL, outhurtincrease REAL, outhurtreduce REAL, innerhurtincrease REAL, innerhurtreduce REAL, physicsCritPre REAL, physicsCritMultiplying REAL, magicCritPre REAL, magicCritMultiplying REAL, injuryResilience REAL, moreHeal REAL, physicsHemophagiaPre REAL, skillHemophagiaPre REAL);
 CREATE TABLE Dict_ThingPrice (id INTEGER PRIMARY KEY, thingId INTEGER);
 CREATE TABLE Dict_TeamLevel_Coin (id INTEGER PRIMARY KEY, teamLevel INTEGER, coin INTEGER);

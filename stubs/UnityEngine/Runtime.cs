@@ -204,7 +204,7 @@ namespace UnityEngine
         {
             Coroutine co = new Coroutine(owner, routine, method);
             if (routine == null) { co.done = true; return co; }
-            if (!owner.go.inScene || !owner.go.activeInHierarchy)
+            if (owner.destroyed || !owner.go.inScene || !owner.go.activeInHierarchy)
             {
                 Debug.LogWarning("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 co.done = true;
