@@ -94,4 +94,38 @@ public class GuildTests
         screen = After(screen, "contentLbl  \"确定建立公会？\"");
         After(screen, "nameLabel  \"Lions\"");
     }
+
+    [Fact]
+    public void WorshippingAMemberCountsTheWorshipOfTheDay()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/members",
+            "click gameUI/MemberListPanel/ScrollView/grid/memberItem#2/itemBtn",
+            "click gameUI/mobai/mobai1Btn",
+            "show"), "mobaiCount  \"[EAE0B5]膜拜次数:[61EA17]1[-]/2\"");
+        screen = After(screen, "FreeWorshipAward  \"[EAE0B5]获得[61ea17]10[-]点体力[-]\"");
+        After(screen, "Label  \"[FFDE00]膜拜获得10点体力[-]\"");
+    }
+
+    [Fact]
+    public void TheManagementApprovesAJoinRequestAndEditsTheNotice()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/manager",
+            "click gameUI/guildManager/btn_rhsq",
+            "show",
+            "click gameUI/ReqJoinListPanel/ScrollView/grid/reqItem/AgreeBtn",
+            "click gameUI/ReqJoinListPanel/closeBtn",
+            "click gameUI/guildManager/btn_xggg",
+            "type gameUI/changeDes/NoticeInput Welcome to Guild 1",
+            "click gameUI/changeDes/changeBtn",
+            "click gameUI/guildManager/closeBtn",
+            "click guildObjs/model/info",
+            "show"), "nameLabel  \"Applicant 7\"");
+        screen = After(screen, "DotimeLabel  \"[DA9659]3小时前[-]\"");
+        screen = After(screen, "memberNumLabel  \"[EAE0B5]公会成员: [61EA17]3[-][-]/20\"");
+        After(screen, "guildDes  \"Welcome to Guild 1\"");
+    }
 }
