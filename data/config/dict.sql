@@ -806,7 +806,15 @@ CREATE TABLE Dict_SecLogin_Reward (id INTEGER PRIMARY KEY, conditionTypeId INTEG
 INSERT INTO Dict_SecLogin_Reward VALUES (1, 1, 4, 20, 'Physical power', '');
 INSERT INTO Dict_SecLogin_Reward VALUES (2, 1, 2, 5000, 'Coin', '');
 CREATE TABLE Dict_Faction_Raffle (id INTEGER PRIMARY KEY, name TEXT, contributeConsume INTEGER, goldConsume INTEGER, times INTEGER, description TEXT, version TEXT);
+INSERT INTO Dict_Faction_Raffle VALUES (1, 'Raffle 1', 10, 0, 1, 'Raffle 1', '');
+INSERT INTO Dict_Faction_Raffle VALUES (2, 'Raffle 2', 50, 20, 1, 'Raffle 2', '');
 CREATE TABLE Dict_Faction_Raffle_Reward (id INTEGER PRIMARY KEY, raffleId INTEGER, prob INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, showIndex INTEGER, description TEXT, version TEXT);
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (1, 1, 30, 2, 1, 1, 1, '', '');
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (2, 1, 30, 2, 2, 2, 2, '', '');
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (3, 1, 30, 2, 3, 3, 3, '', '');
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (4, 2, 30, 2, 1, 5, 1, '', '');
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (5, 2, 30, 2, 2, 6, 2, '', '');
+INSERT INTO Dict_Faction_Raffle_Reward VALUES (6, 2, 30, 2, 3, 8, 3, '', '');
 CREATE TABLE Dict_Faction_Shield (id INTEGER PRIMARY KEY, name TEXT, state INTEGER, level INTEGER, maxExp INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Faction_Shield_Task (id INTEGER PRIMARY KEY, name TEXT, type INTEGER, targetTypeId INTEGER, finishNum INTEGER, doFuctionId INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Faction_Shield_Addition (id INTEGER PRIMARY KEY, shieldState INTEGER, shieldLevel INTEGER, type INTEGER, typeFunction INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
