@@ -190,9 +190,9 @@ INSERT INTO Dict_Skill VALUES (2, 'Skill 2', 1, '2', '2', 1, 1, 1, 1, 1, 1, 1, '
 INSERT INTO Dict_Skill VALUES (3, 'Skill 3', 1, '3', '3', 1, 1, 1, 1, 1, 1, 1, 'Skill 3', '');
 CREATE TABLE Dict_Task_TeamLevel (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Kaer_Element (id INTEGER PRIMARY KEY, name TEXT, type INTEGER, thingId INTEGER, rpId INTEGER, level INTEGER, exp INTEGER, fenJieExp INTEGER, description TEXT, version TEXT);
-INSERT INTO Dict_Kaer_Element VALUES (1, 'Element 1', 1, 3, 1, 1, 0, 0, 'Element 1', '');
-INSERT INTO Dict_Kaer_Element VALUES (2, 'Element 2', 2, 3, 1, 1, 0, 0, 'Element 2', '');
-INSERT INTO Dict_Kaer_Element VALUES (3, 'Element 3', 3, 3, 1, 1, 0, 0, 'Element 3', '');
+INSERT INTO Dict_Kaer_Element VALUES (1, 'Element 1', 1, 3, 1, 1, 100, 0, 'Element 1', '');
+INSERT INTO Dict_Kaer_Element VALUES (2, 'Element 2', 2, 3, 1, 1, 100, 0, 'Element 2', '');
+INSERT INTO Dict_Kaer_Element VALUES (3, 'Element 3', 3, 3, 1, 1, 100, 0, 'Element 3', '');
 CREATE TABLE Dict_ZhuanShu (id INTEGER PRIMARY KEY, heroId INTEGER, name TEXT, level INTEGER, rpId INTEGER, imageId INTEGER, prob REAL);
 INSERT INTO Dict_ZhuanShu VALUES (1, 1, 'ZhuanShu 1', 1, 1, 1, 50);
 INSERT INTO Dict_ZhuanShu VALUES (2, 1, 'ZhuanShu 1', 2, 1, 1, 50);

@@ -76,6 +76,35 @@ public class BattleTests
     }
 
     [Fact]
+    public void ThePveBuildingOpensATrialLevelWonWithTheHeroesPutOnTheTeam()
+    {
+        string screen = InTown(
+            "click townObjs/model/pve",
+            "click gameUI/pve/dotaGo/tianzai",
+            "show",
+            "click gameUI/pve/grid/level(Clone)",
+            "click gameUI/DeployPanel/scrollView/grid/item0",
+            "click gameUI/DeployPanel/scrollView/grid/item1",
+            "click gameUI/DeployPanel/scrollView/grid/item2",
+            "show",
+            "click gameUI/DeployPanel/enterBtn",
+            "wait 20",
+            "show",
+            "click gameUI/fightWinThing/uiBg",
+            "show");
+        // the open trial's daily count from the server, then its level
+        screen = After(screen, "remainLbl  \"今日剩余次数： 3/3\"");
+        screen = After(screen, "img  sprite jiandan");
+        // the three heroes chosen: their models stand on the formation
+        screen = After(screen, "deployModelCamera");
+        screen = After(screen, "3(Clone)");
+        screen = After(screen, "scene battle_Normal");
+        screen = After(screen, "nameLb  \"[E8E8E8]Thing 1\"");
+        screen = After(screen, "scene town");
+        After(screen, "pve  [click townObjs/model/pve]");
+    }
+
+    [Fact]
     public void ANewPlayerStartsWithThePrologueThenNamesTheTeamInTown()
     {
         // the player's name "*" marks a new player: the state file of this test holds one
