@@ -152,7 +152,7 @@ static class Program
         foreach (Component c in g.GetComponents<Component>())
         {
             if (c is UILabel) s.Append("  \"").Append(((UILabel)c).text.Replace("\n", "\\n")).Append('"');
-            else if (c is UISprite && ((UISprite)c).spriteName.Length > 0) s.Append("  sprite ").Append(((UISprite)c).spriteName);
+            else if (c is UISprite && !string.IsNullOrEmpty(((UISprite)c).spriteName)) s.Append("  sprite ").Append(((UISprite)c).spriteName);
             else if (c is UIToggle) s.Append("  toggle ").Append(((UIToggle)c).value ? "on" : "off");
             else if (c is UIInput) s.Append("  input \"").Append(((UIInput)c).value).Append("\"  [type ").Append(path).Append(" ...]");
             if (c is UIEventListener) clickable |= ((UIEventListener)c).onClick != null;

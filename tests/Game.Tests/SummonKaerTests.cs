@@ -128,9 +128,30 @@ public class SummonKaerTests
         screen = After(screen, "0element");
         screen = After(screen, "elementName  \"[FFDE00]Element 1\"");
         screen = After(screen, "levelLb  \"[FFDE00]级  1\"");
+        screen = After(screen, "upExpValue  \"[FF0000]0[-]/100\"");
         screen = After(screen, "1element");
         screen = After(screen, "clickFillLb  \"[869fa6]");
         screen = After(screen, "energyLb  \"[FFCC66]魔能 [FFFFFF]100[-]\"");
         After(screen, "levelLb  \"[FFDE00]级  2\"");
+    }
+
+    [Fact]
+    public void KaerElementIsPlacedInAnEmptySlot()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/2fillInBtn",
+            "click gameUI/kaerPanel/kaerElementView/elementGrid/1element",
+            "click gameUI/kaerElementReplacePanel/rightScrollView/Grid/1item",
+            "show",
+            "click gameUI/kaerElementReplacePanel/putOnBtn",
+            "click gameUI/kaerElementReplacePanel/BG",
+            "show");
+        // the element picked from the unplaced ones, then placed by the server's answer in the second slot
+        screen = After(screen, "newItem");
+        screen = After(screen, "nameLb  \"[FFDE00]Element 2 Lv1[-]\"");
+        screen = After(screen, "1element  [click gameUI/kaerPanel/kaerElementView/elementGrid/1element]");
+        screen = After(screen, "circleForward  sprite lei");
+        After(screen, "elementName  \"[FFDE00]Element 2\"");
     }
 }
