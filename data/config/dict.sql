@@ -457,8 +457,8 @@ CREATE TABLE Dict_Skill_Scope (id INTEGER PRIMARY KEY, name TEXT, sname TEXT, de
 INSERT INTO Dict_Skill_Scope VALUES (1, 'Scope 1', 'scope1', 'Scope 1', '');
 CREATE TABLE Dict_Skill_EffectType (id INTEGER PRIMARY KEY, name TEXT, sname TEXT, description TEXT, version TEXT);
 CREATE TABLE Dict_Fight_Npc_Prop (id INTEGER PRIMARY KEY, fightNpcId INTEGER, powerRatio REAL, agileRatio REAL, wisdomRatio REAL, powerGrowUp REAL, agileGrowUp REAL, wisdomGrowUp REAL, bloodRecover REAL, interForceRecover REAL, speed REAL, speedGrowUp REAL, interCrit REAL, interCritGrowUp REAL, outerCrit REAL, outerCritGrowUp REAL, innerDefense INTEGER, innerDefenseGrowUp REAL, outerDefense INTEGER, outerDefenseGrowUp REAL, suckBloodLevel INTEGER, suckBloodLevelGrowUp REAL, cureLevel INTEGER, cureLevelGrowUp REAL, dodgeLevel INTEGER, dodgeLevelGrowUp REAL, hp INTEGER, hpGrowUp INTEGER, jointAttackLevel INTEGER, version TEXT);
-INSERT INTO Dict_Fight_Npc_Prop VALUES (1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 200, 0, 0, '');
-INSERT INTO Dict_Fight_Npc_Prop VALUES (2, 2, 1, 1, 1, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 200, 0, 0, '');
+INSERT INTO Dict_Fight_Npc_Prop VALUES (1, 1, 20, 20, 20, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 200, 0, 0, '');
+INSERT INTO Dict_Fight_Npc_Prop VALUES (2, 2, 20, 20, 20, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 200, 0, 0, '');
 CREATE TABLE Dict_KaerEquip_BaseProp (id INTEGER PRIMARY KEY, equipTypeId INTEGER, rpId INTEGER, propId INTEGER, fightValue REAL, scopeId INTEGER, equipbasefight INTEGER, version TEXT);
 INSERT INTO Dict_KaerEquip_BaseProp VALUES (1, 1, 1, 1, 10, 1, 0, '');
 INSERT INTO Dict_KaerEquip_BaseProp VALUES (2, 2, 1, 2, 10, 1, 0, '');
