@@ -47,6 +47,8 @@ public class BattleTests
         screen = After(screen, "scene battle_Normal01");
         screen = After(screen, "roundTxt  \"[eae0b5]1/1\"");
         screen = After(screen, "0_0_ui  [click gameUI/BattleUI/bottom/Grid/0_0_ui]");
+        // a monster's loss of hit points rising over it
+        screen = After(screen, "_1  \"[ff3830]-");
         screen = After(screen, "0_1_0");
         screen = After(screen, "1_1_0");
         screen = After(screen, "1_2_1");
