@@ -184,7 +184,7 @@ INSERT INTO Dict_Kaer VALUES (3, 3, 60, 1, 50, 'Level 3', '');
 CREATE TABLE Dict_Skill (id INTEGER PRIMARY KEY, skillName TEXT, scopeId INTEGER, image TEXT, effectImage TEXT, skillTypeId INTEGER, skillTargetId INTEGER, playPosition INTEGER, readyTimeValue REAL, weaponTypeId INTEGER, hitEffPlayType INTEGER, fireAttackPlayType INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Skill VALUES (11, 'Attack 11', 1, '11', '11', 5, 2, 3, 0, 1, 1, 1, 'Attack 11', '');
 INSERT INTO Dict_Skill VALUES (12, 'Attack 12', 1, '12', '12', 5, 2, 3, 0, 1, 1, 1, 'Attack 12', '');
-INSERT INTO Dict_Skill VALUES (13, 'Attack 13', 1, '13', '13', 5, 2, 3, 0, 1, 1, 1, 'Attack 13', '');
+INSERT INTO Dict_Skill VALUES (13, 'Attack 13', 1, '13', '13', 5, 2, 2, 0, 1, 1, 1, 'Attack 13', '');
 INSERT INTO Dict_Skill VALUES (1, 'Skill 1', 1, '1', '1', 1, 1, 1, 1, 1, 1, 1, 'Skill 1', '');
 INSERT INTO Dict_Skill VALUES (2, 'Skill 2', 1, '2', '2', 1, 1, 1, 1, 1, 1, 1, 'Skill 2', '');
 INSERT INTO Dict_Skill VALUES (3, 'Skill 3', 1, '3', '3', 1, 1, 1, 1, 1, 1, 1, 'Skill 3', '');
