@@ -128,4 +128,35 @@ public class GuildTests
         screen = After(screen, "memberNumLabel  \"[EAE0B5]公会成员: [61EA17]3[-][-]/20\"");
         After(screen, "guildDes  \"Welcome to Guild 1\"");
     }
+
+    [Fact]
+    public void TheRaffleDrawsTheServersRewardForContribution()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/raffle",
+            "click gameUI/guildRaffle/panel1/raffleBtn",
+            "wait 8",
+            "show"), "guildRaffle");
+        screen = After(screen, "syGongxian  \"[FFDE00]剩余贡献: 490\"");
+        screen = After(screen, "goodName  \"Thing 2\"");
+        After(screen, "Label  \"领取奖励\"");
+    }
+
+    [Fact]
+    public void TheKingShieldShowsItsLevelAndPaysATaskReward()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/kingShield",
+            "show",
+            "click gameUI/kingShieldPanel/tabs/kingTask",
+            "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem/TaskBtn",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/kingShieldPanel/tabs/baseInfo",
+            "show"), "levelLabel  \"King shield 1\"");
+        screen = After(screen, "expLabel  \"[EAE0B5]40/100\"");
+        screen = After(screen, "Label  \"献祭荣誉 1/3\"");
+        After(screen, "expLabel  \"[EAE0B5]60/100\"");
+    }
 }
