@@ -15,6 +15,12 @@ public class HubTests
             "show",
             "click gameUI/herosPanel/tabs/skillTab",
             "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
+            "show",
+            "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
+            "click gameUI/herosPanel/tabs/equipTab",
+            "click gameUI/herosPanel/equipPanel/equips/equip1",
+            "show",
+            "click gameUI/composePanel/equipBtn",
             "show");
         // hero 1 at rank 2: its two rank-2 pieces can be put on, the button puts on all at once
         screen = After(screen, "heroName  \"[ACFD22]Hero 1+2[-][FFFFFF]   级  20\"");
@@ -29,7 +35,13 @@ public class HubTests
         // the skill goes from level 1 to 2 and its next cost shows
         screen = After(screen, "nameLabel  \"[EAE0B5]Skill 1\"");
         screen = After(screen, "levelLabel  \"[EAE0B5]Lv.2\"");
-        After(screen, "costLabel  \"200\"");
+        screen = After(screen, "costLabel  \"200\"");
+        // hero 2: one piece's panel, put on by itself, then the property it adds
+        screen = After(screen, "equipName  \"[E8E8E8]Equip 1\"");
+        screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
+        screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
+        Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
+        After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
     }
 
     [Fact]
