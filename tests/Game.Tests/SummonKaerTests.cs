@@ -154,4 +154,24 @@ public class SummonKaerTests
         screen = After(screen, "circleForward  sprite lei");
         After(screen, "elementName  \"[FFDE00]Element 2\"");
     }
+
+    [Fact]
+    public void KaerElementSplitTakesTheChosenUnplacedElement()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/2fillInBtn",
+            "click gameUI/kaerPanel/kaerElementView/splitBtn",
+            "show",
+            "click gameUI/kaerElementSplitPanel/ScrollView/thingGrid/kaerElementBagItem",
+            "click gameUI/kaerElementSplitPanel/splitBtn",
+            "show");
+        screen = After(screen, "kaerElementSplitPanel");
+        screen = After(screen, "levelLabel  \"[FFDE00]Lv1\"");
+        screen = After(screen, "onekeySplitBtn  [click gameUI/kaerElementSplitPanel/onekeySplitBtn]");
+        // after the server's answer the list is empty and only the way to get elements is left
+        screen = After(screen, "kaerElementSplitPanel");
+        screen = After(screen, "thingGrid\n");
+        Assert.StartsWith("    sourceBtn", screen);
+    }
 }
