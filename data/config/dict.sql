@@ -791,6 +791,8 @@ INSERT INTO Dict_MonthCard VALUES (1, 'Month card', 300, '100 diamonds a day for
 CREATE TABLE Dict_MonthCardReward (id INTEGER PRIMARY KEY, monthCardId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_FactionCondition (id INTEGER PRIMARY KEY, inLevel INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_FactionCondition VALUES (1, 10, 'Level 10', '');
+INSERT INTO Dict_FactionCondition VALUES (2, 20, 'Level 20', '');
+INSERT INTO Dict_FactionCondition VALUES (3, 30, 'Level 30', '');
 CREATE TABLE Dict_Bottle (id INTEGER PRIMARY KEY, name TEXT, image INTEGER, thingId INTEGER, keyThingId INTEGER, useKeyThingNum INTEGER, oneKeyGoldNum INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Bottle VALUES (1, 'Rare bottle', 41, 41, 45, 1, 10, '', '');
 INSERT INTO Dict_Bottle VALUES (2, 'Craftsman bottle', 42, 42, 46, 1, 20, '', '');
@@ -843,6 +845,8 @@ CREATE TABLE Dict_Faction_Boss_Reward (id INTEGER PRIMARY KEY, bossId INTEGER, b
 CREATE TABLE Dict_Faction_LiLian (id INTEGER PRIMARY KEY, name TEXT, type INTEGER, level INTEGER, stateNum INTEGER, time INTEGER, prob INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Faction_LiLian_Reward (id INTEGER PRIMARY KEY, liLianId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_FriendLevel (id INTEGER PRIMARY KEY, level INTEGER, needExp INTEGER, givePhyNum INTEGER, version TEXT);
+INSERT INTO Dict_FriendLevel VALUES (1, 1, 100, 2, '');
+INSERT INTO Dict_FriendLevel VALUES (2, 2, 300, 3, '');
 CREATE TABLE Dict_FriendGift (id INTEGER PRIMARY KEY, thingId INTEGER, addFriendlyNum INTEGER, name TEXT, price INTEGER, descption TEXT, version TEXT);
 CREATE TABLE Dict_Raffle_Consumption (id INTEGER PRIMARY KEY, userId INTEGER, number INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_HeroAwaken_Prop (id INTEGER PRIMARY KEY, heroId INTEGER, propId INTEGER, fightValue REAL, description TEXT, version TEXT);
