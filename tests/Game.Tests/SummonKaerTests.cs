@@ -174,4 +174,20 @@ public class SummonKaerTests
         screen = After(screen, "thingGrid\n");
         Assert.StartsWith("    sourceBtn", screen);
     }
+
+    [Fact]
+    public void ClaimedRewardIsShownThenClosedByOk()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_74",
+            "click gameUI/thoseYear/scrollView/grid/yearItem/leftBg",
+            "show",
+            "click gameUI/AwardShowView/okBtn",
+            "show");
+        screen = After(screen, "AwardShowView");
+        screen = After(screen, "titleLb  \"恭喜获得以下奖励\"");
+        screen = After(screen, "nameLb  \"[ACFD22]Gift Box\"");
+        // OK closes it
+        Assert.DoesNotContain("AwardShowView", After(screen, "btn_lb  \"OK\""));
+    }
 }
