@@ -159,4 +159,55 @@ public class GuildTests
         screen = After(screen, "Label  \"献祭荣誉 1/3\"");
         After(screen, "expLabel  \"[EAE0B5]60/100\"");
     }
+
+    [Fact]
+    public void TheLeaderPromotesAMemberToViceLeader()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/manager",
+            "click gameUI/guildManager/btn_cygl",
+            "click gameUI/memberManagerPanel/ScrollView/grid/memberItem#2",
+            "click gameUI/changeMember/changeBtn",
+            "show"), "changeMember");
+        screen = After(screen, "nameLabel  \"[FFDE00]Member 2\"");
+        screen = After(screen, "LevelBg  sprite level3");
+        After(screen, "Label  \"降为普通\"");
+    }
+
+    [Fact]
+    public void TheLeaderRenamesTheGuild()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/manager",
+            "click gameUI/guildManager/btn_ggmc",
+            "type gameUI/chandGuildName/nameLabel Lions",
+            "click gameUI/chandGuildName/changeBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/chandGuildName/closeBtn",
+            "click gameUI/guildManager/closeBtn",
+            "click guildObjs/model/info",
+            "show"), "contentLbl  \"确定花费2000钻石更换公会名字吗？\"");
+        screen = After(screen, "contentLbl  \"修改成功！\"");
+        After(screen, "nameLabel  \"Lions\"");
+    }
+
+    [Fact]
+    public void DissolvingTheGuildLeadsToCreateOrJoin()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/manager",
+            "click gameUI/guildManager/btn_jsgh",
+            "click gameUI/freeGuild/freeGuildBtn",
+            "click gameUI/messageBox/okBtn",
+            "show"), "scene gonghui");
+        screen = After(screen, "guildCrateJoinPanel");
+        Assert.DoesNotContain("guildManager", screen);
+        After(screen, "joinBtn  [click gameUI/guildCrateJoinPanel/joinBtn]");
+    }
 }
