@@ -193,8 +193,9 @@ public class iTween : MonoBehaviour
         Destroy(this);
         if (complete && !string.IsNullOrEmpty(onComplete) && onCompleteTarget != null)
         {
-            if (onCompleteParams != null) onCompleteTarget.SendMessage(onComplete, onCompleteParams);
-            else onCompleteTarget.SendMessage(onComplete);
+            // a target without the method is left alone (callers name callbacks their targets lack)
+            if (onCompleteParams != null) onCompleteTarget.SendMessage(onComplete, onCompleteParams, SendMessageOptions.DontRequireReceiver);
+            else onCompleteTarget.SendMessage(onComplete, SendMessageOptions.DontRequireReceiver);
         }
     }
 
