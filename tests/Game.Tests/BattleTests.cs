@@ -8,6 +8,10 @@ public class BattleTests
     static readonly string[] ToBattle =
     {
         "click gameUI/townUI/moveGo/grid/fun_1",
+        "click gameUI/selectLevel/leftPanel/scrollview/Grid/go0",
+        "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo0",
+        "show",
+        "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo1",
         "show",
         "click gameUI/selectLevel/rightPanel/enterfight",
         "show",
@@ -34,9 +38,10 @@ public class BattleTests
             "show",
             "click gameUI/fightWinThing/uiBg",
             "show"));
-        // the chapter and its two levels, the last open one chosen
+        // the chapter and its two levels: the first chosen, then the second
         screen = After(screen, "levelName  \"Chapter 1\"");
         screen = After(screen, "levelName  \"Level 1\"");
+        screen = After(screen, "levelNameLbl  \"[FFDE00]Level 1\"");
         screen = After(screen, "levelNameLbl  \"[FFDE00]Level 2\"");
         // the formation: the three heroes by level, on the team
         screen = After(screen, "DeployPanel");
