@@ -835,7 +835,15 @@ INSERT INTO Dict_Faction_Shield_Addition VALUES (1, 1, 1, 1, 1, 1, 2, 0.05, '', 
 INSERT INTO Dict_Faction_Shield_Addition VALUES (2, 1, 1, 2, 1, 0, 1, 0.02, '', '');
 CREATE TABLE Dict_Faction_Shield_TaskReward (id INTEGER PRIMARY KEY, shieldTaskId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_Faction_Shield_XianJi (id INTEGER PRIMARY KEY, name TEXT, description TEXT, version TEXT);
+INSERT INTO Dict_Faction_Shield_XianJi VALUES (1, 'Sacrifice 1', '', '');
+INSERT INTO Dict_Faction_Shield_XianJi VALUES (2, 'Sacrifice 2', '', '');
 CREATE TABLE Dict_Faction_Shield_XianJi_Reward (id INTEGER PRIMARY KEY, type INTEGER, shieldXianJiId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, version TEXT);
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (1, 2, 1, 1, 2, 1000, '');
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (2, 1, 1, 1, 1, 100, '');
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (3, 1, 1, 1, 2, 50, '');
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (4, 2, 2, 1, 3, 50, '');
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (5, 1, 2, 1, 1, 300, '');
+INSERT INTO Dict_Faction_Shield_XianJi_Reward VALUES (6, 1, 2, 1, 2, 150, '');
 CREATE TABLE Dict_HeroAwaken (id INTEGER PRIMARY KEY, heroId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, isCanCompound INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_HeroAwaken_CheckPoint (id INTEGER PRIMARY KEY, robotName TEXT, skillLevel INTEGER, level INTEGER, huoLevel INTEGER, leiLevel INTEGER, bingLevel INTEGER, kaerLevel INTEGER, kaerequipRpid INTEGER, kaerequipLevel INTEGER, rpId INTEGER, functionId INTEGER, descption TEXT, version TEXT);
 CREATE TABLE Dict_HeroAwaken_Task (id INTEGER PRIMARY KEY, heroId INTEGER, targetTypeId INTEGER, targetConditionA INTEGER, targetConditionB INTEGER, needNum INTEGER, description TEXT, version TEXT);
