@@ -81,7 +81,8 @@ public class DictManagerTests
     public void GetObjcetListByClassListsTheWholeTable()
     {
         List<DictThing> things = DictManager.GetObjcetListByClass<DictThing>();
-        Assert.Equal(new[] { "1", "2", "3" }, things.Select(t => t.id));
+        Assert.Equal(File.ReadLines(DictTables.Sql).Count(l => l.StartsWith("INSERT INTO Dict_Thing VALUES")), things.Count);
+        Assert.Equal(new[] { "1", "2", "3" }, things.Take(3).Select(t => t.id));
         Assert.Equal("Thing 3", things[2].name);
         Assert.Equal(2, things[2].thingTypeId);
     }

@@ -21,6 +21,10 @@ public class HubTests
             "click gameUI/herosPanel/equipPanel/equips/equip1",
             "show",
             "click gameUI/composePanel/equipBtn",
+            "show",
+            "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#3",
+            "click gameUI/herosPanel/info/upStar",
+            "wait 2",
             "show");
         // hero 1 at rank 2: its two rank-2 pieces can be put on, the button puts on all at once
         screen = After(screen, "heroName  \"[ACFD22]Hero 1+2[-][FFFFFF]   级  20\"");
@@ -41,7 +45,12 @@ public class HubTests
         screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
         screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
         Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
-        After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
+        screen = After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
+        // hero 3 has the ten soul stones its second star takes: one star more, the stones spent, the growth shown
+        screen = After(screen, "star2");
+        screen = After(screen, "hyLabel  \"0/20\"");
+        screen = After(screen, "leftLb  \"[FFCC66]1.5\\n1.5\\n1.5\"");
+        After(screen, "rightLb  \"[61EA17]2\\n2\\n2\"");
     }
 
     [Fact]
