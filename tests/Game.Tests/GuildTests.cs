@@ -210,4 +210,17 @@ public class GuildTests
         Assert.DoesNotContain("guildManager", screen);
         After(screen, "joinBtn  [click gameUI/guildCrateJoinPanel/joinBtn]");
     }
+
+    [Fact]
+    public void ASacrificeRaisesTheKingShield()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/kingShield",
+            "click gameUI/kingShieldPanel/panel1/levelUpBtn",
+            "click gameUI/shieldBuyalert/grid/buyItem",
+            "show"), "expLabel  \"[EAE0B5]70/100\"");
+        screen = After(screen, "Label  \"献祭荣誉 2/3\"");
+        After(screen, "contentLbl  \"恭喜您获得\\nExperience100  Coin50\"");
+    }
 }
