@@ -173,6 +173,7 @@ INSERT INTO Dict_HeroType VALUES (1, 'Type 1', '');
 INSERT INTO Dict_HeroType VALUES (2, 'Type 2', '');
 INSERT INTO Dict_HeroType VALUES (3, 'Type 3', '');
 CREATE TABLE Dict_Robot (id INTEGER PRIMARY KEY, robotName TEXT, skillLevel INTEGER, rootLevel INTEGER, huoLevel INTEGER, leiLevel INTEGER, bingLevel INTEGER, kaerLevel INTEGER, kaerequipRpid INTEGER, kaerequipLevel INTEGER, rpId INTEGER, rankMin INTEGER, rankMax INTEGER, index1 INTEGER, rankBase INTEGER, goldBase INTEGER, topScore INTEGER, version TEXT);
+INSERT INTO Dict_Robot VALUES (1, 'Robot 1', 1, 10, 1, 1, 1, 1, 1, 1, 1, 1, 100, 1, 0, 0, 0, '');
 CREATE TABLE Dict_Kaer_Prop (id INTEGER PRIMARY KEY, level INTEGER, propId INTEGER, fightValue REAL, kaerfight REAL, type INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Kaer_Prop VALUES (1, 1, 15, 10, 10, 1, '', '');
 INSERT INTO Dict_Kaer_Prop VALUES (2, 2, 15, 20, 20, 1, '', '');

@@ -44,6 +44,25 @@ public class ArenaTests
     }
 
     [Fact]
+    public void AnotherSetOfOpponentsBringsARobotWhoseKaerComesFromTheConfig()
+    {
+        string screen = InTown(
+            "click townObjs/model/arena",
+            "click gameUI/arenaPanel/buttons/btnReset",
+            "show",
+            "click gameUI/arenaPanel/grid/0arenaItem/fightBtn",
+            "click gameUI/DeployPanel/enterBtn",
+            "wait 60",
+            "show");
+        // a robot's fight value is its heroes' sum
+        screen = After(screen, "nameLb  \"[EAE0B5]Training Golem\"");
+        screen = After(screen, "fightLb  \"[FFDE00]战力:160\"");
+        screen = After(screen, "nameLb  \"[EAE0B5]Stone Warden\"");
+        screen = After(screen, "scene PVP01");
+        After(screen, "infoLabel  \"[FFCC66]恭喜你的排名上升至 [FFDE00]4[-]\"");
+    }
+
+    [Fact]
     public void AFightTimeCannotBeBoughtWhileFightsRemain()
     {
         string screen = InTown("click townObjs/model/arena", "click gameUI/arenaPanel/buttons/btnBuy", "show");
