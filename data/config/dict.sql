@@ -186,9 +186,9 @@ CREATE TABLE Dict_Skill (id INTEGER PRIMARY KEY, skillName TEXT, scopeId INTEGER
 INSERT INTO Dict_Skill VALUES (11, 'Attack 11', 1, '11', '11', 5, 2, 3, 0, 1, 1, 1, 'Attack 11', '');
 INSERT INTO Dict_Skill VALUES (12, 'Attack 12', 1, '12', '12', 5, 2, 3, 0, 1, 1, 1, 'Attack 12', '');
 INSERT INTO Dict_Skill VALUES (13, 'Attack 13', 1, '13', '13', 5, 2, 2, 0, 1, 1, 1, 'Attack 13', '');
-INSERT INTO Dict_Skill VALUES (1, 'Skill 1', 1, '1', '1', 1, 1, 1, 1, 1, 1, 1, 'Skill 1', '');
-INSERT INTO Dict_Skill VALUES (2, 'Skill 2', 1, '2', '2', 1, 1, 1, 1, 1, 1, 1, 'Skill 2', '');
-INSERT INTO Dict_Skill VALUES (3, 'Skill 3', 1, '3', '3', 1, 1, 1, 1, 1, 1, 1, 'Skill 3', '');
+INSERT INTO Dict_Skill VALUES (1, 'Skill 1', 1, '1', '1', 1, 2, 1, 1, 1, 1, 1, 'Skill 1', '');
+INSERT INTO Dict_Skill VALUES (2, 'Skill 2', 1, '2', '2', 1, 2, 1, 1, 1, 1, 1, 'Skill 2', '');
+INSERT INTO Dict_Skill VALUES (3, 'Skill 3', 1, '3', '3', 1, 2, 1, 1, 1, 1, 1, 'Skill 3', '');
 CREATE TABLE Dict_Task_TeamLevel (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Kaer_Element (id INTEGER PRIMARY KEY, name TEXT, type INTEGER, thingId INTEGER, rpId INTEGER, level INTEGER, exp INTEGER, fenJieExp INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Kaer_Element VALUES (1, 'Element 1', 1, 3, 1, 1, 100, 0, 'Element 1', '');
@@ -209,9 +209,9 @@ CREATE TABLE Dict_Skill_GrowUp (id INTEGER PRIMARY KEY, skillId INTEGER, skillSc
 INSERT INTO Dict_Skill_GrowUp VALUES (11, 11, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 11', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (12, 12, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 12', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (13, 13, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 13', '');
-INSERT INTO Dict_Skill_GrowUp VALUES (1, 1, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 1, 0, 'Skill 1', '');
-INSERT INTO Dict_Skill_GrowUp VALUES (2, 2, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 1, 0, 'Skill 2', '');
-INSERT INTO Dict_Skill_GrowUp VALUES (3, 3, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 1, 0, 'Skill 3', '');
+INSERT INTO Dict_Skill_GrowUp VALUES (1, 1, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 1', '');
+INSERT INTO Dict_Skill_GrowUp VALUES (2, 2, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 2', '');
+INSERT INTO Dict_Skill_GrowUp VALUES (3, 3, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 3', '');
 CREATE TABLE Dict_ConditionType (id INTEGER PRIMARY KEY, name TEXT, sname TEXT, description TEXT, version TEXT);
 CREATE TABLE Dict_HeroAndNpc_Type (id INTEGER PRIMARY KEY, heroTypeName TEXT, description TEXT, version TEXT);
 INSERT INTO Dict_HeroAndNpc_Type VALUES (1, 'Type 1', '', '');
@@ -831,6 +831,7 @@ INSERT INTO Dict_Faction_Shield VALUES (1, 'King shield', 1, 1, 100, 'King shiel
 INSERT INTO Dict_Faction_Shield VALUES (2, 'King shield', 1, 2, 200, 'King shield 2', '');
 CREATE TABLE Dict_Faction_Shield_Task (id INTEGER PRIMARY KEY, name TEXT, type INTEGER, targetTypeId INTEGER, finishNum INTEGER, doFuctionId INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Faction_Shield_Task VALUES (1, 'Shield task 1', 1, 0, 1, 23, 'Win an arena fight', '');
+INSERT INTO Dict_Faction_Shield_Task VALUES (2, 'Shield task 2', 0, 1, 1, 0, 'Sacrifice a thing', '');
 CREATE TABLE Dict_Faction_Shield_Addition (id INTEGER PRIMARY KEY, shieldState INTEGER, shieldLevel INTEGER, type INTEGER, typeFunction INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_Faction_Shield_Addition VALUES (1, 1, 1, 1, 1, 1, 2, 0.05, '', '');
 INSERT INTO Dict_Faction_Shield_Addition VALUES (2, 1, 1, 2, 1, 0, 1, 0.02, '', '');
