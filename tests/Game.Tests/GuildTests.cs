@@ -223,4 +223,22 @@ public class GuildTests
         screen = After(screen, "Label  \"献祭荣誉 2/3\"");
         After(screen, "contentLbl  \"恭喜您获得\\nExperience100  Coin50\"");
     }
+
+    [Fact]
+    public void ASacrificeTaskTakesAChosenThing()
+    {
+        string screen = After(InTown(
+            "click townObjs/model/guild",
+            "click guildObjs/model/kingShield",
+            "click gameUI/kingShieldPanel/tabs/kingTask",
+            "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/TaskBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/RewardItem",
+            "click gameUI/kingShieldChooseThing/table/rewardItem#2",
+            "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/TaskBtn",
+            "show"), "contentLbl  \"请添加一个要祭献物品！\"");
+        screen = After(screen, "TaskTitle  \"[FFDE00]Shield task 2[-]\"");
+        After(screen, "Label  \"领取奖励\"");
+    }
 }
