@@ -83,6 +83,22 @@ public class BattleTests
     }
 
     [Fact]
+    public void AThreeStarLevelIsSweptForItsRewardsAndASweepWithoutTicketsAsksForDiamonds()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_1",
+            "click gameUI/selectLevel/rightPanel/mopUpBtn",
+            "show",
+            "click gameUI/mopUp2/singleGo",
+            "show");
+        screen = After(screen, "title  \"第1次扫荡\"");
+        screen = After(screen, "goodName  \"Coin\"");
+        screen = After(screen, "goodVal  \"120\"");
+        screen = After(screen, "goodName  \"Thing 1\"");
+        After(screen, "contentLbl  \"扫荡券不足\\n\\n确定花费1钻石继续扫荡\"");
+    }
+
+    [Fact]
     public void ThePveBuildingOpensATrialLevelWonWithTheHeroesPutOnTheTeam()
     {
         string screen = InTown(
