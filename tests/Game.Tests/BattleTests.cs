@@ -15,6 +15,9 @@ public class BattleTests
         "show",
         "click gameUI/selectLevel/rightPanel/enterfight",
         "show",
+        "click gameUI/DeployPanel/tabs/quickBtn",
+        "show",
+        "click gameUI/DeployPanel/tabs/allBtn",
         "click gameUI/DeployPanel/enterBtn",
         "wait 3",
         "show",
@@ -48,6 +51,11 @@ public class BattleTests
         screen = After(screen, "item0  [click gameUI/DeployPanel/scrollView/grid/item0]");
         screen = After(screen, "levelLbl  \"[FFFFFF]20[-]\"");
         screen = After(screen, "levelLbl  \"[FFFFFF]10[-]\"");
+        // the agile heroes only: the second
+        screen = After(screen, "\n  DeployPanel\n");
+        string agile = screen.Substring(0, screen.IndexOf("enterBtn", System.StringComparison.Ordinal));
+        Assert.Contains("item1", agile);
+        Assert.DoesNotContain("item0", agile);
         // the fight: the heroes' bar, one wave, the heroes and the two monsters on the field
         screen = After(screen, "scene battle_Normal01");
         screen = After(screen, "roundTxt  \"[eae0b5]1/1\"");
