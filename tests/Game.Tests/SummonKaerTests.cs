@@ -190,4 +190,17 @@ public class SummonKaerTests
         // OK closes it
         Assert.DoesNotContain("AwardShowView", After(screen, "btn_lb  \"OK\""));
     }
+
+    [Fact]
+    public void KaerLevelUpMaterialShowsWhereToGetIt()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/kaerLevelUpView/costLb",
+            "show");
+        screen = After(screen, "upStar");
+        screen = After(screen, "equipName  \"[ACFD22]Arcane essence\"");
+        screen = After(screen, "equipNum  \"10\"");
+        After(screen, "functionNameLabel  \"[FFCC66]Function 1\"");
+    }
 }
