@@ -77,14 +77,22 @@ public class BattleTests
     }
 
     [Fact]
-    public void GivingUpAFightShowsTheFailurePanelThenTheTown()
+    public void APausedFightGivenUpShowsTheFailurePanelThenTheTown()
     {
         string screen = InTown(Then(
+            "click gameUI/BattleUI/topRight/zanting",
+            "wait 5",
+            "show",
+            "click gameUI/BattleUI/battlePashPanel/goon",
             "click gameUI/BattleUI/topRight/quitout",
             "show",
             "click gameUI/fightFailure/uiBg",
             "show"));
         screen = After(screen, "scene battle_Normal01");
+        // paused: the clock stands for five seconds, the pause panel offers to go on
+        screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
+        screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
+        screen = After(screen, "goon  [click gameUI/BattleUI/battlePashPanel/goon]");
         screen = After(screen, "battleFail  \"[EAE0B5]失败没什么大不了,勇士请再来一次!\"");
         screen = After(screen, "scene town");
         After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
