@@ -432,6 +432,8 @@ INSERT INTO Dict_KaerEquip_Upgrade VALUES (5, 2, 1, 1, 1, 1, 2, 100, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (6, 2, 1, 2, 1, 1, 2, 200, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (7, 2, 1, 3, 1, 1, 2, 300, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (8, 2, 1, 4, 1, 1, 2, 400, '');
+INSERT INTO Dict_KaerEquip_Upgrade VALUES (9, 2, 2, 5, 1, 2, 1, 2, '');
+INSERT INTO Dict_KaerEquip_Upgrade VALUES (10, 2, 1, 5, 2, 1, 2, 500, '');
 CREATE TABLE Dict_ShopRefresh_Consume (id INTEGER PRIMARY KEY, refreshTimes INTEGER, shopType INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_ShopRefresh_Consume VALUES (201, 1, 2, 1, 2, 20, '', '');
 INSERT INTO Dict_ShopRefresh_Consume VALUES (202, 2, 2, 1, 2, 50, 'max', '');
@@ -463,6 +465,7 @@ INSERT INTO Dict_Fight_Npc_Prop VALUES (2, 2, 20, 20, 20, 0, 0, 0, 0, 0, 10, 0, 
 CREATE TABLE Dict_KaerEquip_BaseProp (id INTEGER PRIMARY KEY, equipTypeId INTEGER, rpId INTEGER, propId INTEGER, fightValue REAL, scopeId INTEGER, equipbasefight INTEGER, version TEXT);
 INSERT INTO Dict_KaerEquip_BaseProp VALUES (1, 1, 1, 1, 10, 1, 0, '');
 INSERT INTO Dict_KaerEquip_BaseProp VALUES (2, 2, 1, 2, 10, 1, 0, '');
+INSERT INTO Dict_KaerEquip_BaseProp VALUES (3, 2, 2, 2, 20, 1, 0, '');
 CREATE TABLE Dict_Task_Type (id INTEGER PRIMARY KEY, functionId INTEGER, openLevel INTEGER);
 INSERT INTO Dict_Task_Type VALUES (1, 1, 1);
 INSERT INTO Dict_Task_Type VALUES (2, 23, 1);

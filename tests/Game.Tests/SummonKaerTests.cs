@@ -203,4 +203,26 @@ public class SummonKaerTests
         screen = After(screen, "equipNum  \"10\"");
         After(screen, "functionNameLabel  \"[FFCC66]Function 1\"");
     }
+
+    [Fact]
+    public void KaerEquipmentAtItsRanksEndRanksUp()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/3equipBtn",
+            "click gameUI/kaerPanel/kaerEquipView/equipGrid/kaerEquipItem#2",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "show",
+            "click gameUI/kaerShengJiePanel/shengJieBtn",
+            "show");
+        screen = After(screen, "btnNameLb  \"升 阶\"");
+        // the rank-up needs 2 of Thing 1, found in the obtain list
+        screen = After(screen, "kaerShengJiePanel");
+        screen = After(screen, "equipNum  \"[61EA17]5[-]/2\"");
+        screen = After(screen, "nameLabel  \"[EAE0B5]Thing 1\"");
+        // the server's answer: the next rank's colour and property, strengthening again
+        screen = After(screen, "nameLb  \"[ACFD22]Kaer Equip 2\"");
+        screen = After(screen, "[EAE0B5]Prop 2[-]: [FFDE00]20[-]");
+        After(screen, "btnNameLb  \"强 化\"");
+    }
 }
