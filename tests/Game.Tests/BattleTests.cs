@@ -35,6 +35,8 @@ public class BattleTests
     public void ChooseALevelDeployWinTheFightAndGoBackToTown()
     {
         string screen = InTown(Then(
+            "click gameUI/BattleUI/topRight/zidong",
+            "show",
             "wait 20",
             "show",
             "click gameUI/fightWinResult/uiBg",
@@ -65,6 +67,8 @@ public class BattleTests
         screen = After(screen, "0_1_0");
         screen = After(screen, "1_1_0");
         screen = After(screen, "1_2_1");
+        // auto-fight on
+        screen = After(screen, "current  sprite BattleBtnCurrent\n");
         // won: the server's answer to the win (coins, team experience, the heroes), then the things won
         screen = After(screen, "fightWinResult");
         screen = After(screen, "expValueLabel  \"[FFDE00]30\"");
