@@ -151,7 +151,7 @@ public class BattleTests
     public void ANewPlayerStartsWithThePrologueThenNamesTheTeamInTown()
     {
         // the player's name "*" marks a new player: the state file of this test holds one
-        string screen = PlayWithState("tests/Game.Tests/data/prologue.json",
+        string screen = PlayWithState("tests/Game.Tests/states/prologue.json",
             "click noticePanel/bg",
             "type loginUI/login/nameLbl alice",
             "type loginUI/login/pwdLbl secret",
