@@ -22,7 +22,8 @@ namespace GameServer
         static string root, baseUrl, dictVersion = "0";
         static JObject state;
         static byte[] dict;
-        static readonly List<ChatMessage> chat = new List<ChatMessage>();
+        static readonly List<KeyValuePair<string, ChatMessage>> chat = new List<KeyValuePair<string, ChatMessage>>();    // channel (sendType), message
+        static readonly Dictionary<string, int> chatRead = new Dictionary<string, int>();    // reader (userId/sendType): messages seen
         static readonly JsonSerializer json = JsonSerializer.Create(new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
         static readonly byte[] noticeImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGN49WArAAU3AoBSfu2TAAAAAElFTkSuQmCC");
 
@@ -136,18 +137,22 @@ namespace GameServer
                     break;
                 case "/chat/send":
                     RequestBodyChat sent = Read<RequestBodyChat>(body);
-                    chat.Add(new ChatMessage
+                    chat.Add(new KeyValuePair<string, ChatMessage>(sent.sendType, new ChatMessage
                     {
                         chatMsg = sent.chatMsg, headPhotoId = sent.headPhotoId, level = sent.level, playerName = sent.playerName,
                         userId = sent.userId, vipId = sent.vipId, timeMillion = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                    });
+                    }));
                     note = sent.playerName + ": " + sent.chatMsg;
                     answer = Write(new ResponseBodyChat { flag = 1 });
                     break;
                 case "/chat/query":
-                    // the messages sent since the last query
-                    answer = Write(new ResponseBodyChat { flag = 1, chatMessage = chat.ToList() });
-                    chat.Clear();
+                    // the channel's messages from the others, sent since this reader's last query (the sender shows its own at once)
+                    RequestBodyChat asked = Read<RequestBodyChat>(body);
+                    string reader = asked.userId + "/" + asked.sendType;
+                    int seen;
+                    chatRead.TryGetValue(reader, out seen);
+                    answer = Write(new ResponseBodyChat { flag = 1, chatMessage = chat.Skip(seen).Where(m => m.Key == asked.sendType && m.Value.userId != asked.userId).Select(m => m.Value).ToList() });
+                    chatRead[reader] = chat.Count;
                     break;
                 case "/validate":
                     // no payment is ever made here: the answer is the SDK's failed result
