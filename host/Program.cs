@@ -32,6 +32,7 @@ static class Program
         };
         http.SetMeasurementEventCallback<long>((instrument, change, tags, state) => Interlocked.Add(ref inFlight, (int)change));
         http.Start();
+        ShipTables();
         Player.LoadScene("logo");
         string scene = Application.loadedLevelName;
         Console.WriteLine("scene " + scene + " (type 'help' for the commands)");
@@ -50,6 +51,20 @@ static class Program
         }
         Player.Quit();
         return 0;
+    }
+
+    // the config tables the app ships in its assets, as DictManager.ReadDb copies them: dictd.b, and dict.db of the battle test path
+    static void ShipTables()
+    {
+        string sql = System.IO.Path.Combine(Player.DataRoot, "config", "dict.sql");
+        foreach (string name in new[] { "dictd.b", "dict.db" })
+        {
+            string db = System.IO.Path.Combine(Application.dataPath, name);
+            if (System.IO.File.GetLastWriteTimeUtc(db) >= System.IO.File.GetLastWriteTimeUtc(sql)) continue;
+            string made = db + "." + Environment.ProcessId;    // other hosts may be starting too: each makes its own, then puts it in place
+            SQLite4Unity3d.Factory.BuildFromSql(sql, made);
+            System.IO.File.Move(made, db, true);
+        }
     }
 
     // one command; false ends the program
