@@ -753,6 +753,7 @@ INSERT INTO Dict_VIP_OpenFunction VALUES (1, 2, 1, 1, '12');
 INSERT INTO Dict_VIP_OpenFunction VALUES (2, 2, 2, 1, '12');
 INSERT INTO Dict_VIP_OpenFunction VALUES (3, 3, 1, 1, '14');
 INSERT INTO Dict_VIP_OpenFunction VALUES (4, 3, 2, 1, '14');
+INSERT INTO Dict_VIP_OpenFunction VALUES (43, 1, 7, 1, '3');
 CREATE TABLE Dict_VIPFunction (id INTEGER PRIMARY KEY, name TEXT);
 INSERT INTO Dict_VIPFunction VALUES (1, 'Physical power buys a day: ');
 INSERT INTO Dict_VIPFunction VALUES (2, 'Coin buys a day: ');

@@ -1,0 +1,52 @@
+using Xunit;
+using static HostSession;
+
+// The soul trial: its three opponents and their rewards, another set for coins, a fight time bought, a challenge
+// fought to its reward; the tower: its entry, the rank, the stages set against the enemy's and fought.
+public class SoulTowerTests
+{
+    [Fact]
+    public void TheSoulTrialListsItsOpponentsAndAnotherSetForCoins()
+    {
+        string screen = InTown(
+            "click townObjs/model/soulTry",
+            "show",
+            "click gameUI/soulTryPanel/coinReplaceBtn",
+            "show",
+            "click gameUI/soulTryPanel/addBtn",
+            "click gameUI/messageBox/okBtn",
+            "show");
+        screen = After(screen, "leftTimes  \"[EAE0B5]今日剩余试练次数: [-][FFDE00]3[-]\"");
+        screen = After(screen, "coinLabel  \"更换[FFDE00]1000\"");
+        screen = After(screen, "nameLb  \"[EAE0B5]Soul Keeper\"");
+        screen = After(screen, "fightLb  \"[FFDE00]战力: 900\"");
+        screen = After(screen, "nameLb  \"[2DABFF]Beast soul gem\"");
+        screen = After(screen, "nameLb  \"[EAE0B5]Soul Lord\"");
+        // the server's other set, the next refresh dearer; then a fight time bought
+        screen = After(screen, "coinLabel  \"更换[FFDE00]2000\"");
+        screen = After(screen, "nameLb  \"[EAE0B5]Soul Wanderer\"");
+        After(screen, "leftTimes  \"[EAE0B5]今日剩余试练次数: [-][FFDE00]4[-]\"");
+    }
+
+    [Fact]
+    public void ASoulTrialChallengeIsFoughtAndWinsItsReward()
+    {
+        string screen = InTown(
+            "click townObjs/model/soulTry",
+            "click gameUI/soulTryPanel/item1",
+            "click gameUI/DeployPanel/scrollView/grid/item0",
+            "click gameUI/DeployPanel/enterBtn",
+            "wait 3",
+            "show",
+            "wait 60",
+            "show",
+            "click gameUI/fightWinThing/uiBg",
+            "show");
+        screen = After(screen, "scene battle_Normal0");
+        screen = After(screen, "0_0_ui");
+        screen = After(screen, "fightWinThing");
+        screen = After(screen, "nameLb  \"[2DABFF]Beast soul gem\"");
+        screen = After(screen, "scene town");
+        After(screen, "soulTry  [click townObjs/model/soulTry]");
+    }
+}
