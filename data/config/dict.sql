@@ -20,6 +20,7 @@ INSERT INTO Dict_Hero VALUES (3, 'Hero 3', 3, 1, 1, '3', 3, 1, 1, 0, 1, 'hero3',
 CREATE TABLE Dict_FightNpc_Skill (id INTEGER PRIMARY KEY, fightNpcId INTEGER, skillId INTEGER, dValue INTEGER, version TEXT);
 INSERT INTO Dict_FightNpc_Skill VALUES (1, 1, 11, 0, '');
 INSERT INTO Dict_FightNpc_Skill VALUES (2, 2, 11, 0, '');
+INSERT INTO Dict_FightNpc_Skill VALUES (3, 3, 11, 0, '');
 CREATE TABLE Dict_Monster (id INTEGER PRIMARY KEY, name TEXT, star INTEGER, monsterTypeId INTEGER, randomPre INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Inn_Recruit_MakeUp_Chips (id INTEGER PRIMARY KEY, heroId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_Quartz (id INTEGER PRIMARY KEY, name TEXT, invokeType INTEGER, startTime TEXT, sname TEXT, description TEXT, version TEXT);
@@ -438,6 +439,7 @@ INSERT INTO Dict_Skill_Release VALUES (2, 2, 0, 12, 1, 1, '');
 INSERT INTO Dict_Skill_Release VALUES (3, 3, 0, 13, 1, 1, '');
 INSERT INTO Dict_Skill_Release VALUES (4, 0, 1, 11, 1, 1, '');
 INSERT INTO Dict_Skill_Release VALUES (5, 0, 2, 11, 1, 1, '');
+INSERT INTO Dict_Skill_Release VALUES (6, 0, 3, 11, 1, 1, '');
 CREATE TABLE Dict_Task_Reward (id INTEGER PRIMARY KEY, taskItemId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL);
 INSERT INTO Dict_Task_Reward VALUES (1, 1, 1, 3, 50);
 INSERT INTO Dict_Task_Reward VALUES (2, 2, 2, 2, 1);

@@ -49,4 +49,40 @@ public class SoulTowerTests
         screen = After(screen, "scene town");
         After(screen, "soulTry  [click townObjs/model/soulTry]");
     }
+
+    [Fact]
+    public void TheTowerShowsItsSeasonAndTheRank()
+    {
+        string screen = InTown("click townObjs/model/tower", "show", "click gameUI/ttEnterPanel/rankBtn", "show");
+        screen = After(screen, "titleLb  \"[FFDE00]第3届多人竞技比赛\"");
+        screen = After(screen, "attackTimeLb  \"[FFFFFF]今日攻击次数: [FFDE00]2[-][-]\"");
+        screen = After(screen, "ttWinRank");
+        screen = After(screen, "Label  \"Bronze\"");
+        screen = After(screen, "myScoreLb  \"[EAE0B5]我的积分: [-][61EA17]120[-]\"");
+        screen = After(screen, "nameLb  \"[FFDE00]Player  级  30\"");
+        After(screen, "nameLb  \"[FFDE00]Tower Master  级  35\"");
+    }
+
+    [Fact]
+    public void TheTowerSetsFourStagesAgainstTheEnemysAndFightsThem()
+    {
+        string screen = InTown(
+            "click townObjs/model/tower",
+            "click gameUI/ttEnterPanel/enterBtn",
+            "show",
+            "click gameUI/ttDetailPanel/self/self1",
+            "click gameUI/DeployPanel/scrollView/grid/item0",
+            "click gameUI/DeployPanel/enterBtn",
+            "wait 1",
+            "show",
+            "wait 360",
+            "show");
+        screen = After(screen, "enemyNameLb  \"[FFDE00]级  28   [-][EAE0B5]Tower Rival[-]\"");
+        screen = After(screen, "stateLabel  \"[61EA17]点击配置战队\"");
+        // the team set for the first stage; then the four fights and their result
+        screen = After(screen, "fightValueLb  \"[FFDE00]665\"");
+        screen = After(screen, "winOrFaile  sprite ttItem");
+        screen = After(screen, "ttWin");
+        After(screen, "money1  \"50\"");
+    }
 }
