@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using static HostSession;
 
@@ -151,20 +152,14 @@ public class BattleTests
     public void ANewPlayerStartsWithThePrologueThenNamesTheTeamInTown()
     {
         // the player's name "*" marks a new player: the state file of this test holds one
-        string screen = PlayWithState("tests/Game.Tests/states/prologue.json",
-            "click noticePanel/bg",
-            "type loginUI/login/nameLbl alice",
-            "type loginUI/login/pwdLbl secret",
-            "click loginUI/login/loginBtn",
-            "click gameUI/systemMsg/btn",
-            "click loginUI/loginUI2/buttomBtnGo/startBtn",
+        string screen = PlayWithState("tests/Game.Tests/states/prologue.json", ToTown.Concat(new[] {
             "wait 5",
             "show",
             "click gameUI/BattleUI/StoryText(Clone)",
             "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
-            "show");
+            "show" }).ToArray());
         screen = After(screen, "scene battle_Normal05");
         screen = After(screen, "h1_ui  [click gameUI/BattleUI/Grid/h1_ui]");
         screen = After(screen, "name  \"[FFDE00]Hero 1\"");
