@@ -1,4 +1,4 @@
-// The engine's part and no more: loads scene logo, runs frames, and takes typed commands from standard input.
+// The engine's part and no more: loads scene logo (or the one --scene names), runs frames, and takes typed commands from standard input.
 using System;
 using System.Diagnostics;
 using System.Diagnostics.Metrics;
@@ -17,10 +17,12 @@ static class Program
 
     static int Main(string[] args)
     {
+        string first = "logo";    // --scene: the scene to start from, e.g. the skill viewer's "skill"
         for (int i = 0; i < args.Length; i += 2)
         {
+            if (args[i] == "--scene" && i + 1 < args.Length) { first = args[i + 1]; continue; }
             string setting = args[i] == "--data" ? "GAME_DATA" : args[i] == "--home" ? "GAME_HOME" : null;
-            if (setting == null || i + 1 == args.Length) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>]"); return 2; }
+            if (setting == null || i + 1 == args.Length) { Console.Error.WriteLine("usage: Host [--data <folder>] [--home <folder>] [--scene <name>]"); return 2; }
             Environment.SetEnvironmentVariable(setting, args[i + 1]);
         }
         Console.OutputEncoding = Encoding.UTF8;
@@ -33,7 +35,7 @@ static class Program
         http.SetMeasurementEventCallback<long>((instrument, change, tags, state) => Interlocked.Add(ref inFlight, (int)change));
         http.Start();
         ShipTables();
-        Player.LoadScene("logo");
+        Player.LoadScene(first);
         string scene = Application.loadedLevelName;
         Console.WriteLine("scene " + scene + " (type 'help' for the commands)");
         Settle();

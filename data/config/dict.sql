@@ -21,6 +21,7 @@ CREATE TABLE Dict_FightNpc_Skill (id INTEGER PRIMARY KEY, fightNpcId INTEGER, sk
 INSERT INTO Dict_FightNpc_Skill VALUES (1, 1, 11, 0, '');
 INSERT INTO Dict_FightNpc_Skill VALUES (2, 2, 11, 0, '');
 INSERT INTO Dict_FightNpc_Skill VALUES (3, 3, 11, 0, '');
+INSERT INTO Dict_FightNpc_Skill VALUES (4, 3, 1, 0, '');
 CREATE TABLE Dict_Monster (id INTEGER PRIMARY KEY, name TEXT, star INTEGER, monsterTypeId INTEGER, randomPre INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Inn_Recruit_MakeUp_Chips (id INTEGER PRIMARY KEY, heroId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_Quartz (id INTEGER PRIMARY KEY, name TEXT, invokeType INTEGER, startTime TEXT, sname TEXT, description TEXT, version TEXT);
@@ -124,6 +125,7 @@ INSERT INTO Dict_Team_Name VALUES (3, 'First3', 'Second3');
 CREATE TABLE Dict_Fight_Npc (id INTEGER PRIMARY KEY, npcName TEXT, npcStar INTEGER, rpId INTEGER, npcTypeId INTEGER, image TEXT, sex INTEGER, zhongZuId INTEGER, zhenYingId INTEGER, deadSoundId INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_Fight_Npc VALUES (1, 'Monster 1', 1, 1, 1, '101', 1, 1, 1, 0, 'Monster 1', '');
 INSERT INTO Dict_Fight_Npc VALUES (2, 'Monster 2', 1, 1, 2, '102', 1, 1, 1, 0, 'Monster 2', '');
+INSERT INTO Dict_Fight_Npc VALUES (3, 'Monster 3', 2, 1, 1, '103', 1, 1, 1, 0, 'Monster 3', '');
 CREATE TABLE Dict_Equip (id INTEGER PRIMARY KEY, name TEXT, rpId INTEGER, heroLevel INTEGER, thingId INTEGER, fightvalue REAL, sname TEXT, description TEXT, version TEXT);
 INSERT INTO Dict_Equip VALUES (1, 'Equip 1', 1, 1, 1, 10, 'equip1', 'Equip 1', '');
 INSERT INTO Dict_Equip VALUES (2, 'Equip 2', 1, 1, 2, 20, 'equip2', 'Equip 2', '');

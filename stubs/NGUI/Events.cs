@@ -1,4 +1,4 @@
-// Stands in for the NGUI kit: events and input widgets (EventDelegate, UIEventListener, UICamera, UIButton, UIToggle, UIInput, UIProgressBar, UISlider, UITooltip).
+// Stands in for the NGUI kit: events and input widgets (EventDelegate, UIEventListener, UICamera, UIButton, UIToggle, UIToggledObjects, UIInput, UIProgressBar, UISlider, UITooltip).
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -216,6 +216,22 @@ public class UIToggle : MonoBehaviour
         current = this;
         EventDelegate.Execute(onChange, this);
         current = before;
+    }
+}
+
+// Shows the objects of "activate" while the toggle on its object is on, those of "deactivate" while it is off (a tab's page).
+public class UIToggledObjects : MonoBehaviour
+{
+    public List<GameObject> activate = new List<GameObject>();
+    public List<GameObject> deactivate = new List<GameObject>();
+
+    void Awake() { GetComponent<UIToggle>().onChange.Add(new EventDelegate(Toggle)); }
+
+    void Toggle()
+    {
+        bool on = UIToggle.current.value;
+        foreach (GameObject g in activate) g.SetActive(on);
+        foreach (GameObject g in deactivate) g.SetActive(!on);
     }
 }
 

@@ -316,7 +316,11 @@ namespace UnityEngine
             AnimationClip c = State(name).clip;
             return c.length > 0 && (Loops(c) || elapsed < c.length);
         }
-        public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+        public IEnumerator GetEnumerator()
+        {
+            foreach (AnimationClip c in clips) if (c != null) State(c.name);    // a state for each clip, as in Unity
+            return states.ToArray().GetEnumerator();
+        }
 
         // each frame: the playing clips advance and send the events they pass
         internal static void Tick()

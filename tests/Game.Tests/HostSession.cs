@@ -91,4 +91,19 @@ public static class HostSession
         commands.CopyTo(all, ToTown.Length);
         return After(Play(all), "scene town");
     }
+
+    // what the host prints for these commands, started at the scene given with no server (the skill viewer); its log holds no exception
+    public static string PlayScene(string scene, params string[] commands)
+    {
+        using (Process host = Start("Host.dll", "--scene " + scene, "http://127.0.0.1:9/"))
+        {
+            System.Threading.Tasks.Task<string> log = host.StandardError.ReadToEndAsync();
+            host.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
+            host.StandardInput.Close();
+            string screen = host.StandardOutput.ReadToEnd();
+            Assert.True(host.WaitForExit(120000));
+            Assert.DoesNotContain("Exception", log.Result);
+            return screen;
+        }
+    }
 }

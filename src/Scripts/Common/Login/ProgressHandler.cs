@@ -15,7 +15,7 @@ public class ProgressHandler : I10NLibrary.Extensions.ExtendedMonoBehaviour
     {
         get
         {
-            return GlobalDataManager.player.name == "*";
+            return GlobalDataManager.player != null && GlobalDataManager.player.name == "*";
         }
     }
 
