@@ -175,12 +175,13 @@ namespace GameServer
             ctx.Response.OutputStream.Write(answer, 0, answer.Length);
         }
 
-        // flag 1, then the state's common part, then the command's own part; a string "$N" in the latter is the request's parameter N.
+        // flag 1, then the state's common part, then the command's own part (the key "<command> <parameter 0>" before "<command>");
+        // a string "$N" in the latter is the request's parameter N.
         static ReponseBody Answer(string command, List<string> param)
         {
             ReponseBody body = new ReponseBody { flag = 1 };
             if (state["state"] != null) json.Populate(state["state"].CreateReader(), body);
-            JContainer part = state["commands"]?[command]?.DeepClone() as JContainer;
+            JContainer part = ((param.Count > 0 ? state["commands"]?[command + " " + param[0]] : null) ?? state["commands"]?[command])?.DeepClone() as JContainer;
             if (part == null) return body;
             foreach (JValue v in part.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String).ToList())
             {

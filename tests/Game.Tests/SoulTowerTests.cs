@@ -2,7 +2,7 @@ using Xunit;
 using static HostSession;
 
 // The soul trial: its three opponents and their rewards, another set for coins, a fight time bought, a challenge
-// fought to its reward; the tower: its entry, the rank, the stages set against the enemy's and fought.
+// fought to its reward; the tower: its entry, the rank, the tiers, the shop, the stages set against the enemy's and fought.
 public class SoulTowerTests
 {
     [Fact]
@@ -61,6 +61,32 @@ public class SoulTowerTests
         screen = After(screen, "myScoreLb  \"[EAE0B5]我的积分: [-][61EA17]120[-]\"");
         screen = After(screen, "nameLb  \"[FFDE00]Player  级  30\"");
         After(screen, "nameLb  \"[FFDE00]Tower Master  级  35\"");
+    }
+
+    [Fact]
+    public void TheTowerListsItsTiersAndItsShopSellsForLadderPoints()
+    {
+        string screen = InTown(
+            "click townObjs/model/tower",
+            "click gameUI/ttEnterPanel/rankBtn",
+            "click gameUI/ttWinRank/ruleBtn",
+            "show",
+            "click gameUI/ttPlayerType/closeBtn",
+            "click gameUI/ttWinRank/closeBtn",
+            "click gameUI/ttEnterPanel/shopBtn",
+            "click gameUI/ttShopPanel/scrollView/table/shopItem/buyBtn",
+            "click gameUI/ttShopPanel/scrollView/table/shopItem#2/buyBtn",
+            "click gameUI/ttShopPanel/scrollView/table/shopItem#3/buyBtn",
+            "show");
+        screen = After(screen, "typeNameLb  \"[FFDE00]Bronze\"");
+        screen = After(screen, "rankNameLb  \"[869fa6]Tower Master\"");
+        screen = After(screen, "typeConditionLb  \"[EAE0B5]积分大于[61EA17]200\"");
+        // two goods bought (one left of five, the other sold out); the third costs more than the 300 points
+        screen = After(screen, "numLb  \"[FFDE00]300\"");
+        screen = After(screen, "leftTimeLb  \"剩余兑换次数:4\"");
+        screen = After(screen, "sellOutLb  \"已售出\"");
+        screen = After(screen, "costTTMoneyLabel  \"[FFDE00]500\"");
+        After(screen, "Label  \"[FFDE00]天梯积分不足[-]\"");
     }
 
     [Fact]
