@@ -11,17 +11,48 @@ public class HubTests
             "click gameUI/townUI/moveGo/grid/fun_3",
             "click gameUI/heroListPanel/scrollView/table/heroItem1",
             "show",
-            "click gameUI/herosPanel/equipPanel/upLevel",
-            "show",
             "click gameUI/herosPanel/tabs/skillTab",
             "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
             "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/herosPanel/skillPanel/addBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill1",
+            "show",
+            "click gameUI/skillIntroduce/closeBtn",
+            "click gameUI/herosPanel/tabs/equipTab",
+            "click gameUI/herosPanel/equipPanel/upLevel",
+            "show",
+            "click gameUI/herosPanel/equipPanel/upLevel",
+            "wait 2",
+            "show",
+            "click gameUI/UpEquipLevelSuccessPanel/BgBtn",
+            "click gameUI/herosPanel/equipPanel/equips/equip1",
+            "click gameUI/composePanel/equipBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/composePanel/closeBtn",
+            "click gameUI/herosPanel/equipPanel/equips/equip2",
+            "click gameUI/composePanel/compose/composeBtn",
+            "show",
+            "click gameUI/composePanel/closeBtn",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
             "click gameUI/herosPanel/tabs/equipTab",
             "click gameUI/herosPanel/equipPanel/equips/equip1",
             "show",
             "click gameUI/composePanel/equipBtn",
             "show",
+            "click gameUI/herosPanel/equipPanel/equips/equip1",
+            "click gameUI/composePanel/fumoBtn",
+            "click gameUI/fumo/scrollView/thingTable/thingItem#3",
+            "click gameUI/fumo/scrollView/thingTable/thingItem#3",
+            "show",
+            "click gameUI/fumo/fmBtn",
+            "wait 2",
+            "show",
+            "click gameUI/fumo/closeBtn",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#3",
             "click gameUI/herosPanel/info/upStar",
             "wait 2",
@@ -31,21 +62,40 @@ public class HubTests
         screen = After(screen, "expLabel  \"[FFFFFF]450/1950\"");
         screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
         screen = After(screen, "Label  \"一键装备\"");
-        // the server's answer: both worn, and no rank 3 to reach, so the button goes
-        screen = After(screen, "equip2  [click gameUI/herosPanel/equipPanel/equips/equip2]");
-        string equip = screen.Substring(0, screen.IndexOf("GlobalStaticObject"));
-        Assert.Contains("stateLbl  \"\"", equip);
-        Assert.DoesNotContain("upLevel", equip);
-        // the skill goes from level 1 to 2 and its next cost shows
+        // no skill point left: refused; fifty diamonds buy them back, then the skill goes from level 1 to 2
+        screen = After(screen, "skillValue  \"[FFDE00]0 (");
+        screen = After(screen, "contentLbl  \"[ff0000]技能点不足[-]\"");
+        screen = After(screen, "contentLbl  \"确定花费[FFFF00]50[-]钻石回满技能点，已经购买[FFFF00]0[-]次\"");
         screen = After(screen, "nameLabel  \"[EAE0B5]Skill 1\"");
         screen = After(screen, "levelLabel  \"[EAE0B5]Lv.2\"");
         screen = After(screen, "costLabel  \"200\"");
+        screen = After(screen, "introduceLb  \"[EAE0B5]Skill 1\"");
+        // the server's answer: both worn, so the button ranks the hero up
+        screen = After(screen, "equip2  [click gameUI/herosPanel/equipPanel/equips/equip2]");
+        screen = After(screen, "stateLbl  \"\"");
+        screen = After(screen, "Label  \"进阶\"");
+        // rank 3: the rank's growth before and after, then its pieces: one needs level 25, one can be composed
+        screen = After(screen, "heroName  \"[2DABFF]Hero 1+3[-]");
+        screen = After(screen, "stateLbl  \"[FF0000]需求英雄等级: 25\"");
+        screen = After(screen, "stateLbl  \"[FFDE00]可合成\"");
+        screen = After(screen, "leftLb  \"[FFCC66]20\\n20\\n20\\n100\\n750\"");
+        screen = After(screen, "rightLb  \"[61EA17]30\\n30\\n30\\n100\\n760\"");
+        screen = After(screen, "equipName  \"[2DABFF]Equip 5\"");
+        screen = After(screen, "contentLbl  \"等级不足无法装备\"");
+        // two shards make the piece
+        screen = After(screen, "equipName  \"[2DABFF]Equip 6\"");
+        screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]1\"");
+        screen = After(screen, "num  \"[FF3830]0[-][EAE0B5]/2[-]\"");
         // hero 2: one piece's panel, put on by itself, then the property it adds
         screen = After(screen, "equipName  \"[E8E8E8]Equip 1\"");
         screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
         screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
         Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
         screen = After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
+        // the worn piece enchanted with two of the dust: level +1 and its property's share
+        screen = After(screen, "num  \"2/4\"");
+        screen = After(screen, "levelLbl  \"[61EA17]+1\"");
+        screen = After(screen, "equipProp  \"[EAE0B5]Prop 3: [-][FFDE00]10[-][61EA17] +1[-]\\n\"");
         // hero 3 has the ten soul stones its second star takes: one star more, the stones spent, the growth shown
         screen = After(screen, "star2");
         screen = After(screen, "hyLabel  \"0/20\"");
@@ -62,14 +112,25 @@ public class HubTests
             "click gameUI/bag/rightPanel/usedGo",
             "show",
             "click gameUI/ShowReward/okBtn",
+            "click gameUI/bag/scrollView/table/206",
+            "click gameUI/bag/rightPanel/usedGo",
+            "click gameUI/bagBulkUse/addBtn",
+            "click gameUI/bagBulkUse/addBtn",
+            "show",
+            "click gameUI/bagBulkUse/useBtn",
+            "click gameUI/ShowReward/okBtn",
             "click gameUI/bag/tabs/equipBtn",
             "show");
         screen = After(screen, "nameLbl  \"Gift Box\"");
         screen = After(screen, "countLbl  \"数量：1\"");
         screen = After(screen, "usedGo  [click gameUI/bag/rightPanel/usedGo]");
-        // what it gave, then the thing it gave counted in the bag
+        // what it gave
         screen = After(screen, "goodName  \"Thing 1\"");
         screen = After(screen, "goodVal  \"2\"");
+        // three pouches: how many to use, all three chosen
+        screen = After(screen, "goodName  \"Coin pouch\"");
+        screen = After(screen, "persentLbl  \"3/3\"");
+        // the thing they gave counted in the bag
         screen = After(screen, "nameLbl  \"Thing 1\"");
         After(screen, "countLbl  \"数量：7\"");
     }

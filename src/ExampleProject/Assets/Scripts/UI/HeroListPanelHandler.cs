@@ -169,7 +169,7 @@ public class HeroListPanelHandler : MonoBehaviour
     {
         if (data.flag == 1)
         {
-            LoadItem();
+            StartCoroutine(LoadItem());
 
             for (int u = 0; u < data.instHero.Count; u++)
             {

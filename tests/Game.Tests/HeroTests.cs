@@ -1,0 +1,91 @@
+using Xunit;
+using static HostSession;
+
+// The hero detail's tabs that stars open, the level-up with exp potions, and a hero summoned from its soul stones.
+public class HeroTests
+{
+    [Fact]
+    public void TheFiveStarHeroUsesItsExclusiveAndYellowPointTabs()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem2",
+            "click gameUI/herosPanel/tabs/exclusiveTab",
+            "show",
+            "click gameUI/herosPanel/exclusivePanel/upBtn",
+            "show",
+            "click gameUI/herosPanel/tabs/yellowPointTab",
+            "click gameUI/herosPanel/yellowPointPanel/washPoint",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/herosPanel/yellowPointPanel/powerBtn",
+            "show",
+            "click gameUI/herosPanel/yellowPointPanel/washPoint",
+            "show",
+            "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#3",
+            "click gameUI/herosPanel/tabs/exclusiveTab",
+            "show");
+        // the exclusive piece at level 1, one soul stone of ten to level it; then level 2 costs two
+        screen = After(screen, "zsName  \"[E8E8E8]ZhuanShu 2[-][FFFFFF]级  1[-]\"");
+        screen = After(screen, "costValue  \"[61EA17]10[-]/1\"");
+        screen = After(screen, "zsName  \"[E8E8E8]ZhuanShu 2[-][FFFFFF]级  2[-]\"");
+        screen = After(screen, "costValue  \"[61EA17]9[-]/2\"");
+        // nothing to wash yet; a point on power, then washed back into one point to spend
+        screen = After(screen, "contentLbl  \"没有可洗的黄点\"");
+        screen = After(screen, "powerValue  \"[FFDE00]62[-][61EA17] +1[-]\"");
+        screen = After(screen, "powerValue  \"[FFDE00]62[-][61EA17] +0[-]\"");
+        screen = After(screen, "needLabel  \"剩余点数:1\"");
+        // hero 3 has one star: the tab stays shut
+        After(screen, "Label  \"[FFDE00]英雄达到4星开放[-]\"");
+    }
+
+    [Fact]
+    public void ExpPotionsLevelAHero()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/herosPanel/info/upLevel",
+            "show",
+            "click gameUI/upLevelPanel/grid/1item/useBtn",
+            "click gameUI/upLevelPanel/grid/2item/useBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/upLevelPanel/closeBtn",
+            "wait 2",
+            "show");
+        screen = After(screen, "sliderLabel  \"[FFFFFF]450/1950\"");
+        screen = After(screen, "numLabel  \"2\"");
+        screen = After(screen, "nameLabel  \"[ACFD22]Exp potion\"");
+        // one potion of 2000: level 21 at once; there is no great potion to use
+        screen = After(screen, "levelLabel  \"[61EA17]级  21\"");
+        screen = After(screen, "sliderLabel  \"[FFFFFF]500/2050\"");
+        screen = After(screen, "numLabel  \"1\"");
+        screen = After(screen, "contentLbl  \"经验书数量不足\"");
+        // closed: the potion used on the server, the hero at level 21
+        screen = After(screen, "heroName  \"[ACFD22]Hero 1+2[-][FFFFFF]   级  21\"");
+        After(screen, "expLabel  \"[FFFFFF]500/2050\"");
+    }
+
+    [Fact]
+    public void AHeroIsSummonedFromItsSoulStones()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem5",
+            "show",
+            "click gameUI/upStar/closeBtn",
+            "click gameUI/heroListPanel/scrollView/table/heroItem4",
+            "wait 3",
+            "show");
+        // ten stones of ten for hero 4, three of ten for hero 5, whose stones' sources open instead
+        screen = After(screen, "heroItem4  [click gameUI/heroListPanel/scrollView/table/heroItem4]");
+        screen = After(screen, "progressValue  \"可召唤\"");
+        screen = After(screen, "progressValue  \"3/10\"");
+        screen = After(screen, "upStar");
+        // summoned: the summon scene shows the new hero
+        screen = After(screen, "scene zhaohuan");
+        screen = After(screen, "getHeroInfo");
+        After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
+    }
+}
