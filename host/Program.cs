@@ -175,6 +175,8 @@ static class Program
             else if (c is Collider && ((Collider)c).enabled) clickable = true;    // a tap lands on it (the town's buildings)
         }
         if (clickable) s.Append("  [click ").Append(path).Append(']');
+        UITexture texture = g.GetComponent<UITexture>();
+        if (texture != null && texture.mainTexture != null) s.Append("  texture ").Append(texture.mainTexture.name);
         Console.WriteLine(s);
         System.Collections.Generic.List<GameObject> children = new System.Collections.Generic.List<GameObject>();
         foreach (Transform t in g.transform) children.Add(t.gameObject);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 玩家信息面板 (主界面点击头像打开): 头像, 名字, 等级, 经验, VIP, 战力, 玩家ID
+/// 玩家信息面板 (主界面点击头像打开): 头像, 名字, 等级, 经验, VIP, 战力, 玩家ID; 更换头像, 更换昵称, 兑换码, 注销账号
 /// </summary>
 public class UserInfoHandler : MonoBehaviour
 {
@@ -12,9 +12,12 @@ public class UserInfoHandler : MonoBehaviour
     public UILabel vipLbl;
     public UILabel fightLbl;
     public UILabel idLbl;
+    public UILabel[] btnLbls;
 
     void Start()
     {
+        string[] names = CharConfig.Instance.btnName_userstr1.Split(',');
+        for (int i = 0; i < btnLbls.Length; i++) btnLbls[i].text = names[i];
         UpdateInfo(null);
         EventManager.RegisterHandler(EventName.UpdatePlayerInfo, UpdateInfo);
     }
@@ -29,6 +32,17 @@ public class UserInfoHandler : MonoBehaviour
         vipLbl.text = "[EAE0B5]VIP " + (int.Parse(player.vipId) - 1) + "[-]";
         fightLbl.text = "[61EA17]" + CharConfig.Instance.arenaFight + " " + player.teamFighting + "[-]";
         idLbl.text = "[EAE0B5]ID " + player.userId + "[-]";
+    }
+
+    public void OnHeadClick() { Open("MUI/headImage"); }
+    public void OnNameClick() { Open("MUI/changeName"); }
+    public void OnCodeClick() { Open("MUI/redeemCode"); }
+    public void OnLogoutClick() { SoundManager.clickSound(); SDKHandler.logout(); }
+
+    void Open(string panel)
+    {
+        SoundManager.clickSound();
+        GameUiHandler.instance.AddToGameUi(ResManager.getRes(panel) as GameObject, 0, false);
     }
 
     void OnDestroy()

@@ -1,0 +1,53 @@
+using Xunit;
+using static HostSession;
+
+// The player panel opened from the head: avatar, rename, redeem code and log out.
+public class PlayerPanelTests
+{
+    [Fact]
+    public void TheAccountButtonsChangeAvatarAndNameRedeemACodeAndLogOut()
+    {
+        string screen = InTown(
+            "click gameUI/mainUi/head/headImg",
+            "click gameUI/userInfo/headBtn",
+            "click gameUI/headImage/grid/row(Clone)/item(Clone)#3",
+            "show",
+            "click gameUI/userInfo/headBtn",
+            "click gameUI/headImage/grid/row(Clone)/item(Clone)#9",
+            "show",
+            "click gameUI/userInfo/nameBtn",
+            "type gameUI/changeName/nameLbl",
+            "click gameUI/changeName/okBtn",
+            "show",
+            "type gameUI/changeName/nameLbl Rowan",
+            "click gameUI/changeName/okBtn",
+            "show",
+            "click gameUI/userInfo/nameBtn",
+            "type gameUI/changeName/nameLbl Ash",
+            "click gameUI/changeName/okBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "show",
+            "click gameUI/userInfo/codeBtn",
+            "type gameUI/redeemCode/input GIFT2026",
+            "click gameUI/redeemCode/okBtn",
+            "show",
+            "click gameUI/AwardShowView/okBtn",
+            "click gameUI/userInfo/logoutBtn",
+            "show");
+        // the avatars 4, then 19, on the head and on the panel
+        screen = After(screen, "headImg  [click gameUI/mainUi/head/headImg]  texture 4");
+        screen = After(screen, "headImg  texture 4");
+        screen = After(screen, "headImg  [click gameUI/mainUi/head/headImg]  texture 19");
+        // an empty name is not sent: the panel stays
+        screen = After(screen, "nameLbl  input \"\"");
+        // the first rename is free, the second asks for diamonds
+        screen = After(screen, "nameLbl  \"[FFCC66]Rowan[-]\"");
+        screen = After(screen, "contentLbl  \"确定花费100钻石更改昵称？\"");
+        screen = After(screen, "nameLbl  \"[FFCC66]Ash[-]\"");
+        // the code's reward
+        screen = After(screen, "AwardShowView");
+        screen = After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
+        After(screen, "scene login");
+    }
+}
