@@ -564,6 +564,7 @@ INSERT INTO Dict_Team_LevelUp VALUES (27, 27, 72900, 81, 87);
 INSERT INTO Dict_Team_LevelUp VALUES (28, 28, 78400, 84, 88);
 INSERT INTO Dict_Team_LevelUp VALUES (29, 29, 84100, 87, 89);
 INSERT INTO Dict_Team_LevelUp VALUES (30, 30, 90000, 90, 90);
+INSERT INTO Dict_Team_LevelUp VALUES (31, 31, 96100, 93, 90);
 CREATE TABLE Dict_PlayerBaseProp (id INTEGER PRIMARY KEY, name TEXT, description TEXT, sname TEXT, version TEXT);
 INSERT INTO Dict_PlayerBaseProp VALUES (1, 'Experience', 'Team experience', 'exp', '');
 INSERT INTO Dict_PlayerBaseProp VALUES (2, 'Coin', 'Coins buy goods in the shops', 'coin', '');

@@ -1,7 +1,7 @@
 using Xunit;
 using static HostSession;
 
-// The player panel opened from the head: avatar, rename, redeem code and log out.
+// The player panel opened from the head: avatar, rename, redeem code and log out; the team level-up popup.
 public class PlayerPanelTests
 {
     [Fact]
@@ -49,5 +49,19 @@ public class PlayerPanelTests
         screen = After(screen, "AwardShowView");
         screen = After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
         After(screen, "scene login");
+    }
+
+    [Fact]
+    public void ASweepThatRaisesTheTeamLevelShowsTheLevelUpPopup()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_1",
+            "click gameUI/selectLevel/rightPanel/mopUpBtn",
+            "click gameUI/mopUp2/singleGo",
+            "show");
+        screen = After(screen, "mainLevelLabel  \"[EAE0B5]31\"");
+        screen = After(screen, "teamLevelSuccessPanel");
+        screen = After(screen, "levelLb  \"30\"");
+        After(screen, "rightLb  \"[61EA17]级  31\\n90\\n130\\n级  93\"");
     }
 }
