@@ -812,6 +812,8 @@ INSERT INTO Dict_VIPConcume VALUES (13, 8000);
 INSERT INTO Dict_VIPConcume VALUES (14, 10000);
 INSERT INTO Dict_VIPConcume VALUES (15, 15000);
 CREATE TABLE Dict_FirstRechargeReward (id INTEGER PRIMARY KEY, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
+INSERT INTO Dict_FirstRechargeReward VALUES (1, 1, 3, 200, '200 Diamonds', '');
+INSERT INTO Dict_FirstRechargeReward VALUES (2, 2, 4, 2, 'Two gift boxes', '');
 CREATE TABLE Dict_Skill_Description (id INTEGER PRIMARY KEY, skilleffecttypeid INTEGER, "index" INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_Sub_CheckPoint_Story (id INTEGER PRIMARY KEY, subCheckPointId INTEGER, talkCondition INTEGER, talkId INTEGER);
 CREATE TABLE Dict_Story_Talk (id INTEGER PRIMARY KEY, content TEXT, headPhotoId INTEGER);

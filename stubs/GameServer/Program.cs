@@ -111,9 +111,13 @@ namespace GameServer
                     answer = Text("Welcome. This server keeps the player of its state file; purchases are not granted.");
                     break;
                 case "/notice":
+                    // type 2 an announcement (its picture), type 1 an activity (its text)
                     answer = Text(new JArray(new JObject
                     {
                         ["type"] = "2", ["title"] = "Welcome", ["time"] = DateTime.Now.ToString("yyyy-MM-dd"), ["url"] = baseUrl + "notice/notice1.png"
+                    }, new JObject
+                    {
+                        ["type"] = "1", ["title"] = "Double coins", ["time"] = DateTime.Now.ToString("yyyy-MM-dd"), ["url"] = "Battles give double coins this week."
                     }).ToString());
                     break;
                 case "/notice/notice1.png":

@@ -35,4 +35,28 @@ public class ActivityTests
         screen = After(screen, "contentLbl  \"[ff0000]The month card is bought with a recharge\\n是否前往充值[-]\"");
         After(screen, "okBtnLbl  \"充值\"");
     }
+
+    [Fact]
+    public void TheNoticeShowsAnActivityAndFirstRechargeItsRewardsUnpaid()
+    {
+        string screen = Play(new[] { "click noticePanel/activeBtn", "show" }.Concat(ToTown).Concat(new[]
+        {
+            "click gameUI/townUI/moveGo/grid/fun_52",
+            "show",
+            "click gameUI/firstRecharge/getBtn",
+            "click gameUI/rechargePanel/scrollView/grid/rechargeItem(Clone)#2",
+            "click gameUI/rechargePanel/SelectPayChannelPage/GooglePayButton",
+            "show",
+        }).ToArray());
+        screen = After(screen, "detailLb  \"[EAE0B5]Battles give double coins this week.\"");
+        screen = After(screen, "scene town");
+        screen = After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
+        screen = After(screen, "num  \"[FFFFFF]200\"");
+        screen = After(screen, "nameLb  \"[ACFD22]Gift Box\"");
+        screen = After(screen, "num  \"[FFFFFF]2\"");
+        // not paid: the button still leads to a recharge, the payment fails
+        screen = After(screen, "Label  \"充值\"");
+        screen = After(screen, "Label  \"充值\"");
+        After(screen, "contentLbl  \"Payment failed\"");
+    }
 }
