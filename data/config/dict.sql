@@ -838,6 +838,11 @@ INSERT INTO Dict_Bottle VALUES (2, 'Craftsman bottle', 42, 42, 46, 1, 20, '', ''
 INSERT INTO Dict_Bottle VALUES (3, 'Precious bottle', 43, 43, 47, 1, 50, '', '');
 INSERT INTO Dict_Bottle VALUES (4, 'Master bottle', 44, 44, 48, 1, 100, '', '');
 CREATE TABLE Dict_Bottle_Reward (id INTEGER PRIMARY KEY, bottleId INTEGER, "group" INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, prop INTEGER, showOrder INTEGER, description TEXT, version TEXT);
+INSERT INTO Dict_Bottle_Reward VALUES (1, 1, 1, 2, 31, 1, 20, 1, '', '');
+INSERT INTO Dict_Bottle_Reward VALUES (2, 1, 1, 1, 3, 100, 30, 2, '', '');
+INSERT INTO Dict_Bottle_Reward VALUES (3, 1, 1, 1, 2, 5000, 50, 0, '', '');
+INSERT INTO Dict_Bottle_Reward VALUES (4, 2, 1, 2, 32, 1, 20, 1, '', '');
+INSERT INTO Dict_Bottle_Reward VALUES (5, 2, 1, 1, 3, 200, 80, 2, '', '');
 CREATE TABLE Dict_OldYears (id INTEGER PRIMARY KEY, name TEXT, time INTEGER, indexOrder INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_OldYears VALUES (1, 'Year 1', 0, 1, 'Year 1', '');
 INSERT INTO Dict_OldYears VALUES (2, 'Year 2', 0, 2, 'Year 2', '');

@@ -59,4 +59,25 @@ public class ActivityTests
         screen = After(screen, "Label  \"充值\"");
         After(screen, "contentLbl  \"Payment failed\"");
     }
+
+    [Fact]
+    public void TwoBottlesShowTheirRewardTips()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/bottleBtn",
+            "click gameUI/bottle/bottles/bottle1/tipsBtn",
+            "show",
+            "click gameUI/BottleTips/backBtn",
+            "click gameUI/bottle/bottles/bottle2/tipsBtn",
+            "show");
+        screen = After(screen, "titleLbl  \"Rare bottle有可能获得的高级物品\"");
+        // the top rewards only: the coins are not among them
+        string tips = screen.Substring(0, screen.IndexOf("backBtn"));
+        Assert.Contains("goodName  \"Beast soul gem\"", tips);
+        Assert.Contains("goodVal  \"100\"", tips);
+        Assert.DoesNotContain("Coin", tips);
+        screen = After(screen, "titleLbl  \"Craftsman bottle有可能获得的高级物品\"");
+        screen = After(screen, "goodName  \"Ancient scroll\"");
+        After(screen, "goodVal  \"200\"");
+    }
 }
