@@ -80,4 +80,31 @@ public class ActivityTests
         screen = After(screen, "goodName  \"Ancient scroll\"");
         After(screen, "goodVal  \"200\"");
     }
+
+    [Fact]
+    public void TheVipPagesGoToTheLast()
+    {
+        string screen = InTown(new[] { "click gameUI/mainUi/head/vipSp" }
+            .Concat(Enumerable.Repeat("click gameUI/vipPanel/page/rightBtn", 15)).Concat(new[] { "show" }).ToArray());
+        // fourteen pages on, the fifteenth click past the end stays
+        screen = After(screen, "vipTitleLbl  \"VIP15特权\"");
+        screen = After(screen, "descLbl  \"累计充值300000钻石获得以下特权\\n\"");
+        After(screen, "getRewardTipLbl  \"[eadfb4]达到VIP15可以领取[-]\"");
+    }
+
+    [Fact]
+    public void AtTheTopVipLevelVipAndRechargeShowItFull()
+    {
+        string screen = PlayWithState("tests/Game.Tests/states/topVip.json", ToTown.Concat(new[]
+        {
+            "click gameUI/mainUi/head/vipSp",
+            "show",
+            "click gameUI/vipPanel/top/rechargeBtn",
+            "show",
+        }).ToArray());
+        screen = After(screen, "maxVipGo  \"[e61612]VIP等级已满[-]\"");
+        screen = After(screen, "rechargePanel");
+        screen = After(screen, "progressLbl  \"150000/150000\"");
+        After(screen, "maxVipTipGo  \"[e61612]VIP等级已满[-]\"");
+    }
 }
