@@ -164,6 +164,7 @@ INSERT INTO Dict_EveryDoActiveReward VALUES (1, 1, 1, 2, 50000, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (2, 1, 2, 1, 2, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (3, 2, 1, 3, 20, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (4, 3, 1, 2, 10000, '', '');
+INSERT INTO Dict_EveryDoActiveReward VALUES (5, 10, 1, 7, 60, '', '');
 CREATE TABLE Dict_Task_Rp_HeroNum (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Sub_CheckPoint (id INTEGER PRIMARY KEY, checkPointId INTEGER, indexOrder INTEGER, lifeRadio REAL, outHurtRadio REAL, outDefenceRadio REAL, innerHurtRadio REAL, innerDefenceRadio REAL);
 INSERT INTO Dict_Sub_CheckPoint VALUES (1, 1, 1, 1, 1, 1, 1, 1);
@@ -564,6 +565,7 @@ CREATE TABLE Dict_EveryDoActiveItem (id INTEGER PRIMARY KEY, name TEXT, openLeve
 INSERT INTO Dict_EveryDoActiveItem VALUES (1, 'Win battles', 1, 1, 'Win 3 battles today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (2, 'Buy coins', 1, 34, 'Buy coins once today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (3, 'Arena fight', 1, 23, 'Fight once in the arena today', '', '');
+INSERT INTO Dict_EveryDoActiveItem VALUES (10, 'Meal', 1, 0, 'Physical power at mealtimes', '', '');
 CREATE TABLE Dict_ZhuanShu_Consume (id INTEGER PRIMARY KEY, zhuanShuLevel INTEGER, conditionObj INTEGER, conditionValue REAL);
 INSERT INTO Dict_ZhuanShu_Consume VALUES (1, 1, 3, 1);
 INSERT INTO Dict_ZhuanShu_Consume VALUES (2, 2, 3, 2);

@@ -107,4 +107,19 @@ public class ActivityTests
         screen = After(screen, "progressLbl  \"150000/150000\"");
         After(screen, "maxVipTipGo  \"[e61612]VIP等级已满[-]\"");
     }
+
+    [Fact]
+    public void TheMealRowIsClaimedInItsHoursOnly()
+    {
+        string[] claim = { "click gameUI/townUI/moveGo/grid/fun_16", "click gameUI/task/scrollView/grid/3item/goBtnGo", "show" };
+        string screen = After(InTownAt(12, claim), "nameLbl  \"Meal-午餐\"");
+        screen = After(screen, "getreve  \"已领取\"");
+        screen = After(screen, "ShowReward");
+        screen = After(screen, "goodName  \"Physical power\"");
+        After(screen, "goodVal  \"60\"");
+        // at nine the button is greyed and the tap does nothing
+        screen = After(InTownAt(9, claim), "explainLbl  \"每天12点-14点领取体力\"");
+        screen = After(screen, "Sprite  sprite mainBlackBtn1");
+        Assert.DoesNotContain("ShowReward", screen);
+    }
 }

@@ -26,6 +26,7 @@ public static class HostSession
         info.Environment["GAME_DATA"] = Path.Combine(Root(), "data");
         info.Environment["GAME_CONFIG_URL"] = url + "Y4160219/url.cfg";
         info.Environment["GAME_TEST_HOST"] = new Uri(url).Authority;
+        if (zone != null) info.Environment["TZ"] = zone;
         return Process.Start(info);
     }
 
@@ -82,6 +83,17 @@ public static class HostSession
         "click gameUI/systemMsg/btn",
         "click loginUI/loginUI2/buttomBtnGo/startBtn",
     };
+
+    [ThreadStatic] static string zone;
+
+    // InTown with the programs' clock in a time zone where the hour is the one given
+    public static string InTownAt(int hour, params string[] commands)
+    {
+        int offset = ((hour - DateTime.UtcNow.Hour) % 24 + 36) % 24 - 12;
+        zone = "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset);
+        try { return InTown(commands); }
+        finally { zone = null; }
+    }
 
     // what the host prints for these commands typed in the town
     public static string InTown(params string[] commands)
