@@ -122,4 +122,21 @@ public class ActivityTests
         screen = After(screen, "Sprite  sprite mainBlackBtn1");
         Assert.DoesNotContain("ShowReward", screen);
     }
+
+    [Fact]
+    public void TheTiamathShopTimerCountsOnceASecondAfterARefresh()
+    {
+        string screen = InTown(
+            "click townObjs/model/temple",
+            "click gameUI/Tiamath/exchangeBtn",
+            "click gameUI/tiamathShop/refreshBtn",
+            "click gameUI/messageBox/okBtn",
+            "show",
+            "wait 5",
+            "show");
+        int[] seconds = Regex.Matches(screen, "refreshTimeLbl  \"刷新时间：\\[ffd800\\](\\d+):(\\d+):(\\d+)")
+            .Cast<Match>().Select(m => (int)new TimeSpan(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value)).TotalSeconds).ToArray();
+        Assert.Equal(2, seconds.Length);
+        Assert.Equal(5, seconds[0] - seconds[1]);
+    }
 }

@@ -63,6 +63,7 @@ public class TiamathShopSystem : ExtendedMonoBehaviour
         if (cool != null)
         {
             coolTime = int.Parse(cool.remainTime) / 1000;
+            CancelInvoke("UpdateRefreshTime");
 
             if (coolTime > 0)
                 InvokeRepeating("UpdateRefreshTime", 0, 1.0f);
