@@ -37,6 +37,21 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TheWealthRankShowsTheRewardOfEachRank()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/activityBtn",
+            "click gameUI/activity/left/scrollView/grid/fun_50",
+            "click gameUI/activity/commonPanel/ViewRewardBtn",
+            "show");
+        screen = After(screen, "rankreward  \"排行奖励\"");
+        screen = After(screen, "seqLbl  \"第1名\"");
+        screen = After(screen, "descLbl  \"Beast soul gem*3.\"");
+        screen = After(screen, "seqLbl  \"第2名\"");
+        After(screen, "descLbl  \"Ancient scroll*2.\"");
+    }
+
+    [Fact]
     public void TheNoticeShowsAnActivityAndFirstRechargeItsRewardsUnpaid()
     {
         string screen = Play(new[] { "click noticePanel/activeBtn", "show" }.Concat(ToTown).Concat(new[]
