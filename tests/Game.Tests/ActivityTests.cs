@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static HostSession;
 
-// The events hub, first recharge, the notice's activities, the lucky bottle, VIP, the meal row and the Tiamath shop's timer.
+// The events hub, the wealth rank's rewards, first recharge, the notice's activities, the lucky bottle, VIP, the meal row and the Tiamath shop's timer.
 public class ActivityTests
 {
     [Fact]
