@@ -896,6 +896,8 @@ CREATE TABLE Dict_FriendLevel (id INTEGER PRIMARY KEY, level INTEGER, needExp IN
 INSERT INTO Dict_FriendLevel VALUES (1, 1, 100, 2, '');
 INSERT INTO Dict_FriendLevel VALUES (2, 2, 300, 3, '');
 CREATE TABLE Dict_FriendGift (id INTEGER PRIMARY KEY, thingId INTEGER, addFriendlyNum INTEGER, name TEXT, price INTEGER, descption TEXT, version TEXT);
+INSERT INTO Dict_FriendGift VALUES (1, 1, 5, 'Thing 1', 10, 'Thing 1 for a friend', '');
+INSERT INTO Dict_FriendGift VALUES (2, 2, 10, 'Thing 2', 20, 'Thing 2 for a friend', '');
 CREATE TABLE Dict_Raffle_Consumption (id INTEGER PRIMARY KEY, userId INTEGER, number INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue INTEGER, description TEXT, version TEXT);
 CREATE TABLE Dict_HeroAwaken_Prop (id INTEGER PRIMARY KEY, heroId INTEGER, propId INTEGER, fightValue REAL, description TEXT, version TEXT);
 CREATE TABLE Dict_FactionLevel (id INTEGER PRIMARY KEY, factionLevel INTEGER, exp INTEGER, memberNum INTEGER, factionShopNum INTEGER, xianJiTimes INTEGER, shieldTaskNum INTEGER, openLiLianId INTEGER, liLianRewardPercent REAL, openLiLianSeatId INTEGER, liLianQiangJieTimes INTEGER, description TEXT, version TEXT);

@@ -112,6 +112,48 @@ public class HubTests
     }
 
     [Fact]
+    public void AFriendGetsTwoGiftsADiceRoundAndTheRemoval()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_38",
+            "click gameUI/friendPanel/listView/scrollView/grid/friendItem/jlBtn",
+            "click gameUI/friendInterflowPanel/giftBtn",
+            "click gameUI/friendGiftPanel/giveGrid/giveItem/btn",
+            "click gameUI/friendGiftPanel/giveGrid/giveItem#2/btn",
+            "show",
+            "click gameUI/friendGiftPanel/getBtn",
+            "show",
+            "click gameUI/friendGiftPanel/closeBtn",
+            "click gameUI/friendInterflowPanel/throwBtn",
+            "click gameUI/friendThrowPanel/throwBtn",
+            "show",
+            "click gameUI/ShowReward/okBtn",
+            "click gameUI/friendThrowPanel/closeBtn",
+            "click gameUI/friendInterflowPanel/jjBtn",
+            "show",
+            "click gameUI/friendJjPanel/okBtn",
+            "show");
+        // each gift given leaves one less of its thing
+        screen = After(screen, "numLbl  \"4\"");
+        screen = After(screen, "nameLb  \"[FFCC66]Thing 1[-]\"");
+        screen = After(screen, "numLbl  \"2\"");
+        screen = After(screen, "nameLb  \"[FFCC66]Thing 2[-]\"");
+        // the gifts received: a thing, then stamina
+        screen = After(screen, "effectLb  \"[EAE0B5]好友度增加了 [-][61EA17]10[-]\"");
+        screen = After(screen, "detailLb  \"[EAE0B5]向你赠送了[-][FFCC66]2体力[-]\"");
+        // the dice: 5 against 3 won, the day's count and the reward
+        screen = After(screen, "myPointLbl  \"[FFDE00]5[-]\"");
+        screen = After(screen, "resultLbl  \"[61EA17]胜利[-]\"");
+        screen = After(screen, "timesLbl  \"[EAE0B5]今日可掷[-]2\"");
+        screen = After(screen, "goodVal  \"1000\"");
+        // confirmed, the removal closes the friend's panels
+        screen = After(screen, "infoLb  \"[EAE0B5]你确定和[-][61EA17]Ayla[-][EAE0B5] 绝交吗?[-]");
+        screen = After(screen, "GlobalStaticObject");
+        Assert.DoesNotContain("friendInterflowPanel", screen);
+        Assert.DoesNotContain("friendJjPanel", screen);
+    }
+
+    [Fact]
     public void ActivityRewardsAreClaimed()
     {
         string screen = InTown(
