@@ -22,8 +22,8 @@ namespace GameServer
         static string root, baseUrl, dictVersion = "0";
         static JObject state;
         static byte[] dict;
-        static readonly List<KeyValuePair<string, ChatMessage>> chat = new List<KeyValuePair<string, ChatMessage>>();    // channel (sendType), message
-        static readonly Dictionary<string, int> chatRead = new Dictionary<string, int>();    // reader (userId/sendType): messages seen
+        static readonly List<KeyValuePair<RequestBodyChat, ChatMessage>> chat = new List<KeyValuePair<RequestBodyChat, ChatMessage>>();    // as posted, as read
+        static readonly Dictionary<string, int> chatRead = new Dictionary<string, int>();    // reader (userId): messages seen
         static readonly JsonSerializer json = JsonSerializer.Create(new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
         static readonly byte[] noticeImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGN49WArAAU3AoBSfu2TAAAAAElFTkSuQmCC");
 
@@ -41,6 +41,7 @@ namespace GameServer
                 return 2;
             }
             state = JObject.Parse(File.ReadAllText(statePath));
+            foreach (JToken posted in state["chat"] ?? new JArray()) Post(posted.ToObject<RequestBodyChat>());
             MakeDict(Path.Combine(root, "data", "config", "dict.sql"));
             baseUrl = "http://127.0.0.1:" + port + "/";
             HttpListener listener = new HttpListener();
@@ -75,6 +76,16 @@ namespace GameServer
             lzma.Close();
             dict = lzma.Properties.Concat(BitConverter.GetBytes((long)db.Length)).Concat(packed.ToArray()).ToArray();
             dictVersion = Convert.ToHexString(SHA1.HashData(File.ReadAllBytes(sqlPath))).Substring(0, 12).ToLowerInvariant();
+        }
+
+        // a chat message as the chat send address takes it, kept with what a query reads of it (its channel: sendType)
+        static void Post(RequestBodyChat sent)
+        {
+            chat.Add(new KeyValuePair<RequestBodyChat, ChatMessage>(sent, new ChatMessage
+            {
+                chatMsg = sent.chatMsg, headPhotoId = sent.headPhotoId, level = sent.level, playerName = sent.playerName, userId = sent.userId,
+                vipId = sent.vipId, sendType = sent.sendType, timeMillion = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+            }));
         }
 
         static void Serve(HttpListenerContext ctx)
@@ -137,22 +148,20 @@ namespace GameServer
                     break;
                 case "/chat/send":
                     RequestBodyChat sent = Read<RequestBodyChat>(body);
-                    chat.Add(new KeyValuePair<string, ChatMessage>(sent.sendType, new ChatMessage
-                    {
-                        chatMsg = sent.chatMsg, headPhotoId = sent.headPhotoId, level = sent.level, playerName = sent.playerName,
-                        userId = sent.userId, vipId = sent.vipId, timeMillion = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                    }));
+                    Post(sent);
                     note = sent.playerName + ": " + sent.chatMsg;
                     answer = Write(new ResponseBodyChat { flag = 1 });
                     break;
                 case "/chat/query":
-                    // the channel's messages from the others, sent since this reader's last query (the sender shows its own at once)
+                    // the others' messages posted since this reader's last query that it may see: the world's, its guild's and
+                    // the private ones to it (the sender shows its own at once)
                     RequestBodyChat asked = Read<RequestBodyChat>(body);
-                    string reader = asked.userId + "/" + asked.sendType;
                     int seen;
-                    chatRead.TryGetValue(reader, out seen);
-                    answer = Write(new ResponseBodyChat { flag = 1, chatMessage = chat.Skip(seen).Where(m => m.Key == asked.sendType && m.Value.userId != asked.userId).Select(m => m.Value).ToList() });
-                    chatRead[reader] = chat.Count;
+                    chatRead.TryGetValue(asked.userId, out seen);
+                    answer = Write(new ResponseBodyChat { flag = 1, chatMessage = chat.Skip(seen).Where(m => m.Key.userId != asked.userId && (m.Key.sendType == "1"
+                        || m.Key.sendType == "3" && asked.bangPaiId != "0" && m.Key.bangPaiId == asked.bangPaiId
+                        || m.Key.sendType == "2" && m.Key.targetUserId == asked.userId)).Select(m => m.Value).ToList() });
+                    chatRead[asked.userId] = chat.Count;
                     break;
                 case "/validate":
                     // no payment is ever made here: the answer is the SDK's failed result

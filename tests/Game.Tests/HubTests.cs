@@ -237,4 +237,31 @@ public class HubTests
         screen = After(screen, "input  input \"\"");
         Assert.Matches("^  \\[type gameUI/chatPanel/input \\.\\.\\.\\]\\s+label  \"\"\\s+sendBtn  \\[click gameUI/chatPanel/sendBtn\\]\\s+Label  \"\\d+s\"", screen);
     }
+
+    [Fact]
+    public void OtherPlayersMessagesShowInTheirChannels()
+    {
+        string screen = InTown(
+            "click gameUI/townUI/chatBtn",
+            "click gameUI/chatPanel/sendBtn",
+            "show",
+            "click gameUI/chatPanel/guildBtn",
+            "show",
+            "click gameUI/chatPanel/privateBtn",
+            "type gameUI/chatPanel/input Hi",
+            "click gameUI/chatPanel/sendBtn",
+            "show");
+        Assert.DoesNotContain("Another guild's word", screen);
+        Assert.DoesNotContain("A word for Borin", screen);
+        // the world's, and nothing sent for an empty message
+        string world = screen.Substring(0, screen.IndexOf("GlobalStaticObject"));
+        After(world, "contentLbl  \"Anyone for the tower?\"");
+        After(world, "Label  \"发送\"");
+        Assert.DoesNotContain("自己", world);
+        // the guild's, then the private one to the player; a private message needs its addressee
+        screen = After(screen, "contentLbl  \"The guild meets at nine\"");
+        screen = After(screen, "nameLbl  \"[ffde00]Ayla  28级[-]\"");
+        screen = After(screen, "contentLbl  \"Thanks for the gift\"");
+        After(screen, "contentLbl  \"请先选择私聊的玩家\"");
+    }
 }

@@ -12,5 +12,6 @@ namespace Y4
         [ProtoMember(5)] public string timeMillion { get; set; } = "";
         [ProtoMember(6)] public string userId { get; set; } = "";
         [ProtoMember(7)] public string vipId { get; set; } = "";
+        [ProtoMember(8)] public string sendType { get; set; } = "";
     }
 }

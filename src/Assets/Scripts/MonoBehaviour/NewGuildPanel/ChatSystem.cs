@@ -40,10 +40,8 @@ public class ChatSystem : ExtendedMonoBehaviour
     public GameObject privateBtn;
     public UILabel targetLbl;
 
-    private static List<ChatMessage> guildList = new List<ChatMessage>();
-    private static List<ChatMessage> privateList = new List<ChatMessage>();
-
     private ChatType channel = ChatType.World;
+    private int shown;
     private string targetUserId;
 
     void Start()
@@ -70,7 +68,7 @@ public class ChatSystem : ExtendedMonoBehaviour
     {
         targetUserId = userId;
         string targetName = userId;
-        foreach (ChatMessage msg in privateList)
+        foreach (ChatMessage msg in ListOf(ChatType.Private))
         {
             if (msg.userId == userId)
                 targetName = msg.playerName;
@@ -92,18 +90,26 @@ public class ChatSystem : ExtendedMonoBehaviour
         ShowChannel(obj == guildBtn ? ChatType.Guild : obj == privateBtn ? ChatType.Private : ChatType.World);
     }
 
+    /// <summary>
+    /// 频道在消息里的编号, 与 ChatNetHandler 发言时的 sendType 相同
+    /// </summary>
+    static string SendType(ChatType type)
+    {
+        return type == ChatType.Guild ? "3" : type == ChatType.Private ? "2" : "1";
+    }
+
+    /// <summary>
+    /// 收到的消息 (GlobalDataManager.chatMessageList, 各频道都在其中) 中该频道的
+    /// </summary>
     List<ChatMessage> ListOf(ChatType type)
     {
-        if (type == ChatType.Guild)
-            return guildList;
-        if (type == ChatType.Private)
-            return privateList;
-        return GlobalDataManager.chatMessageList;
+        return GlobalDataManager.chatMessageList.FindAll(msg => msg.sendType == SendType(type));
     }
 
     void ShowChannel(ChatType type)
     {
         channel = type;
+        shown = GlobalDataManager.chatMessageList.Count;
         targetLbl.gameObject.SetActive(type == ChatType.Private && !string.IsNullOrEmpty(targetUserId));
         Common.ClearChildren(content);
         List<ChatMessage> list = ListOf(type);
@@ -117,14 +123,13 @@ public class ChatSystem : ExtendedMonoBehaviour
 
     void Query()
     {
-        ChatType type = channel;
-        Common.ChatQuery(type, delegate(ResponseBodyChat data)
+        Common.ChatQuery(channel, delegate(ResponseBodyChat data)
         {
-            if (data == null || data.flag == 0 || data.chatMessage.Count == 0)
+            if (data == null || data.flag == 0)
                 return;
-            ListOf(type).AddRange(data.chatMessage);
-            if (this != null && channel == type)
-                ShowChannel(type);
+            GlobalDataManager.chatMessageList.AddRange(data.chatMessage);
+            if (this != null && GlobalDataManager.chatMessageList.Count != shown)
+                ShowChannel(channel);
         });
     }
 
@@ -158,7 +163,8 @@ public class ChatSystem : ExtendedMonoBehaviour
             msg.headPhotoId = player.headPhotoId;
             msg.chatMsg = text;
             msg.timeMillion = DateTime.Now.ToString();
-            ListOf(type).Add(msg);
+            msg.sendType = SendType(type);
+            GlobalDataManager.chatMessageList.Add(msg);
             if (this == null)
                 return;
             input.value = string.Empty;
