@@ -1,0 +1,54 @@
+using Xunit;
+using static HostSession;
+
+// Awakening, for a player at level 60: a hero's materials, tasks and fights, the last fight won, then awakened.
+public class AwakenTests
+{
+    [Fact]
+    public void AHeroShortOfAMaterialWaitsTheOtherWinsItsFightAndAwakens()
+    {
+        string[] commands =
+        {
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/herosPanel/tabs/awakeTab",
+            "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
+            "click gameUI/herosPanel/awakePanel/materialBtn",
+            "show",
+            "click gameUI/awakeChancePanel/closeBtn",
+            "click gameUI/herosPanel/heroList/scrollView/grid/herosItem",
+            "click gameUI/herosPanel/awakePanel/taskBtn",
+            "show",
+            "click gameUI/awakeChancePanel/tabs/fightTab",
+            "click gameUI/awakeChancePanel/fightView/grid/fightItem#2/enterBtn",
+            "click gameUI/awakeFightPanel/downBg",
+            "click gameUI/awakeFightPanel/enterFight",
+            "click gameUI/DeployPanel/scrollView/grid/item0",
+            "click gameUI/DeployPanel/enterBtn",
+            "wait 60",
+            "click gameUI/fightWinThing/uiBg",
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/herosPanel/tabs/awakeTab",
+            "click gameUI/herosPanel/awakePanel/fightBtn",
+            "show",
+            "click gameUI/awakeChancePanel/awakeBtn",
+            "show",
+        };
+        string[] all = new string[ToTown.Length + commands.Length];
+        ToTown.CopyTo(all, 0);
+        commands.CopyTo(all, ToTown.Length);
+        string screen = After(PlayWithState("tests/Game.Tests/states/awaken.json", all), "scene town");
+        // the second hero has too few of its second material: nothing of the three is met
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 2\"");
+        screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]0/3\"");
+        screen = After(screen, "numLabel  \"[FF0000]10[-]/20\"");
+        // the first has its materials and its task, and has won the first fight only
+        screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]2/3\"");
+        screen = After(screen, "rateLb  \"([61EA17]3[-]/3)\"");
+        // the second fight, won, then the three met and the hero awakened
+        screen = After(screen, "scene battle_Normal0");
+        screen = After(screen, "heroStateLb  \"觉醒条件: [61EA17]3/3\"");
+        Assert.DoesNotContain("awakeChancePanel", After(screen, "fightInner"));
+    }
+}
