@@ -38,8 +38,8 @@ public class PubExchangeItem : ExtendedMonoBehaviour
 		UIEventListener.Get(upStarBtn).onClick = ClickHandler;
 		UIEventListener.Get(exChangeBtn).onClick = ClickHandler;
 
-		upStarBtn.GetComponentInChildren<UILabel>().text = _("升星");
-		exChangeBtn.GetComponentInChildren<UILabel>().text = _("兑换");
+		upStarBtn.GetComponentInChildren<UILabel>(true).text = _("升星");
+		exChangeBtn.GetComponentInChildren<UILabel>(true).text = _("兑换");
     }
 
 	private void ClickHandler(GameObject obj)
