@@ -454,6 +454,7 @@ INSERT INTO Dict_KaerEquip_Upgrade VALUES (7, 2, 1, 3, 1, 1, 2, 300, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (8, 2, 1, 4, 1, 1, 2, 400, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (9, 2, 2, 5, 1, 2, 1, 2, '');
 INSERT INTO Dict_KaerEquip_Upgrade VALUES (10, 2, 1, 5, 2, 1, 2, 500, '');
+INSERT INTO Dict_KaerEquip_Upgrade VALUES (11, 1, 1, 5, 2, 1, 2, 500, '');
 CREATE TABLE Dict_ShopRefresh_Consume (id INTEGER PRIMARY KEY, refreshTimes INTEGER, shopType INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_ShopRefresh_Consume VALUES (201, 1, 2, 1, 2, 20, '', '');
 INSERT INTO Dict_ShopRefresh_Consume VALUES (202, 2, 2, 1, 2, 50, 'max', '');

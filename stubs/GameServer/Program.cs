@@ -176,11 +176,13 @@ namespace GameServer
         }
 
         // flag 1, then the state's common part, then the command's own part; a string "$N" in the latter is the request's parameter N.
+        // A key "<command>/$N=<value>" is that command's own part when its parameter N is the value.
         static ReponseBody Answer(string command, List<string> param)
         {
             ReponseBody body = new ReponseBody { flag = 1 };
             if (state["state"] != null) json.Populate(state["state"].CreateReader(), body);
-            JContainer part = state["commands"]?[command]?.DeepClone() as JContainer;
+            JToken own = state["commands"]?.Children<JProperty>().FirstOrDefault(p => Enumerable.Range(0, param.Count).Any(n => p.Name == command + "/$" + n + "=" + param[n]))?.Value;
+            JContainer part = (own ?? state["commands"]?[command])?.DeepClone() as JContainer;
             if (part == null) return body;
             foreach (JValue v in part.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String).ToList())
             {

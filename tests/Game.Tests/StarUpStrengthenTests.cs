@@ -25,4 +25,48 @@ public class StarUpStrengthenTests
         screen = After(screen, "rightLb  \"[61EA17]2\\n2\\n2\"");
         Assert.DoesNotContain("UpStarSucessPanel1", screen);
     }
+
+    [Fact]
+    public void KaerEquipmentOneKeyStrengthensToItsRanksEnd()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/3equipBtn",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "click gameUI/kaerEquipStrengthPanel/onekeyStrengthBtn",
+            "show");
+        // the server's answer: level 5, the rank's end, so nothing left to one-key
+        screen = After(screen, "kaerEquipStrengthPanel");
+        screen = After(screen, "nameLb  \"[E8E8E8]5级Kaer Equip 1\"");
+        After(screen, "onekeyStrengthLb  \"[FFCC66]0\"");
+    }
+
+    [Fact]
+    public void KaerElementPutDownLeavesItsSlotEmpty()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/2fillInBtn",
+            "click gameUI/kaerPanel/kaerElementView/elementGrid/0element",
+            "click gameUI/kaerElementReplacePanel/putDownBtn",
+            "show");
+        // the first slot is empty and the element is among the unplaced ones
+        screen = After(screen, "elementGrid/0element]\n");
+        Assert.StartsWith("circleBg\n          unFillBg", screen.TrimStart());
+        screen = After(screen, "kaerElementReplacePanel");
+        After(screen, "0item  [click gameUI/kaerElementReplacePanel/rightScrollView/Grid/0item]");
+    }
+
+    [Fact]
+    public void KaerOneKeySplitGivesMagicPower()
+    {
+        string screen = InTown(
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/2fillInBtn",
+            "click gameUI/kaerPanel/kaerElementView/splitBtn",
+            "click gameUI/kaerElementSplitPanel/onekeySplitBtn",
+            "show");
+        screen = After(screen, "energyLb  \"[FFCC66]魔能 [FFFFFF]150[-]\"");
+        After(screen, "enemyLb  \"[FFCC66]魔能 [FFFFFF]150[-]\"");
+    }
 }
