@@ -5,7 +5,7 @@ using static HostSession;
 public class AwakenTests
 {
     [Fact]
-    public void AHeroShortOfAMaterialWaitsTheOtherWinsItsFightAndAwakens()
+    public void AHeroShortOfAMaterialDrawsItTheOtherWinsItsFightAndAwakens()
     {
         string[] commands =
         {
@@ -15,6 +15,11 @@ public class AwakenTests
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
             "click gameUI/herosPanel/awakePanel/materialBtn",
             "show",
+            "click gameUI/awakeChancePanel/materialView/materialBtn",
+            "click gameUI/awakeSourcePanel/btn",
+            "show",
+            "click gameUI/awakeAwardPanel/closeBtn",
+            "click gameUI/awakeSourcePanel/closeBtn",
             "click gameUI/awakeChancePanel/closeBtn",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem",
             "click gameUI/herosPanel/awakePanel/taskBtn",
@@ -33,22 +38,25 @@ public class AwakenTests
             "click gameUI/herosPanel/awakePanel/fightBtn",
             "show",
             "click gameUI/awakeChancePanel/awakeBtn",
+            "click gameUI/herosPanel/awakePanel/materialBtn",
             "show",
         };
         string[] all = new string[ToTown.Length + commands.Length];
         ToTown.CopyTo(all, 0);
         commands.CopyTo(all, ToTown.Length);
         string screen = After(PlayWithState("tests/Game.Tests/states/awaken.json", all), "scene town");
-        // the second hero has too few of its second material: nothing of the three is met
+        // the second hero has too few of its second material, so only its first fight counts; a draw brings the rest
         screen = After(screen, "heroName  \"[E8E8E8]Hero 2\"");
-        screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]0/3\"");
+        screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]1/3\"");
         screen = After(screen, "numLabel  \"[FF0000]10[-]/20\"");
+        screen = After(screen, "numLabel  \"[61EA17]20[-]/20\"");
+        screen = After(screen, "nameLb  \"[E8E8E8]Thing 3\"");
         // the first has its materials and its task, and has won the first fight only
         screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]2/3\"");
         screen = After(screen, "rateLb  \"([61EA17]3[-]/3)\"");
-        // the second fight, won, then the three met and the hero awakened
+        // the second fight won, the three met, then awakened: the materials no longer open
         screen = After(screen, "scene battle_Normal0");
         screen = After(screen, "heroStateLb  \"觉醒条件: [61EA17]3/3\"");
-        Assert.DoesNotContain("awakeChancePanel", After(screen, "fightInner"));
+        Assert.DoesNotContain("awakeChancePanel", After(screen, "\n  herosPanel\n"));
     }
 }
