@@ -38,7 +38,9 @@ public class BattleTests
         string screen = InTown(Then(
             "click gameUI/BattleUI/topRight/zidong",
             "show",
-            "wait 20",
+            "wait 10",
+            "show",
+            "wait 10",
             "show",
             "click gameUI/fightWinResult/uiBg",
             "show",
@@ -70,6 +72,8 @@ public class BattleTests
         screen = After(screen, "1_2_1");
         // auto-fight on
         screen = After(screen, "current  sprite BattleBtnCurrent\n");
+        // the kaer bar filled by the heroes' skills, its skill cast: the cooldown runs
+        screen = After(screen, "cdLbl  \"[FFDE00]2");
         // won: the server's answer to the win (coins, team experience, the heroes), then the things won
         screen = After(screen, "fightWinResult");
         screen = After(screen, "expValueLabel  \"[FFDE00]30\"");
