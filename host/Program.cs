@@ -82,7 +82,7 @@ static class Program
                 Show(Player.Roots, 0, "");
                 return true;
             case "click":
-                if (!Player.Click(rest)) Console.WriteLine("no active object " + rest);
+                if (!Player.Click(rest)) Console.WriteLine("no tap reaches " + rest);    // no active object, or its collider is off
                 Settle();
                 return true;
             case "type":
@@ -174,6 +174,8 @@ static class Program
             else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && HasOnClick(c.GetType())) clickable = true;
             else if (c is Collider && ((Collider)c).enabled) clickable = true;    // a tap lands on it (the town's buildings)
         }
+        Collider collider = g.GetComponent<Collider>();
+        if (collider != null && !collider.enabled) clickable = false;    // a tap does not reach it
         if (clickable) s.Append("  [click ").Append(path).Append(']');
         Console.WriteLine(s);
         System.Collections.Generic.List<GameObject> children = new System.Collections.Generic.List<GameObject>();

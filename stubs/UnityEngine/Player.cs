@@ -59,6 +59,8 @@ namespace UnityEngine
         public static bool Click(GameObject target)
         {
             if (!target || !target.activeInHierarchy) return false;
+            Collider collider = target.GetComponent<Collider>();
+            if (collider != null && !collider.enabled) return false;    // a tap reaches only an enabled collider
             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             if (Tapped != null) Tapped(target);
             return true;
