@@ -290,6 +290,8 @@ INSERT INTO Dict_Physical_Consume VALUES (11, 11, 1, 1, 400, '', '');
 CREATE TABLE Dict_Soul_Fight_Attr (id INTEGER PRIMARY KEY, playLevel INTEGER, minLevel INTEGER, maxLevel INTEGER, minHard REAL, maxHard REAL, rpId INTEGER, skillLevel INTEGER, version TEXT);
 INSERT INTO Dict_Soul_Fight_Attr VALUES (1, 30, 1, 30, 1, 1, 1, 1, '');
 CREATE TABLE Dict_CheckPoint_Reward (id INTEGER PRIMARY KEY, checkPointId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, prob INTEGER, isVisible INTEGER, otherReward INTEGER, description TEXT, version TEXT);
+INSERT INTO Dict_CheckPoint_Reward VALUES (1, 3, 2, 1, 2, 100, 1, 0, 'Trial 1 drop', '');
+INSERT INTO Dict_CheckPoint_Reward VALUES (2, 3, 2, 4, 1, 100, 1, 0, 'Trial 1 drop', '');
 CREATE TABLE Dict_ChangeName_Consume (id INTEGER PRIMARY KEY, changeTimes INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_ChangeName_Consume VALUES (1, 0, 1, 3, 0, 'The first name is free', '');
 CREATE TABLE Dict_RewardItem (id INTEGER PRIMARY KEY, rewardId INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, version TEXT);
@@ -566,6 +568,7 @@ CREATE TABLE Dict_PlayerBaseProp (id INTEGER PRIMARY KEY, name TEXT, description
 INSERT INTO Dict_PlayerBaseProp VALUES (1, 'Experience', 'Team experience', 'exp', '');
 INSERT INTO Dict_PlayerBaseProp VALUES (2, 'Coin', 'Coins buy goods in the shops', 'coin', '');
 INSERT INTO Dict_PlayerBaseProp VALUES (3, 'Diamonds', 'Diamonds buy coins, power and rare goods', 'gold', '');
+INSERT INTO Dict_PlayerBaseProp VALUES (6, 'Hero experience', 'Experience of each hero on the team', 'heroExp', '');
 INSERT INTO Dict_PlayerBaseProp VALUES (7, 'Physical power', 'Battles use physical power', 'physical', '');
 INSERT INTO Dict_PlayerBaseProp VALUES (10, 'Tiamath stone', 'Tiamath stones buy goods in the Tiamath shop', 'stone', '');
 CREATE TABLE Dict_EveryDoActiveItem (id INTEGER PRIMARY KEY, name TEXT, openLevel INTEGER, functionId INTEGER, description TEXT, sname TEXT, version TEXT);

@@ -128,6 +128,7 @@ public class BattleTests
     {
         string screen = InTown(
             "click townObjs/model/pve",
+            "click gameUI/pve/dotaGo/jinwei",
             "click gameUI/pve/dotaGo/tianzai",
             "show",
             "click gameUI/pve/grid/level(Clone)",
@@ -140,9 +141,14 @@ public class BattleTests
             "show",
             "click gameUI/fightWinThing/uiBg",
             "show");
-        // the open trial's daily count from the server, then its level
+        // the closed trial's collider is off: the tap does not reach it
+        screen = After(screen, "no tap reaches gameUI/pve/dotaGo/jinwei");
+        // the open trial's daily count from the server, then its level and its drops
         screen = After(screen, "remainLbl  \"今日剩余次数： 3/3\"");
         screen = After(screen, "img  sprite jiandan");
+        screen = After(screen, "label  \"掉\\n\\n落\"");
+        screen = After(screen, "bk  sprite mainQualityFrame1");
+        screen = After(screen, "bk  sprite mainQualityFrame2");
         // the three heroes chosen: their models stand on the formation
         screen = After(screen, "deployModelCamera");
         screen = After(screen, "3(Clone)");
