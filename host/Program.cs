@@ -135,8 +135,18 @@ static class Program
         for (int i = 0; i < count && !Player.QuitRequested; i++)
         {
             Player.Frame();
+            ShowToasts();
             Thread.Sleep(FrameSleepMs);
         }
+    }
+
+    // a toast (SystemManager.showInfo) ends after 2 s, mostly before a show: each is printed as it comes up
+    static readonly System.Collections.Generic.HashSet<GameObject> toasts = new System.Collections.Generic.HashSet<GameObject>();
+    static void ShowToasts()
+    {
+        toasts.RemoveWhere(t => !t);
+        foreach (GameObject t in SystemManager.infoList)
+            if (t && toasts.Add(t)) Console.WriteLine("toast  \"" + t.GetComponentInChildren<UILabel>().text.Replace("\n", "\\n") + "\"");
     }
 
     static bool HasOnClick(Type type)

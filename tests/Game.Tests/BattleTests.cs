@@ -93,6 +93,8 @@ public class BattleTests
             "wait 5",
             "show",
             "click gameUI/BattleUI/battlePashPanel/goon",
+            "click gameUI/BattleUI/topRight/jiasu",
+            "show",
             "click gameUI/BattleUI/topRight/quitout",
             "show",
             "click gameUI/fightFailure/uiBg",
@@ -102,6 +104,9 @@ public class BattleTests
         screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
         screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
         screen = After(screen, "goon  [click gameUI/BattleUI/battlePashPanel/goon]");
+        // the speed is refused before the second chapter is cleared: the toast comes up, and is gone by the next look
+        screen = After(screen, "toast  \"[FFDE00]通关第二章开启[-]\"");
+        Assert.DoesNotContain("infos", screen.Substring(0, screen.IndexOf("battleFail", System.StringComparison.Ordinal)));
         screen = After(screen, "battleFail  \"[EAE0B5]失败没什么大不了,勇士请再来一次!\"");
         screen = After(screen, "scene town");
         After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");

@@ -72,7 +72,7 @@ public class GuildTests
         screen = After(screen, "levelLimit  \"无限制\"");
         screen = After(screen, "nameLabel  \"Guild 3\"");
         screen = After(screen, "levelLimit  \"等级不低于10\"");
-        screen = After(screen, "Label  \"[FFDE00]恭喜加入公会 ： Guild 2[-]\"");
+        screen = After(screen, "toast  \"[FFDE00]恭喜加入公会 ： Guild 2[-]\"");
         After(screen, "guildOwnerLabel  \"[EAE0B5]公会会长 :  [-]Owner 2\"");
     }
 
@@ -103,9 +103,9 @@ public class GuildTests
             "click guildObjs/model/members",
             "click gameUI/MemberListPanel/ScrollView/grid/memberItem#2/itemBtn",
             "click gameUI/mobai/mobai1Btn",
-            "show"), "mobaiCount  \"[EAE0B5]膜拜次数:[61EA17]1[-]/2\"");
-        screen = After(screen, "FreeWorshipAward  \"[EAE0B5]获得[61ea17]10[-]点体力[-]\"");
-        After(screen, "Label  \"[FFDE00]膜拜获得10点体力[-]\"");
+            "show"), "toast  \"[FFDE00]膜拜获得10点体力[-]\"");
+        screen = After(screen, "mobaiCount  \"[EAE0B5]膜拜次数:[61EA17]1[-]/2\"");
+        After(screen, "FreeWorshipAward  \"[EAE0B5]获得[61ea17]10[-]点体力[-]\"");
     }
 
     [Fact]
