@@ -124,7 +124,7 @@ public class ArenaTests
             "show");
         screen = After(screen, "scene JJC_xuece");
         screen = After(screen, "gradeLbl  \"第2关\"");
-        screen = After(screen, "enemyItem  [click JJC_xuece/uiRoot/enemyGrid/enemyItem]");
+        screen = After(screen, "enemyItem\n");    // the enemy's card takes no tap
         screen = After(screen, "levelLbl  \"12\"");
         // the fight in the arena scene, both teams on the field, won
         screen = After(screen, "0_1_0");
