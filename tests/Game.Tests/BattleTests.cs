@@ -129,6 +129,28 @@ public class BattleTests
     }
 
     [Fact]
+    public void AChapterAtFullStarsHasItsChestClaimedAndOneShortOfThemOffersNone()
+    {
+        // the player of this state file has cleared level 32: the second chapter whole, two levels of the third
+        string screen = PlayWithState("tests/Game.Tests/states/chest.json", ToTown.Concat(new[] {
+            "click gameUI/townUI/moveGo/grid/fun_1",
+            "show",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box",
+            "show",
+            "click gameUI/ShowReward/okBtn",
+            "show" }).ToArray());
+        screen = After(screen, "levelName  \"Chapter 2\"");
+        screen = After(screen, "box  [click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box]");
+        screen = After(screen, "starCountLabel  \"[ffcc00]6[-][eae0b5]/ 30[-]\"");
+        Assert.DoesNotContain("go2/box", screen);
+        // the chest's rewards, claimed
+        screen = After(screen, "goodName  \"Coin\"");
+        screen = After(screen, "goodVal  \"5000\"");
+        screen = After(screen, "btnLbl  \"领取\"");
+        After(screen, "haverece  \"已领取\"");
+    }
+
+    [Fact]
     public void ThePveBuildingOpensATrialLevelWonWithTheHeroesPutOnTheTeam()
     {
         string screen = InTown(
