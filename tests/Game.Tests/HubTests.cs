@@ -43,9 +43,9 @@ public class HubTests
         // hero 2: one piece's panel, put on by itself, then the property it adds
         screen = After(screen, "equipName  \"[E8E8E8]Equip 1\"");
         screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
+        screen = After(screen, "toast  \"[61EA17]Prop 3+10[-]\"");
         screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
         Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
-        screen = After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
         // hero 3 has the ten soul stones its second star takes: one star more, the stones spent, the growth shown
         screen = After(screen, "star2");
         screen = After(screen, "hyLabel  \"0/20\"");
