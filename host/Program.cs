@@ -84,7 +84,7 @@ static class Program
                 Show(Player.Roots, 0, "");
                 return true;
             case "click":
-                if (!Player.Click(rest)) Console.WriteLine("no active object " + rest);
+                if (!Player.Click(rest)) Console.WriteLine("no tap reaches " + rest);    // no active object, or its collider is off
                 Settle();
                 return true;
             case "type":
@@ -137,8 +137,18 @@ static class Program
         for (int i = 0; i < count && !Player.QuitRequested; i++)
         {
             Player.Frame();
+            ShowToasts();
             Thread.Sleep(FrameSleepMs);
         }
+    }
+
+    // a toast (SystemManager.showInfo) ends after 2 s, mostly before a show: each is printed as it comes up
+    static readonly System.Collections.Generic.HashSet<GameObject> toasts = new System.Collections.Generic.HashSet<GameObject>();
+    static void ShowToasts()
+    {
+        toasts.RemoveWhere(t => !t);
+        foreach (GameObject t in SystemManager.infoList)
+            if (t && toasts.Add(t)) Console.WriteLine("toast  \"" + t.GetComponentInChildren<UILabel>().text.Replace("\n", "\\n") + "\"");
     }
 
     static bool HasOnClick(Type type)
@@ -176,6 +186,8 @@ static class Program
             else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && HasOnClick(c.GetType())) clickable = true;
             else if (c is Collider && ((Collider)c).enabled) clickable = true;    // a tap lands on it (the town's buildings)
         }
+        Collider collider = g.GetComponent<Collider>();
+        if (collider != null && !collider.enabled) clickable = false;    // a tap does not reach it
         if (clickable) s.Append("  [click ").Append(path).Append(']');
         UITexture texture = g.GetComponent<UITexture>();
         if (texture != null && texture.mainTexture != null) s.Append("  texture ").Append(texture.mainTexture.name);

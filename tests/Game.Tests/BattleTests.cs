@@ -38,7 +38,9 @@ public class BattleTests
         string screen = InTown(Then(
             "click gameUI/BattleUI/topRight/zidong",
             "show",
-            "wait 20",
+            "wait 10",
+            "show",
+            "wait 10",
             "show",
             "click gameUI/fightWinResult/uiBg",
             "show",
@@ -70,6 +72,8 @@ public class BattleTests
         screen = After(screen, "1_2_1");
         // auto-fight on
         screen = After(screen, "current  sprite BattleBtnCurrent\n");
+        // the kaer bar filled by the heroes' skills, its skill cast: the cooldown runs
+        screen = After(screen, "cdLbl  \"[FFDE00]2");
         // won: the server's answer to the win (coins, team experience, the heroes), then the things won
         screen = After(screen, "fightWinResult");
         screen = After(screen, "expValueLabel  \"[FFDE00]30\"");
@@ -89,6 +93,8 @@ public class BattleTests
             "wait 5",
             "show",
             "click gameUI/BattleUI/battlePashPanel/goon",
+            "click gameUI/BattleUI/topRight/jiasu",
+            "show",
             "click gameUI/BattleUI/topRight/quitout",
             "show",
             "click gameUI/fightFailure/uiBg",
@@ -98,6 +104,9 @@ public class BattleTests
         screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
         screen = After(screen, "TimeTxt  \"[eae0b5]3 : 16\"");
         screen = After(screen, "goon  [click gameUI/BattleUI/battlePashPanel/goon]");
+        // the speed is refused before the second chapter is cleared: the toast comes up, and is gone by the next look
+        screen = After(screen, "toast  \"[FFDE00]通关第二章开启[-]\"");
+        Assert.DoesNotContain("infos", screen.Substring(0, screen.IndexOf("battleFail", System.StringComparison.Ordinal)));
         screen = After(screen, "battleFail  \"[EAE0B5]失败没什么大不了,勇士请再来一次!\"");
         screen = After(screen, "scene town");
         After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
@@ -120,10 +129,33 @@ public class BattleTests
     }
 
     [Fact]
+    public void AChapterAtFullStarsHasItsChestClaimedAndOneShortOfThemOffersNone()
+    {
+        // the player of this state file has cleared level 32: the second chapter whole, two levels of the third
+        string screen = PlayWithState("tests/Game.Tests/states/chest.json", ToTown.Concat(new[] {
+            "click gameUI/townUI/moveGo/grid/fun_1",
+            "show",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box",
+            "show",
+            "click gameUI/ShowReward/okBtn",
+            "show" }).ToArray());
+        screen = After(screen, "levelName  \"Chapter 2\"");
+        screen = After(screen, "box  [click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box]");
+        screen = After(screen, "starCountLabel  \"[ffcc00]6[-][eae0b5]/ 30[-]\"");
+        Assert.DoesNotContain("go2/box", screen);
+        // the chest's rewards, claimed
+        screen = After(screen, "goodName  \"Coin\"");
+        screen = After(screen, "goodVal  \"5000\"");
+        screen = After(screen, "btnLbl  \"领取\"");
+        After(screen, "haverece  \"已领取\"");
+    }
+
+    [Fact]
     public void ThePveBuildingOpensATrialLevelWonWithTheHeroesPutOnTheTeam()
     {
         string screen = InTown(
             "click townObjs/model/pve",
+            "click gameUI/pve/dotaGo/jinwei",
             "click gameUI/pve/dotaGo/tianzai",
             "show",
             "click gameUI/pve/grid/level(Clone)",
@@ -136,9 +168,14 @@ public class BattleTests
             "show",
             "click gameUI/fightWinThing/uiBg",
             "show");
-        // the open trial's daily count from the server, then its level
+        // the closed trial's collider is off: the tap does not reach it
+        screen = After(screen, "no tap reaches gameUI/pve/dotaGo/jinwei");
+        // the open trial's daily count from the server, then its level and its drops
         screen = After(screen, "remainLbl  \"今日剩余次数： 3/3\"");
         screen = After(screen, "img  sprite jiandan");
+        screen = After(screen, "label  \"掉\\n\\n落\"");
+        screen = After(screen, "bk  sprite mainQualityFrame1");
+        screen = After(screen, "bk  sprite mainQualityFrame2");
         // the three heroes chosen: their models stand on the formation
         screen = After(screen, "deployModelCamera");
         screen = After(screen, "3(Clone)");

@@ -89,9 +89,9 @@ public class HubTests
         // hero 2: one piece's panel, put on by itself, then the property it adds
         screen = After(screen, "equipName  \"[E8E8E8]Equip 1\"");
         screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
+        screen = After(screen, "toast  \"[61EA17]Prop 3+10[-]\"");
         screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
         Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
-        screen = After(screen, "Label  \"[61EA17]Prop 3+10[-]\"");
         // the worn piece enchanted with two of the dust: level +1 and its property's share
         screen = After(screen, "num  \"2/4\"");
         screen = After(screen, "levelLbl  \"[61EA17]+1\"");
