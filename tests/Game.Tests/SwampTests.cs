@@ -42,7 +42,8 @@ public class SwampTests
         screen = After(screen, "curAnsweredNumLbl  \"10\"");
         screen = After(screen, "rightGo");
         screen = After(screen, "wrongGo\n          selectedGo");
-        // five right before, two now; the buff adds five more
+        // fifty diamonds spent; five right before, two now, and the buff adds five more
+        screen = After(screen, "goldLabel  \"[EAE0B5]4950\"");
         screen = After(screen, "rightAccuracyLbl  \"70%\"");
         screen = After(screen, "addHurtLbl  \"120%\"");
         screen = After(screen, "scene battle_boss");
