@@ -151,6 +151,14 @@ namespace UnityEngine
             methods[key] = found;
             return found;
         }
+        // as Unity among overloads: the one-argument method whose parameter takes the value
+        static MethodInfo Overload(Type type, string name, object value)
+        {
+            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (m.Name == name && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(value)) return m;
+            return null;
+        }
         static void CallNamed(MonoBehaviour b, string name)
         {
             MethodInfo m = FindMethod(b.GetType(), name, 0);
@@ -185,7 +193,7 @@ namespace UnityEngine
                     {
                         m = FindMethod(c.GetType(), name, 1);
                         Type pt = m == null ? null : m.GetParameters()[0].ParameterType;
-                        if (pt != null && !(value == null ? !pt.IsValueType : pt.IsInstanceOfType(value))) m = null;
+                        if (pt != null && !(value == null ? !pt.IsValueType : pt.IsInstanceOfType(value))) m = Overload(c.GetType(), name, value);
                     }
                     object[] args = m != null ? new object[] { value } : null;
                     if (m == null) m = FindMethod(c.GetType(), name, 0);
