@@ -156,6 +156,7 @@ public class BattleTests
             "wait 5",
             "show",
             "click gameUI/BattleUI/StoryText(Clone)",
+            "click gameUI/BattleUI/Grid/h1_ui",
             "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",

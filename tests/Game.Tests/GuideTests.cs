@@ -2,21 +2,27 @@ using System.Linq;
 using Xunit;
 using static HostSession;
 
-// The new player's guide: it starts after the naming and goes on only by a tap on its target.
+// The new player's prologue (talk, attack, skill) and guide: the guide starts after the naming and goes on only by
+// a tap on its target.
 public class GuideTests
 {
     [Fact]
-    public void AfterTheNamingTheGuideGoesOnByATapOnItsTarget()
+    public void ANewPlayerPlaysThePrologueThenTheGuideGoesOnByATapOnItsTarget()
     {
         string screen = PlayWithState("tests/Game.Tests/states/prologue.json", ToTown.Concat(new[] {
             "wait 5",
             "click gameUI/BattleUI/StoryText(Clone)",
+            "show",
+            "click gameUI/BattleUI/Grid/h1_ui",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
             "click gameUI/townUI/moveGo/grid/fun_3",
             "show",
             "click gameUI/guideTalkPanel/talkBg",
             "show" }).ToArray());
+        // after the talk, the attack's hit on the enemy and the skill waiting for a tap on the hero
+        screen = After(screen, "SkillClickItem(Clone)");
+        screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-30\"");
         // guide 1's talk; the tap on the heroes' button was held back
         screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
         Assert.DoesNotContain("heroListPanel", screen);
