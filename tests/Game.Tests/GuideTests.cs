@@ -31,4 +31,22 @@ public class GuideTests
         Assert.DoesNotContain("guideTalkPanel", screen);
         Assert.Contains("  Guide\n", screen);
     }
+
+    [Fact]
+    public void ASavedGuideAtLevelTenOffersTheSkipButtonWhichEndsTheGuide()
+    {
+        // the login answers the guide progress "16,0"
+        string screen = After(PlayWithState("tests/Game.Tests/states/guide16.json", ToTown.Concat(new[] {
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/skipGuide/skipBtn",
+            "show" }).ToArray()), "scene town");
+        screen = After(screen, "skipBtn  [click gameUI/skipGuide/skipBtn]");
+        screen = After(screen, "contentLbl  \"现在开始，引导将不再强制");
+        screen = After(screen, "talkLbl  \"[EAE0B5]继续下一场战斗\"");
+        screen = After(screen, "gameUI\n");
+        Assert.DoesNotContain("skipGuide", screen);
+        Assert.DoesNotContain("  Guide\n", screen);
+        Assert.DoesNotContain("guideTalkPanel", screen);
+    }
 }
