@@ -19,6 +19,8 @@ public class GuideTests
             "click gameUI/townUI/moveGo/grid/fun_3",
             "show",
             "click gameUI/guideTalkPanel/talkBg",
+            "show",
+            "click gameUI/getHeroInfo/viewbg",
             "show" }).ToArray());
         // after the talk, the attack's hit on the enemy and the skill waiting for a tap on the hero
         screen = After(screen, "SkillClickItem(Clone)");
@@ -26,10 +28,13 @@ public class GuideTests
         // guide 1's talk; the tap on the heroes' button was held back
         screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
         Assert.DoesNotContain("heroListPanel", screen);
-        // the tap on the talk: the talk is gone, the guide waits for its next target
-        screen = After(screen, "gameUI\n");
-        Assert.DoesNotContain("guideTalkPanel", screen);
+        // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
+        screen = After(screen, "scene zhaohuan");
         Assert.Contains("  Guide\n", screen);
+        screen = After(screen, "nameLabel  \"[E8E8E8]Hero 18\"");
+        // the tap on his panel ends guide 1: back in town, guide 2 begins with his talk
+        screen = After(screen, "scene town");
+        After(screen, "talkLbl  \"[EAE0B5]现在我们的队伍还不够强大");
     }
 
     [Fact]

@@ -19,6 +19,13 @@ public class GuideLogic
         {
             SelectLevel.Instance.scrollView.enabled = !onLevelList;
         }
+        // 引导1: 说话的英雄(18)加入队伍, 如获得英雄时一样在召唤场景中展示, 引导指向其信息面板
+        if (guideId == 1 && step == 1)
+        {
+            PubController.newHeroId = "18";
+            PubController.isOnlyShowHero = true;
+            SceneManager.LoadScene(SceneName.zhaohuan, null, true, true);
+        }
     }
 
     /// <summary>
