@@ -59,10 +59,10 @@ namespace UnityEngine
         public static bool Click(GameObject target)
         {
             if (!target || !target.activeInHierarchy) return false;
-            // as the game's NGUI camera: SystemManager.isUICamderNotify lets the click through or holds it back
-            Type hook = Scenes.FindType("SystemManager");
-            object let = hook == null ? true : hook.GetMethod("isUICamderNotify").Invoke(null, new object[] { target });
-            if (!(bool)let) return true;
+            // on the UI (the root holding the UICamera), as NGUI's camera did: SystemManager.isUICamderNotify may hold it back
+            Type hook = Scenes.FindType("SystemManager"), cam = Scenes.FindType("UICamera");
+            if (hook != null && cam != null && target.transform.root.GetComponentInChildren(cam) != null
+                && !(bool)hook.GetMethod("isUICamderNotify").Invoke(null, new object[] { target })) return true;
             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             if (Tapped != null) Tapped(target);
             return true;
