@@ -643,6 +643,7 @@ INSERT INTO Dict_Hero_Synthesis_Consume VALUES (9, 3, 2, 2, 3, 10, 'Star 2', '')
 INSERT INTO Dict_Hero_Synthesis_Consume VALUES (10, 3, 3, 2, 3, 20, 'Star 3', '');
 INSERT INTO Dict_Hero_Synthesis_Consume VALUES (11, 3, 4, 2, 3, 30, 'Star 4', '');
 INSERT INTO Dict_Hero_Synthesis_Consume VALUES (12, 3, 5, 2, 3, 40, 'Star 5', '');
+INSERT INTO Dict_Hero_Synthesis_Consume VALUES (118, 18, 2, 2, 3, 10, 'Star 2', '');
 CREATE TABLE Dict_Soul_Refresh_Consume (id INTEGER PRIMARY KEY, refreshTimes INTEGER, flushType INTEGER, conditionValue REAL);
 INSERT INTO Dict_Soul_Refresh_Consume VALUES (1, 1, 1, 1000);
 INSERT INTO Dict_Soul_Refresh_Consume VALUES (2, 2, 1, 2000);
