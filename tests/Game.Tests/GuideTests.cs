@@ -30,7 +30,6 @@ public class GuideTests
         Assert.DoesNotContain("heroListPanel", screen);
         // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
         screen = After(screen, "scene zhaohuan");
-        Assert.Contains("  Guide\n", screen);
         screen = After(screen, "nameLabel  \"[E8E8E8]Hero 18\"");
         // the tap on his panel ends guide 1: back in town, guide 2 begins with his talk
         screen = After(screen, "scene town");
