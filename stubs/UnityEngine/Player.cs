@@ -61,6 +61,10 @@ namespace UnityEngine
             if (!target || !target.activeInHierarchy) return false;
             Collider collider = target.GetComponent<Collider>();
             if (collider != null && !collider.enabled) return false;    // a tap reaches only an enabled collider
+            // on the UI (the root holding the UICamera), as NGUI's camera did: SystemManager.isUICamderNotify may hold it back
+            Type hook = Scenes.FindType("SystemManager"), cam = Scenes.FindType("UICamera");
+            if (hook != null && cam != null && target.transform.root.GetComponentInChildren(cam) != null
+                && !(bool)hook.GetMethod("isUICamderNotify").Invoke(null, new object[] { target })) return true;
             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             if (Tapped != null) Tapped(target);
             return true;

@@ -36,7 +36,7 @@ public class HeroTests
         screen = After(screen, "powerValue  \"[FFDE00]62[-][61EA17] +0[-]\"");
         screen = After(screen, "needLabel  \"剩余点数:1\"");
         // hero 3 has one star: the tab stays shut
-        After(screen, "Label  \"[FFDE00]英雄达到4星开放[-]\"");
+        After(screen, "toast  \"[FFDE00]英雄达到4星开放[-]\"");
     }
 
     [Fact]

@@ -86,7 +86,7 @@ public class SoulTowerTests
         screen = After(screen, "leftTimeLb  \"剩余兑换次数:4\"");
         screen = After(screen, "sellOutLb  \"已售出\"");
         screen = After(screen, "costTTMoneyLabel  \"[FFDE00]500\"");
-        After(screen, "Label  \"[FFDE00]天梯积分不足[-]\"");
+        After(screen, "toast  \"[FFDE00]天梯积分不足[-]\"");
     }
 
     [Fact]

@@ -1,0 +1,56 @@
+using System.Linq;
+using Xunit;
+using static HostSession;
+
+// The new player's prologue (talk, attack, skill) and guide: the guide starts after the naming and goes on only by
+// a tap on its target.
+public class GuideTests
+{
+    [Fact]
+    public void ANewPlayerPlaysThePrologueThenTheGuideGoesOnByATapOnItsTarget()
+    {
+        string screen = PlayWithState("tests/Game.Tests/states/prologue.json", ToTown.Concat(new[] {
+            "wait 5",
+            "click gameUI/BattleUI/StoryText(Clone)",
+            "show",
+            "click gameUI/BattleUI/Grid/h1_ui",
+            "type gameUI/changeName/nameLbl Rowan",
+            "click gameUI/changeName/okBtn",
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "show",
+            "click gameUI/guideTalkPanel/talkBg",
+            "show",
+            "click gameUI/getHeroInfo/viewbg",
+            "show" }).ToArray());
+        // after the talk, the attack's hit on the enemy and the skill waiting for a tap on the hero
+        screen = After(screen, "SkillClickItem(Clone)");
+        screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-30\"");
+        // guide 1's talk; the tap on the heroes' button was held back
+        screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
+        Assert.DoesNotContain("heroListPanel", screen);
+        // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
+        screen = After(screen, "scene zhaohuan");
+        screen = After(screen, "nameLabel  \"[E8E8E8]Hero 18\"");
+        // the tap on his panel ends guide 1: back in town, guide 2 begins with his talk
+        screen = After(screen, "scene town");
+        After(screen, "talkLbl  \"[EAE0B5]现在我们的队伍还不够强大");
+    }
+
+    [Fact]
+    public void ASavedGuideAtLevelTenOffersTheSkipButtonWhichEndsTheGuide()
+    {
+        // the login answers the guide progress "16,0"
+        string screen = After(PlayWithState("tests/Game.Tests/states/guide16.json", ToTown.Concat(new[] {
+            "show",
+            "click gameUI/messageBox/okBtn",
+            "click gameUI/skipGuide/skipBtn",
+            "show" }).ToArray()), "scene town");
+        screen = After(screen, "skipBtn  [click gameUI/skipGuide/skipBtn]");
+        screen = After(screen, "contentLbl  \"现在开始，引导将不再强制");
+        screen = After(screen, "talkLbl  \"[EAE0B5]继续下一场战斗\"");
+        screen = After(screen, "gameUI\n");
+        Assert.DoesNotContain("skipGuide", screen);
+        Assert.DoesNotContain("  Guide\n", screen);
+        Assert.DoesNotContain("guideTalkPanel", screen);
+    }
+}
