@@ -82,11 +82,11 @@ public class SoulTowerTests
         screen = After(screen, "rankNameLb  \"[869fa6]Tower Master\"");
         screen = After(screen, "typeConditionLb  \"[EAE0B5]积分大于[61EA17]200\"");
         // two goods bought (one left of five, the other sold out); the third costs more than the 300 points
+        screen = After(screen, "toast  \"[FFDE00]天梯积分不足[-]\"");
         screen = After(screen, "numLb  \"[FFDE00]300\"");
         screen = After(screen, "leftTimeLb  \"剩余兑换次数:4\"");
         screen = After(screen, "sellOutLb  \"已售出\"");
-        screen = After(screen, "costTTMoneyLabel  \"[FFDE00]500\"");
-        After(screen, "toast  \"[FFDE00]天梯积分不足[-]\"");
+        After(screen, "costTTMoneyLabel  \"[FFDE00]500\"");
     }
 
     [Fact]
