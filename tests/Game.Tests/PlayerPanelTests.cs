@@ -29,6 +29,9 @@ public class PlayerPanelTests
             "click gameUI/messageBox/okBtn",
             "show",
             "click gameUI/userInfo/codeBtn",
+            "click gameUI/redeemCode/okBtn",
+            "show",
+            "click gameUI/messageBox/okBtn",
             "type gameUI/redeemCode/input GIFT2026",
             "click gameUI/redeemCode/okBtn",
             "show",
@@ -45,7 +48,8 @@ public class PlayerPanelTests
         screen = After(screen, "nameLbl  \"[FFCC66]Rowan[-]\"");
         screen = After(screen, "contentLbl  \"确定花费100钻石更改昵称？\"");
         screen = After(screen, "nameLbl  \"[FFCC66]Ash[-]\"");
-        // the code's reward
+        // an empty code is refused by the server; a code's reward
+        screen = After(screen, "contentLbl  \"[EAE0B5]The code is not valid[-]\"");
         screen = After(screen, "AwardShowView");
         screen = After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
         After(screen, "scene login");

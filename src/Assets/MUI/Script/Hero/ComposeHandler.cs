@@ -122,7 +122,7 @@ public class ComposeHandler : ExtendedMonoBehaviour {
 			GameObject herosPanel = GameUiHandler.instance.GetUiByName("herosPanel");
 			if(herosPanel != null){
 				EquipPanelHandler handler = herosPanel.GetComponentInChildren<EquipPanelHandler>();
-				handler.SetInfo(handler.instHero);
+				handler.StartCoroutine(handler.SetInfo(handler.instHero));
 			}
 		}
 	}
