@@ -184,27 +184,4 @@ public class BattleTests
         screen = After(screen, "scene town");
         After(screen, "pve  [click townObjs/model/pve]");
     }
-
-    [Fact]
-    public void ANewPlayerStartsWithThePrologueThenNamesTheTeamInTown()
-    {
-        // the player's name "*" marks a new player: the state file of this test holds one
-        string screen = PlayWithState("tests/Game.Tests/states/prologue.json", ToTown.Concat(new[] {
-            "wait 5",
-            "show",
-            "click gameUI/BattleUI/StoryText(Clone)",
-            "click gameUI/BattleUI/Grid/h1_ui",
-            "show",
-            "type gameUI/changeName/nameLbl Rowan",
-            "click gameUI/changeName/okBtn",
-            "show" }).ToArray());
-        screen = After(screen, "scene battle_Normal05");
-        screen = After(screen, "h1_ui  [click gameUI/BattleUI/Grid/h1_ui]");
-        screen = After(screen, "name  \"[FFDE00]Hero 1\"");
-        screen = After(screen, "Label  \"[EAE0B5]The town is in danger. Follow me!\"");
-        screen = After(screen, "scene town");
-        screen = After(screen, "changeName");
-        screen = After(screen, "btnNameLb  \"OK\"");
-        Assert.DoesNotContain("changeName", After(screen, "gameUI"));
-    }
 }

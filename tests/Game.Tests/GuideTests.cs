@@ -11,9 +11,11 @@ public class GuideTests
     {
         string screen = PlayWithState("tests/Game.Tests/states/prologue.json", ToTown.Concat(new[] {
             "wait 5",
+            "show",
             "click gameUI/BattleUI/StoryText(Clone)",
             "show",
             "click gameUI/BattleUI/Grid/h1_ui",
+            "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
             "click gameUI/townUI/moveGo/grid/fun_3",
@@ -22,11 +24,19 @@ public class GuideTests
             "show",
             "click gameUI/getHeroInfo/viewbg",
             "show" }).ToArray());
-        // after the talk, the attack's hit on the enemy and the skill waiting for a tap on the hero
+        // the player's name "*" marks a new player: the prologue battle, its talk, the attack's hit on the enemy
+        // and the skill waiting for a tap on the hero, then the naming in town
+        screen = After(screen, "scene battle_Normal05");
+        screen = After(screen, "name  \"[FFDE00]Hero 1\"");
+        screen = After(screen, "Label  \"[EAE0B5]The town is in danger. Follow me!\"");
         screen = After(screen, "SkillClickItem(Clone)");
         screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-30\"");
+        screen = After(screen, "scene town");
+        screen = After(screen, "changeName");
+        screen = After(screen, "btnNameLb  \"OK\"");
         // guide 1's talk; the tap on the heroes' button was held back
         screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
+        Assert.DoesNotContain("changeName", screen);
         Assert.DoesNotContain("heroListPanel", screen);
         // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
         screen = After(screen, "scene zhaohuan");
