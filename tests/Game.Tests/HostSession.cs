@@ -51,15 +51,8 @@ public static class HostSession
             server.StandardOutput.ReadToEndAsync();
             try
             {
-                using (Process host = Start("Host.dll", "", url))
-                {
-                    host.StandardError.ReadToEndAsync();
-                    host.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
-                    host.StandardInput.Close();
-                    string screen = host.StandardOutput.ReadToEnd();
-                    Assert.True(host.WaitForExit(120000));
-                    return screen;
-                }
+                string log;
+                return TypeInto(Start("Host.dll", "", url), commands, out log);
             }
             finally { server.Kill(); }
         }
@@ -107,14 +100,23 @@ public static class HostSession
     // what the host prints for these commands, started at the scene given with no server (the skill viewer); its log holds no exception
     public static string PlayScene(string scene, params string[] commands)
     {
-        using (Process host = Start("Host.dll", "--scene " + scene, "http://127.0.0.1:9/"))
+        string log;
+        string screen = TypeInto(Start("Host.dll", "--scene " + scene, "http://127.0.0.1:9/"), commands, out log);
+        Assert.DoesNotContain("Exception", log);
+        return screen;
+    }
+
+    // the commands typed into the host, then quit: what it printed, and its log
+    static string TypeInto(Process started, string[] commands, out string log)
+    {
+        using (Process host = started)
         {
-            System.Threading.Tasks.Task<string> log = host.StandardError.ReadToEndAsync();
+            System.Threading.Tasks.Task<string> err = host.StandardError.ReadToEndAsync();
             host.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
             host.StandardInput.Close();
             string screen = host.StandardOutput.ReadToEnd();
             Assert.True(host.WaitForExit(120000));
-            Assert.DoesNotContain("Exception", log.Result);
+            log = err.Result;
             return screen;
         }
     }
