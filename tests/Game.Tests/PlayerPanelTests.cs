@@ -1,7 +1,7 @@
 using Xunit;
 using static HostSession;
 
-// The player panel opened from the head: avatar, rename, redeem code and log out; the team level-up popup.
+// The player panel opened from the head: avatar, rename, redeem code, log out and the next login; the team level-up popup.
 public class PlayerPanelTests
 {
     [Fact]
@@ -37,6 +37,11 @@ public class PlayerPanelTests
             "show",
             "click gameUI/AwardShowView/okBtn",
             "click gameUI/userInfo/logoutBtn",
+            "show",
+            "click loginUI/login/loginBtn",
+            "click gameUI/systemMsg/btn",
+            "click loginUI/loginUI2/buttomBtnGo/startBtn",
+            "click gameUI/townUI/moveGo/grid/fun_3",
             "show");
         // the avatars 4, then 19, on the head and on the panel
         screen = After(screen, "headImg  [click gameUI/mainUi/head/headImg]  texture 4");
@@ -52,7 +57,12 @@ public class PlayerPanelTests
         screen = After(screen, "contentLbl  \"[EAE0B5]The code is not valid[-]\"");
         screen = After(screen, "AwardShowView");
         screen = After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
-        After(screen, "scene login");
+        screen = After(screen, "scene login");
+        // the next login's town has its UI under the one gameUI, and the heroes open in it
+        screen = After(screen, "scene town");
+        screen = After(screen, "\ngameUI\n  UICamera\n  mainUi\n");
+        After(screen, "\n  heroListPanel\n");
+        Assert.DoesNotContain("\ngameUI\n", screen);
     }
 
     [Fact]
