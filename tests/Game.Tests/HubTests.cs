@@ -22,6 +22,9 @@ public class HubTests
             "click gameUI/herosPanel/skillPanel/skillGrid/skill1",
             "show",
             "click gameUI/skillIntroduce/closeBtn",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill2",
+            "show",
+            "click gameUI/skillIntroduce/closeBtn",
             "click gameUI/herosPanel/tabs/equipTab",
             "click gameUI/herosPanel/equipPanel/upLevel",
             "show",
@@ -70,6 +73,9 @@ public class HubTests
         screen = After(screen, "levelLabel  \"[EAE0B5]Lv.2\"");
         screen = After(screen, "costLabel  \"200\"");
         screen = After(screen, "introduceLb  \"[EAE0B5]Skill 1\"");
+        // a skill of a rank not yet had: locked, its intro its description
+        screen = After(screen, "levelLabel  \"[ACFD22]绿色品质解锁[-]\"");
+        screen = After(screen, "introduceLb  \"[EAE0B5]Skill 201\"");
         // the server's answer: both worn, so the button ranks the hero up
         screen = After(screen, "equip2  [click gameUI/herosPanel/equipPanel/equips/equip2]");
         screen = After(screen, "stateLbl  \"\"");
