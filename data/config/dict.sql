@@ -265,6 +265,7 @@ CREATE TABLE Dict_Skill (id INTEGER PRIMARY KEY, skillName TEXT, scopeId INTEGER
 INSERT INTO Dict_Skill VALUES (11, 'Attack 11', 1, '11', '11', 5, 2, 3, 0, 1, 1, 1, 'Attack 11', '');
 INSERT INTO Dict_Skill VALUES (12, 'Attack 12', 1, '12', '12', 5, 2, 3, 0, 1, 1, 1, 'Attack 12', '');
 INSERT INTO Dict_Skill VALUES (13, 'Attack 13', 1, '13', '13', 5, 2, 2, 0, 1, 1, 1, 'Attack 13', '');
+INSERT INTO Dict_Skill VALUES (25, 'Attack 25', 1, '25', '25', 5, 2, 3, 0, 1, 1, 1, 'Attack 25', '');
 INSERT INTO Dict_Skill VALUES (1, 'Skill 1', 1, '1', '1', 1, 2, 1, 1, 1, 1, 1, 'Skill 1', '');
 INSERT INTO Dict_Skill VALUES (2, 'Skill 2', 1, '2', '2', 1, 2, 1, 1, 1, 1, 1, 'Skill 2', '');
 INSERT INTO Dict_Skill VALUES (3, 'Skill 3', 1, '3', '3', 1, 2, 1, 1, 1, 1, 1, 'Skill 3', '');
@@ -310,6 +311,7 @@ CREATE TABLE Dict_Skill_GrowUp (id INTEGER PRIMARY KEY, skillId INTEGER, skillSc
 INSERT INTO Dict_Skill_GrowUp VALUES (11, 11, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 11', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (12, 12, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 12', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (13, 13, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 13', '');
+INSERT INTO Dict_Skill_GrowUp VALUES (25, 25, 1, 3, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Attack 25', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (1, 1, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 1', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (2, 2, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 2', '');
 INSERT INTO Dict_Skill_GrowUp VALUES (3, 3, 1, 0, 1, 3, 1, 0, 0, 10, 1, 1, 0, 2, 0, 'Skill 3', '');
@@ -598,6 +600,7 @@ CREATE TABLE Dict_Hero_Skill (id INTEGER PRIMARY KEY, heroId INTEGER, skillId IN
 INSERT INTO Dict_Hero_Skill VALUES (11, 1, 11, 5, '');
 INSERT INTO Dict_Hero_Skill VALUES (12, 2, 12, 5, '');
 INSERT INTO Dict_Hero_Skill VALUES (13, 3, 13, 5, '');
+INSERT INTO Dict_Hero_Skill VALUES (25, 25, 25, 5, '');
 INSERT INTO Dict_Hero_Skill VALUES (1, 1, 1, 1, '');
 INSERT INTO Dict_Hero_Skill VALUES (2, 2, 2, 1, '');
 INSERT INTO Dict_Hero_Skill VALUES (3, 3, 3, 1, '');

@@ -14,6 +14,9 @@ public class SkillViewerTests
             "click BattleUI/check/heroId", list,
             "click BattleUI/check/skillbtns/btn_5",
             "show",
+            "click BattleUI/check/heroId", list + "#4",
+            "click BattleUI/check/skillbtns/btn_5",
+            "show",
             "click BattleUI/check/heroId", list + "#3",
             "click BattleUI/check/skillbtns/btn_1",
             "show",
@@ -29,6 +32,8 @@ public class SkillViewerTests
         screen = After(screen, "Efc_Tongyong_beiji(Clone)");
         screen = After(screen, "selectHeroName  \"Monster 1\"");
         screen = After(screen, "label  \"Attack 11\"");
+        // Roshan, the dummies' own model, loads as the others
+        screen = After(screen, "selectHeroName  \"Roshan\"");
         // Monster 3 has a skill of its own
         screen = After(screen, "1_eff_2(Clone)");
         screen = After(screen, "selectHeroName  \"Monster 3\"");
