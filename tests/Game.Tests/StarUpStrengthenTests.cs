@@ -1,13 +1,18 @@
 using Xunit;
 using static HostSession;
 
-// The pub's star-up through the exchange; the kaer's one-key strengthen and an element put down.
+// The pub's star-up through the exchange, of a hero owned and of one summoned from its stones; the kaer's one-key strengthen and an element put down.
 public class StarUpStrengthenTests
 {
     [Fact]
     public void PubExchangeStarUpEndsOnItsSuccessPopup()
     {
         string screen = InTown(
+            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/heroListPanel/scrollView/table/heroItem4",
+            "wait 3",
+            "click gameUI/getHeroInfo/viewbg",
+            "wait 3",
             "click townObjs/model/pub",
             "click gameUI/pubPanel/exchangeBtn",
             "click gameUI/exChangePanel/thingView/table/pubThingItem",
@@ -16,6 +21,9 @@ public class StarUpStrengthenTests
             "wait 2",
             "show",
             "click gameUI/UpStarSucessPanel1/BgBtn",
+            "show",
+            "click gameUI/exChangePanel/heroView/grid/pubExchangeItem#4/upStarBtn",
+            "wait 2",
             "show");
         // the server's answer: the hero's second star, its soul jade spent, the button back to exchange
         screen = After(screen, "nameLb  \"[E8E8E8]Hero 3\"");
@@ -23,7 +31,14 @@ public class StarUpStrengthenTests
         screen = After(screen, "UpStarSucessPanel1");
         screen = After(screen, "leftLb  \"[FFCC66]1.5\\n1.5\\n1.5\"");
         screen = After(screen, "rightLb  \"[61EA17]2\\n2\\n2\"");
-        Assert.DoesNotContain("UpStarSucessPanel1", screen);
+        // closed; hero 4, summoned from its stones, takes its second star from them: its third costs twenty
+        const string hero4 = "levelLb  \"[EAE0B5]魂玉: [FF0000]0[-]/20\"";
+        string closed = screen;
+        screen = After(screen, hero4);
+        Assert.DoesNotContain("UpStarSucessPanel1", closed.Substring(0, closed.Length - screen.Length));
+        screen = After(screen, "UpStarSucessPanel1");
+        screen = After(screen, "headTexture  texture 4");
+        After(screen, "rightLb  \"[61EA17]2\\n2\\n2\"");
     }
 
     [Fact]
