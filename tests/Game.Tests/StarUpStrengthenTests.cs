@@ -1,7 +1,7 @@
 using Xunit;
 using static HostSession;
 
-// The pub's star-up through the exchange, of a hero owned and of one summoned from its stones; the kaer's one-key strengthen and an element put down.
+// The pub's star-up through the exchange, of a hero owned and of one summoned from its stones; the kaer's one-key strengthen to the rank-up and an element put down.
 public class StarUpStrengthenTests
 {
     [Fact]
@@ -49,11 +49,18 @@ public class StarUpStrengthenTests
             "click gameUI/kaerPanel/3equipBtn",
             "click gameUI/kaerPanel/kaerEquipView/upBtn",
             "click gameUI/kaerEquipStrengthPanel/onekeyStrengthBtn",
+            "show",
+            "click gameUI/kaerEquipStrengthPanel/closeBtn",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "click gameUI/kaerShengJiePanel/shengJieBtn",
             "show");
         // the server's answer: level 5, the rank's end, so nothing left to one-key
         screen = After(screen, "kaerEquipStrengthPanel");
         screen = After(screen, "nameLb  \"[E8E8E8]5级Kaer Equip 1\"");
-        After(screen, "onekeyStrengthLb  \"[FFCC66]0\"");
+        screen = After(screen, "onekeyStrengthLb  \"[FFCC66]0\"");
+        // then ranked up: the next rank's colour and base property
+        screen = After(screen, "nameLb  \"[ACFD22]Kaer Equip 1\"");
+        After(screen, "[EAE0B5]Prop 1[-]: [FFDE00]20[-]");
     }
 
     [Fact]

@@ -214,6 +214,9 @@ public class SummonKaerTests
             "click gameUI/kaerPanel/kaerEquipView/upBtn",
             "show",
             "click gameUI/kaerShengJiePanel/shengJieBtn",
+            "show",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "click gameUI/kaerEquipStrengthPanel/strengthBtn",
             "show");
         screen = After(screen, "btnNameLb  \"升 阶\"");
         // the rank-up needs 2 of Thing 1, found in the obtain list
@@ -223,6 +226,10 @@ public class SummonKaerTests
         // the server's answer: the next rank's colour and property, strengthening again
         screen = After(screen, "nameLb  \"[ACFD22]Kaer Equip 2\"");
         screen = After(screen, "[EAE0B5]Prop 2[-]: [FFDE00]20[-]");
-        After(screen, "btnNameLb  \"强 化\"");
+        screen = After(screen, "btnNameLb  \"强 化\"");
+        // a level of the new rank: the answer's level 6, then level 7's cost
+        screen = After(screen, "nameLb  \"[ACFD22]6级Kaer Equip 2\"");
+        screen = After(screen, "nameLb  \"[ACFD22]7级Kaer Equip 2\"");
+        After(screen, "strengthLb  \"[FFCC66]600\"");
     }
 }
