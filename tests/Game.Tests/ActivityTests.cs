@@ -99,11 +99,18 @@ public class ActivityTests
     [Fact]
     public void TheVipPagesGoToTheLast()
     {
+        string[] right = Enumerable.Repeat("click gameUI/vipPanel/page/rightBtn", 13).ToArray();
         string screen = InTown(new[] { "click gameUI/mainUi/head/vipSp" }
-            .Concat(Enumerable.Repeat("click gameUI/vipPanel/page/rightBtn", 15)).Concat(new[] { "show" }).ToArray());
+            .Concat(right.Take(2)).Concat(new[] { "show" }).Concat(right).Concat(new[] { "show" }).ToArray());
+        // two pages on, VIP3's rewards
+        screen = After(screen, "vipTitleLbl  \"VIP3特权\"");
+        screen = After(screen, "goodName  \"Diamonds\"");
+        screen = After(screen, "goodVal  \"200\"");
         // fourteen pages on, the fifteenth click past the end stays
         screen = After(screen, "vipTitleLbl  \"VIP15特权\"");
         screen = After(screen, "descLbl  \"累计充值300000钻石获得以下特权\\n\"");
+        screen = After(screen, "goodName  \"Beast soul gem\"");
+        screen = After(screen, "goodVal  \"30\"");
         After(screen, "getRewardTipLbl  \"[eadfb4]达到VIP15可以领取[-]\"");
     }
 
