@@ -158,6 +158,7 @@ public class BattleTests
             "click gameUI/pve/dotaGo/jinwei",
             "click gameUI/pve/dotaGo/tianzai",
             "show",
+            "click gameUI/pve/grid/level(Clone)#3",
             "click gameUI/pve/grid/level(Clone)",
             "click gameUI/DeployPanel/scrollView/grid/item0",
             "click gameUI/DeployPanel/scrollView/grid/item1",
@@ -176,6 +177,9 @@ public class BattleTests
         screen = After(screen, "label  \"掉\\n\\n落\"");
         screen = After(screen, "bk  sprite mainQualityFrame1");
         screen = After(screen, "bk  sprite mainQualityFrame2");
+        // its third level opens at team level 40: tapped, it says so
+        screen = After(screen, "explainLbl  \"[ff0101]战队等级40级开放[-]\"");
+        screen = After(screen, "toast  \"[FFDE00]等级不够，40级开启[-]\"");
         // the three heroes chosen: their models stand on the formation
         screen = After(screen, "deployModelCamera");
         screen = After(screen, "3(Clone)");
