@@ -15,6 +15,10 @@ public class GuideTests
             "click gameUI/BattleUI/StoryText(Clone)",
             "show",
             "click gameUI/BattleUI/Grid/h1_ui",
+            "click gameUI/BattleUI/Grid/h4_ui",
+            "click gameUI/BattleUI/Grid/h5_ui",
+            "show",
+            "wait 3",
             "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
@@ -25,12 +29,16 @@ public class GuideTests
             "click gameUI/getHeroInfo/viewbg",
             "show" }).ToArray());
         // the player's name "*" marks a new player: the prologue battle, its talk, the attack's hit on the enemy
-        // and the skill waiting for a tap on the hero, then the naming in town
+        // and the skill waiting for a tap on each of the three heroes; the third plays the skills and their hits,
+        // then the story ends and the naming comes in town
         screen = After(screen, "scene battle_Normal05");
         screen = After(screen, "name  \"[FFDE00]Hero 1\"");
         screen = After(screen, "Label  \"[EAE0B5]The town is in danger. Follow me!\"");
         screen = After(screen, "SkillClickItem(Clone)");
         screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-30\"");
+        screen = After(screen, "1_skill_1  \"Skill 1\"");
+        screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-50\"");
+        screen = After(screen, "1_eff_2(Clone)");
         screen = After(screen, "scene town");
         screen = After(screen, "changeName");
         screen = After(screen, "btnNameLb  \"OK\"");
