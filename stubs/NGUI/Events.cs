@@ -94,10 +94,51 @@ public class UICamera : MonoBehaviour
 
     public static List<UICamera> list = new List<UICamera>();
     public static MouseOrTouch currentTouch = new MouseOrTouch();
+    // the UI object under the last touch (null: none), as the camera's raycast sets it
     public static GameObject hoveredObject;
+
+    static UICamera() { Player.Touched += touched => hoveredObject = Raycast(touched); }
 
     void OnEnable() { if (!list.Contains(this)) list.Add(this); }
     void OnDisable() { list.Remove(this); }
+
+    // A touch on a UI object (under a root holding a UICamera) is on that object. A touch on anything else (the town's
+    // buildings, models) lies under the UI where the UI's enabled box colliders leave no part of the screen open (a
+    // full-screen mask, a frame around a target with the target); the screen is centred on the UI root in its units, as
+    // a pixel-perfect UIRoot lays it out. The stand-in lays out no 3D scene, so the topmost of those colliders (the last
+    // in the tree) stands for the one at the touch; else none.
+    static GameObject Raycast(GameObject touched)
+    {
+        float w = Screen.width / 2f, h = Screen.height / 2f;
+        List<float[]> rects = new List<float[]>();    // xMin, yMin, xMax, yMax on the screen
+        List<GameObject> hits = new List<GameObject>();
+        foreach (UICamera ui in list.ToArray())
+        {
+            Transform root = ui.transform.root;
+            if (touched.transform.root == root) return touched;
+            foreach (BoxCollider box in root.GetComponentsInChildren<BoxCollider>())
+            {
+                if (!box.enabled) continue;
+                Vector3 a = root.InverseTransformPoint(box.transform.TransformPoint(box.center - box.size / 2));
+                Vector3 b = root.InverseTransformPoint(box.transform.TransformPoint(box.center + box.size / 2));
+                float[] r = { Mathf.Max(-w, Mathf.Min(a.x, b.x)), Mathf.Max(-h, Mathf.Min(a.y, b.y)),
+                    Mathf.Min(w, Mathf.Max(a.x, b.x)), Mathf.Min(h, Mathf.Max(a.y, b.y)) };
+                if (r[2] > r[0] && r[3] > r[1]) { rects.Add(r); hits.Add(box.gameObject); }
+            }
+        }
+        // the screen cut at every box edge: each cell wider and taller than a pixel must lie in a box
+        List<float> xs = new List<float> { -w, w }, ys = new List<float> { -h, h };
+        foreach (float[] r in rects) { xs.Add(r[0]); xs.Add(r[2]); ys.Add(r[1]); ys.Add(r[3]); }
+        xs.Sort(); ys.Sort();
+        for (int i = 1; i < xs.Count; i++)
+            for (int j = 1; j < ys.Count; j++)
+            {
+                if (xs[i] - xs[i - 1] < 1 || ys[j] - ys[j - 1] < 1) continue;
+                float x = (xs[i] + xs[i - 1]) / 2, y = (ys[j] + ys[j - 1]) / 2;
+                if (!rects.Exists(r => r[0] <= x && x <= r[2] && r[1] <= y && y <= r[3])) return null;
+            }
+        return hits.Count == 0 ? null : hits[hits.Count - 1];
+    }
 }
 
 public class UIButtonColor : MonoBehaviour

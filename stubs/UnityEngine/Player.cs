@@ -53,6 +53,8 @@ namespace UnityEngine
 
         // a tap on an object, for the touch plug-in's listeners (the town's buildings, the models)
         public static event System.Action<GameObject> Tapped;
+        // a touch on an object, before the tap is sent: NGUI's camera finds the UI object under it
+        public static event System.Action<GameObject> Touched;
 
         // as a tap does: "OnClick" to the object's components, and the tap to the touch listeners
         public static bool Click(string path) { return Click(Find(path)); }
@@ -61,6 +63,7 @@ namespace UnityEngine
             if (!target || !target.activeInHierarchy) return false;
             Collider collider = target.GetComponent<Collider>();
             if (collider != null && !collider.enabled) return false;    // a tap reaches only an enabled collider
+            if (Touched != null) Touched(target);
             // on the UI (the root holding the UICamera), as NGUI's camera did: SystemManager.isUICamderNotify may hold it back
             Type hook = Scenes.FindType("SystemManager"), cam = Scenes.FindType("UICamera");
             if (hook != null && cam != null && target.transform.root.GetComponentInChildren(cam) != null

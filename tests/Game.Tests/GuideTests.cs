@@ -22,6 +22,7 @@ public class GuideTests
             "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
+            "click townObjs/model/mail",
             "click gameUI/townUI/moveGo/grid/fun_3",
             "show",
             "click gameUI/guideTalkPanel/talkBg",
@@ -42,9 +43,10 @@ public class GuideTests
         screen = After(screen, "scene town");
         screen = After(screen, "changeName");
         screen = After(screen, "btnNameLb  \"OK\"");
-        // guide 1's talk; the tap on the heroes' button was held back
+        // guide 1's talk; the taps on the mail building and the heroes' button were held back
         screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
         Assert.DoesNotContain("changeName", screen);
+        Assert.DoesNotContain("email", screen);
         Assert.DoesNotContain("heroListPanel", screen);
         // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
         screen = After(screen, "scene zhaohuan");
