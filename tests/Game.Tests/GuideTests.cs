@@ -15,9 +15,14 @@ public class GuideTests
             "click gameUI/BattleUI/StoryText(Clone)",
             "show",
             "click gameUI/BattleUI/Grid/h1_ui",
+            "click gameUI/BattleUI/Grid/h4_ui",
+            "click gameUI/BattleUI/Grid/h5_ui",
+            "show",
+            "wait 3",
             "show",
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
+            "click townObjs/model/mail",
             "click gameUI/townUI/moveGo/grid/fun_3",
             "show",
             "click gameUI/guideTalkPanel/talkBg",
@@ -25,18 +30,23 @@ public class GuideTests
             "click gameUI/getHeroInfo/viewbg",
             "show" }).ToArray());
         // the player's name "*" marks a new player: the prologue battle, its talk, the attack's hit on the enemy
-        // and the skill waiting for a tap on the hero, then the naming in town
+        // and the skill waiting for a tap on each of the three heroes; the third plays the skills and their hits,
+        // then the story ends and the naming comes in town
         screen = After(screen, "scene battle_Normal05");
         screen = After(screen, "name  \"[FFDE00]Hero 1\"");
         screen = After(screen, "Label  \"[EAE0B5]The town is in danger. Follow me!\"");
         screen = After(screen, "SkillClickItem(Clone)");
         screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-30\"");
+        screen = After(screen, "1_skill_1  \"Skill 1\"");
+        screen = After(screen, "efc_story_wenzidiaoxue  \"[ff3830]-50\"");
+        screen = After(screen, "1_eff_2(Clone)");
         screen = After(screen, "scene town");
         screen = After(screen, "changeName");
         screen = After(screen, "btnNameLb  \"OK\"");
-        // guide 1's talk; the tap on the heroes' button was held back
+        // guide 1's talk; the taps on the mail building and the heroes' button were held back
         screen = After(screen, "talkLbl  \"[EAE0B5]我的勇士");
         Assert.DoesNotContain("changeName", screen);
+        Assert.DoesNotContain("email", screen);
         Assert.DoesNotContain("heroListPanel", screen);
         // the tap on the talk: the hero who spoke joins, shown in the summon scene, where the guide points
         screen = After(screen, "scene zhaohuan");
