@@ -2,7 +2,7 @@ using Xunit;
 using static HostSession;
 
 // The adventure: its entries and the way into the void place; the void place: its levels and their states, the
-// sweep, a level held, a level fought and won, a rival's land fought, the own land, the rank and the reports.
+// sweep, a level held, a level fought and won, a rival's land fought, won and taken, the own land, the rank and the reports.
 public class AdventureVoidTests
 {
     [Fact]
@@ -90,6 +90,11 @@ public class AdventureVoidTests
             "wait 3",
             "show",
             "wait 60",
+            "show",
+            "click gameUI/fightWinResult/uiBg",
+            "click gameUI/fightWinThing/uiBg",
+            "show",
+            "click gameUI/messageBox/okBtn",
             "show");
         screen = After(screen, "nameLbl  \"Void Keeper 的领地\"");
         screen = After(screen, "levelLbl  \"3\"");
@@ -97,7 +102,15 @@ public class AdventureVoidTests
         screen = After(screen, "challengebtnLbl  \"挑战\"");
         screen = After(screen, "scene battle_Normal0");
         screen = After(screen, "1_1_0");
-        After(screen, "fightWinResult");
+        screen = After(screen, "fightWinResult");
+        screen = After(screen, "expValueLabel  \"[FFDE00]40\"");
+        screen = After(screen, "coinValueLabel  \"[FFDE00]1200\"");
+        // back in town the void place is still open and asks to take the floor won
+        screen = After(screen, "scene town");
+        screen = After(screen, "nonePlaceFlag2");
+        screen = After(screen, "contentLbl  \"是否占领第2层\"");
+        screen = After(screen, "nonePlaceFlag2");
+        Assert.DoesNotContain("messageBox", screen);
     }
 
     [Fact]

@@ -94,7 +94,7 @@ public class FightWinThingHandler : ExtendedMonoBehaviour
             {
             	GameUiHandler.instance.uiListShowHandler();
             }
-        });
+        }, true, BattleHandler.battleType != 1045);
     }
 
 }
