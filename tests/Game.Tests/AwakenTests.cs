@@ -54,9 +54,10 @@ public class AwakenTests
         // the first has its materials and its task, and has won the first fight only
         screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]2/3\"");
         screen = After(screen, "rateLb  \"([61EA17]3[-]/3)\"");
-        // the second fight won, the three met, then awakened: the materials no longer open
+        // the second fight won, both fights done and the three met, then awakened: the materials no longer open
         screen = After(screen, "scene battle_Normal0");
         screen = After(screen, "heroStateLb  \"觉醒条件: [61EA17]3/3\"");
+        screen = After(After(screen, "rateLb  \"(1/1)\""), "rateLb  \"(1/1)\"");
         Assert.DoesNotContain("awakeChancePanel", After(screen, "\n  herosPanel\n"));
     }
 }

@@ -51,7 +51,7 @@ public class AwakeFightItem : MonoBehaviour {
             }
             else
             {
-                rateLb.text = "([FF0000]" + 0 + "[-]/1)";
+                rateLb.text = awakenInst.checkPointBState == "0" ? "([FF0000]" + 0 + "[-]/1)" : "(" + 1 + "/1)";
             }
         }
     }
