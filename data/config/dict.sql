@@ -961,6 +961,8 @@ CREATE TABLE Dict_VIPReward (id INTEGER PRIMARY KEY, vipId INTEGER, conditionTyp
 INSERT INTO Dict_VIPReward VALUES (1, 2, 1, 3, 100);
 INSERT INTO Dict_VIPReward VALUES (2, 2, 2, 1, 2);
 INSERT INTO Dict_VIPReward VALUES (3, 3, 1, 2, 50000);
+INSERT INTO Dict_VIPReward VALUES (161, 16, 2, 1, 10);
+INSERT INTO Dict_VIPReward VALUES (162, 16, 1, 2, 50000);
 CREATE TABLE Dict_LevelGiftItem (id INTEGER PRIMARY KEY, name TEXT, getLevel INTEGER, description TEXT, version TEXT);
 INSERT INTO Dict_LevelGiftItem VALUES (1, 'Level 10 gift', 10, '', '');
 INSERT INTO Dict_LevelGiftItem VALUES (2, 'Level 20 gift', 20, '', '');
