@@ -1,7 +1,6 @@
 // The engine's part and no more: loads scene logo (or the one --scene names), runs frames, and takes typed commands from standard input.
 using System;
 using System.Diagnostics;
-using System.Diagnostics.Metrics;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -13,7 +12,6 @@ static class Program
         + "show prints the active objects by depth; [click <path>] and [type <path> ...] give the paths, e.g. gameUI/mainUi/returnBtn";
     const float Quiet = 3f;                // after each command, frames run until no request was under way for so many game seconds
     const int FrameSleepMs = 3;            // a frame's share of real time, so that requests and sockets get answered
-    static int inFlight;                   // HTTP requests under way (the engine's WWW), counted from the runtime's HTTP metrics
 
     static int Main(string[] args)
     {
@@ -27,13 +25,6 @@ static class Program
         }
         Console.OutputEncoding = Encoding.UTF8;
         Assembly.Load("Game");    // scene descriptions name the game's component types
-        MeterListener http = new MeterListener();
-        http.InstrumentPublished = (instrument, listener) =>
-        {
-            if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests") listener.EnableMeasurementEvents(instrument);
-        };
-        http.SetMeasurementEventCallback<long>((instrument, change, tags, state) => Interlocked.Add(ref inFlight, (int)change));
-        http.Start();
         ShipTables();
         Player.LoadScene(first);
         string scene = Application.loadedLevelName;
@@ -124,7 +115,7 @@ static class Program
         while (quiet < quietFrames && clock.Elapsed.TotalSeconds < 60 && !Player.QuitRequested)
         {
             Frames(1);
-            quiet = Volatile.Read(ref inFlight) > 0 ? 0 : quiet + 1;
+            quiet = Player.Requests > 0 ? 0 : quiet + 1;
         }
     }
 

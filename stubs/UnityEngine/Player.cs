@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -17,6 +18,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
         public static IList<string> OpenedUrls { get { return openedUrls.AsReadOnly(); } }
         public static string DataRoot { get { return Application.dataRoot; } }
+        // the WWW requests over HTTP under way
+        public static int Requests { get { return Volatile.Read(ref WWW.pending); } }
 
         public static void LoadScene(string name) { Scenes.LoadNow(name); }
         // as the device's quit: OnApplicationQuit to the running components, then QuitRequested is set

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -11,6 +12,7 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        internal static int pending;    // HTTP requests not yet done
         volatile bool done;
         byte[] data = new byte[0];
         string failure;
@@ -23,7 +25,10 @@ namespace UnityEngine
         {
             this.url = url;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            {
+                Interlocked.Increment(ref pending);
                 Task.Run(() => Fetch(postData, headers));
+            }
             else Read();
         }
 
@@ -91,6 +96,7 @@ namespace UnityEngine
                 failure = e is TaskCanceledException ? "Request timeout" : (e.InnerException ?? e).Message;
             }
             done = true;
+            Interlocked.Decrement(ref pending);
         }
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
