@@ -11,7 +11,7 @@ public class ActivityTests
     public void AnEventIsBoughtAnotherClaimedAndTheMonthCardAsksForARecharge()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_67",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_67",
             "click gameUI/wonderfulActivePanel/buyBtn",
             "show",
             "click gameUI/wonderfulActivePanel/tabs/bookTab",
@@ -56,7 +56,7 @@ public class ActivityTests
     {
         string screen = Play(new[] { "click noticePanel/activeBtn", "show" }.Concat(ToTown).Concat(new[]
         {
-            "click gameUI/townUI/moveGo/grid/fun_52",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_52",
             "show",
             "click gameUI/firstRecharge/getBtn",
             "click gameUI/rechargePanel/scrollView/grid/rechargeItem(Clone)#2",
@@ -133,7 +133,7 @@ public class ActivityTests
     [Fact]
     public void TheMealRowIsClaimedInItsHoursOnly()
     {
-        string[] claim = { "click gameUI/townUI/moveGo/grid/fun_16", "click gameUI/task/scrollView/grid/3item/goBtnGo", "show" };
+        string[] claim = { "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16", "click gameUI/task/scrollView/grid/3item/goBtnGo", "show" };
         string screen = After(InTownAt(12, claim), "nameLbl  \"Meal-午餐\"");
         screen = After(screen, "getreve  \"已领取\"");
         screen = After(screen, "ShowReward");

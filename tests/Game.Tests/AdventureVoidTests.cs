@@ -8,9 +8,9 @@ public class AdventureVoidTests
     [Fact]
     public void TheAdventureListsItsEntriesAndOpensTheVoidPlace()
     {
-        string screen = InTown("click townObjs/model/adventure", "show", "click gameUI/enterFightPanel/scrollView/table/3enterFightItem", "show");
+        string screen = InTown("click townObjs/model/adventure", "show", "click gameUI/enterFightPanel/Scroll View/Table/3enterFightItem", "show");
         screen = After(screen, "enterFightPanel");
-        screen = After(screen, "3enterFightItem  [click gameUI/enterFightPanel/scrollView/table/3enterFightItem]");
+        screen = After(screen, "3enterFightItem  [click gameUI/enterFightPanel/Scroll View/Table/3enterFightItem]");
         screen = After(screen, "redPoint");
         screen = After(screen, "6enterFightItem");
         screen = After(screen, "  nonePlace\n");
@@ -65,7 +65,7 @@ public class AdventureVoidTests
             "click townObjs/model/nonePlace",
             "click gameUI/nonePlace/flags/nonePlaceFlag4",
             "show",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 60",
             "show",
             "click gameUI/fightWinResult/uiBg",
@@ -86,7 +86,7 @@ public class AdventureVoidTests
             "click gameUI/nonePlace/flags/nonePlaceFlag2",
             "show",
             "click gameUI/nonePlaceOtherHold/challengeBtn",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 3",
             "show",
             "wait 60",

@@ -24,7 +24,7 @@ public class ArenaTests
             "click townObjs/model/arena",
             "click gameUI/arenaPanel/grid/0arenaItem/fightBtn",
             "show",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 3",
             "show",
             "wait 60",
@@ -40,7 +40,7 @@ public class ArenaTests
         screen = After(screen, "arenaFightResult");
         screen = After(screen, "infoLabel  \"[FFCC66]恭喜你的排名上升至 [FFDE00]4[-]\"");
         screen = After(screen, "scene town");
-        After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
+        After(screen, "fun_1  [click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1]");
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class ArenaTests
             "click gameUI/arenaPanel/buttons/btnReset",
             "show",
             "click gameUI/arenaPanel/grid/0arenaItem/fightBtn",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 60",
             "show");
         // a robot's fight value is its heroes' sum
@@ -115,7 +115,7 @@ public class ArenaTests
             "click townObjs/model/bloodArena",
             "show",
             "click JJC_xuece/uiRoot/fightBtn",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 3",
             "show",
             "wait 40",

@@ -9,8 +9,8 @@ public class AwakenTests
     {
         string[] commands =
         {
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "click gameUI/herosPanel/tabs/awakeTab",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
             "click gameUI/herosPanel/awakePanel/materialBtn",
@@ -28,12 +28,12 @@ public class AwakenTests
             "click gameUI/awakeChancePanel/fightView/grid/fightItem#2/enterBtn",
             "click gameUI/awakeFightPanel/downBg",
             "click gameUI/awakeFightPanel/enterFight",
-            "click gameUI/DeployPanel/scrollView/grid/item0",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/tableView/heroTable/item0",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 60",
             "click gameUI/fightWinThing/uiBg",
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "click gameUI/herosPanel/tabs/awakeTab",
             "click gameUI/herosPanel/awakePanel/fightBtn",
             "show",

@@ -8,18 +8,18 @@ public class BattleTests
 {
     static readonly string[] ToBattle =
     {
-        "click gameUI/townUI/moveGo/grid/fun_1",
+        "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
         "click gameUI/selectLevel/leftPanel/scrollview/Grid/go0",
         "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo0",
         "show",
         "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo1",
         "show",
-        "click gameUI/selectLevel/rightPanel/enterfight",
+        "click gameUI/selectLevel/rightPanel/bottom/enterfight",
         "show",
         "click gameUI/DeployPanel/tabs/quickBtn",
         "show",
         "click gameUI/DeployPanel/tabs/allBtn",
-        "click gameUI/DeployPanel/enterBtn",
+        "click gameUI/DeployPanel/enterBattleBtn",
         "wait 3",
         "show",
     };
@@ -53,12 +53,12 @@ public class BattleTests
         screen = After(screen, "levelNameLbl  \"[FFDE00]Level 2\"");
         // the formation: the three heroes by level, on the team
         screen = After(screen, "DeployPanel");
-        screen = After(screen, "item0  [click gameUI/DeployPanel/scrollView/grid/item0]");
+        screen = After(screen, "item0  [click gameUI/DeployPanel/tableView/heroTable/item0]");
         screen = After(screen, "levelLbl  \"[FFFFFF]20[-]\"");
         screen = After(screen, "levelLbl  \"[FFFFFF]10[-]\"");
         // the agile heroes only: the second
         screen = After(screen, "\n  DeployPanel\n");
-        string agile = screen.Substring(0, screen.IndexOf("enterBtn", System.StringComparison.Ordinal));
+        string agile = screen.Substring(0, screen.IndexOf("enterBattleBtn", System.StringComparison.Ordinal));
         Assert.Contains("item1", agile);
         Assert.DoesNotContain("item0", agile);
         // the fight: the heroes' bar, one wave, the heroes and the two monsters on the field
@@ -82,7 +82,7 @@ public class BattleTests
         screen = After(screen, "nameLb  \"[E8E8E8]Thing 1\"");
         screen = After(screen, "num  \"[FFFFFF]2\"");
         screen = After(screen, "scene town");
-        After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
+        After(screen, "fun_1  [click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1]");
     }
 
     [Fact]
@@ -109,14 +109,14 @@ public class BattleTests
         Assert.DoesNotContain("infos", screen.Substring(0, screen.IndexOf("battleFail", System.StringComparison.Ordinal)));
         screen = After(screen, "battleFail  \"[EAE0B5]失败没什么大不了,勇士请再来一次!\"");
         screen = After(screen, "scene town");
-        After(screen, "fun_1  [click gameUI/townUI/moveGo/grid/fun_1]");
+        After(screen, "fun_1  [click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1]");
     }
 
     [Fact]
     public void AThreeStarLevelIsSweptForItsRewardsAndASweepWithoutTicketsAsksForDiamonds()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
             "click gameUI/selectLevel/rightPanel/mopUpBtn",
             "show",
             "click gameUI/mopUp2/singleGo",
@@ -133,7 +133,7 @@ public class BattleTests
     {
         // the player of this state file has cleared level 32: the second chapter whole, two levels of the third
         string screen = PlayWithState("tests/Game.Tests/states/chest.json", ToTown.Concat(new[] {
-            "click gameUI/townUI/moveGo/grid/fun_1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
             "show",
             "click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box",
             "show",
@@ -160,11 +160,11 @@ public class BattleTests
             "show",
             "click gameUI/pve/grid/level(Clone)#3",
             "click gameUI/pve/grid/level(Clone)",
-            "click gameUI/DeployPanel/scrollView/grid/item0",
-            "click gameUI/DeployPanel/scrollView/grid/item1",
-            "click gameUI/DeployPanel/scrollView/grid/item2",
+            "click gameUI/DeployPanel/tableView/heroTable/item0",
+            "click gameUI/DeployPanel/tableView/heroTable/item1",
+            "click gameUI/DeployPanel/tableView/heroTable/item2",
             "show",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 20",
             "show",
             "click gameUI/fightWinThing/uiBg",

@@ -23,7 +23,7 @@ public class GuideTests
             "type gameUI/changeName/nameLbl Rowan",
             "click gameUI/changeName/okBtn",
             "click townObjs/model/mail",
-            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "show",
             "click gameUI/guideTalkPanel/talkBg",
             "show",

@@ -8,8 +8,8 @@ public class HeroTests
     public void TheFiveStarHeroUsesItsExclusiveAndYellowPointTabs()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem2",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem2",
             "click gameUI/herosPanel/tabs/exclusiveTab",
             "show",
             "click gameUI/herosPanel/exclusivePanel/upBtn",
@@ -43,8 +43,8 @@ public class HeroTests
     public void ExpPotionsLevelAHero()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "click gameUI/herosPanel/info/upLevel",
             "show",
             "click gameUI/upLevelPanel/grid/1item/useBtn",
@@ -71,15 +71,15 @@ public class HeroTests
     public void AHeroIsSummonedFromItsSoulStones()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem5",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem5",
             "show",
             "click gameUI/upStar/closeBtn",
-            "click gameUI/heroListPanel/scrollView/table/heroItem4",
+            "click gameUI/heroListPanel/heroList/Table/heroItem4",
             "wait 3",
             "show");
         // ten stones of ten for hero 4, three of ten for hero 5, whose stones' sources open instead
-        screen = After(screen, "heroItem4  [click gameUI/heroListPanel/scrollView/table/heroItem4]");
+        screen = After(screen, "heroItem4  [click gameUI/heroListPanel/heroList/Table/heroItem4]");
         screen = After(screen, "progressValue  \"可召唤\"");
         screen = After(screen, "progressValue  \"3/10\"");
         screen = After(screen, "upStar");

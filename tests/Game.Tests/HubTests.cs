@@ -8,8 +8,8 @@ public class HubTests
     public void AHeroPutsOnItsEquipmentAndLevelsASkill()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "show",
             "click gameUI/herosPanel/tabs/skillTab",
             "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
@@ -113,12 +113,12 @@ public class HubTests
     public void TheBagUsesAGiftBox()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_12",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_12",
             "show",
             "click gameUI/bag/rightPanel/usedGo",
             "show",
             "click gameUI/ShowReward/okBtn",
-            "click gameUI/bag/scrollView/table/206",
+            "click gameUI/bag/scrollView/Table/206",
             "click gameUI/bag/rightPanel/usedGo",
             "click gameUI/bagBulkUse/addBtn",
             "click gameUI/bagBulkUse/addBtn",
@@ -165,7 +165,7 @@ public class HubTests
     public void AFriendIsGivenAGift()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_38",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_38",
             "show",
             "click gameUI/friendPanel/listView/scrollView/grid/friendItem/zsBtn",
             "show");
@@ -182,7 +182,7 @@ public class HubTests
     public void AFriendGetsTwoGiftsADiceRoundAndTheRemoval()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_38",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_38",
             "click gameUI/friendPanel/listView/scrollView/grid/friendItem/jlBtn",
             "click gameUI/friendInterflowPanel/giftBtn",
             "click gameUI/friendGiftPanel/giveGrid/giveItem/btn",
@@ -239,11 +239,11 @@ public class HubTests
             "click gameUI/ShowReward/okBtn",
             "show",
             "click gameUI/activity/closeBtn",
-            "click gameUI/townUI/moveGo/grid/fun_70",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_70",
             "click gameUI/FCactivity/scrollView/grid/item/getBtn",
             "show",
             "click gameUI/FCactivity/closeBtn",
-            "click gameUI/townUI/moveGo/grid/fun_74",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_74",
             "click gameUI/thoseYear/scrollView/grid/yearItem/leftBg",
             "show");
         // next-day login: its coins
@@ -270,7 +270,7 @@ public class HubTests
     public void TheRankListsShowEachBoard()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_94",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_94",
             "show",
             "click gameUI/rankPanel/tabs/tab1",
             "show",

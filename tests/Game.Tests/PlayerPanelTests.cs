@@ -41,7 +41,7 @@ public class PlayerPanelTests
             "click loginUI/login/loginBtn",
             "click gameUI/systemMsg/btn",
             "click loginUI/loginUI2/buttomBtnGo/startBtn",
-            "click gameUI/townUI/moveGo/grid/fun_3",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "show");
         // the avatars 4, then 19, on the head and on the panel
         screen = After(screen, "headImg  [click gameUI/mainUi/head/headImg]  texture 4");
@@ -69,7 +69,7 @@ public class PlayerPanelTests
     public void ASweepThatRaisesTheTeamLevelShowsTheLevelUpPopup()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_1",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
             "click gameUI/selectLevel/rightPanel/mopUpBtn",
             "click gameUI/mopUp2/singleGo",
             "show");

@@ -30,7 +30,7 @@ public class ShopTaskTests
     public void ADailyTaskRewardIsClaimedAndTheCoinsArrive()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_16",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16",
             "show",
             "click gameUI/task/scrollView/grid/0item/goBtnGo",
             "show");
@@ -66,7 +66,7 @@ public class ShopTaskTests
     public void ARechargeThePaymentRefusesGrantsNothing()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_33",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_33",
             "show",
             "click gameUI/rechargePanel/scrollView/grid/rechargeItem(Clone)#2",
             "click gameUI/rechargePanel/SelectPayChannelPage/GooglePayButton",

@@ -8,8 +8,8 @@ public class StarUpStrengthenTests
     public void PubExchangeStarUpEndsOnItsSuccessPopup()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_3",
-            "click gameUI/heroListPanel/scrollView/table/heroItem4",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem4",
             "wait 3",
             "click gameUI/getHeroInfo/viewbg",
             "wait 3",

@@ -179,7 +179,7 @@ public class SummonKaerTests
     public void ClaimedRewardIsShownThenClosedByOk()
     {
         string screen = InTown(
-            "click gameUI/townUI/moveGo/grid/fun_74",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_74",
             "click gameUI/thoseYear/scrollView/grid/yearItem/leftBg",
             "show",
             "click gameUI/AwardShowView/okBtn",

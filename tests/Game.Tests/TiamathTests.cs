@@ -12,14 +12,14 @@ public class TiamathTests
             "click townObjs/model/temple",
             "show",
             "click gameUI/Tiamath/item1",
-            "click gameUI/DeployPanel/scrollView/grid/item0",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/tableView/heroTable/item0",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 60",
             "show",
             "click gameUI/fightWinThing/uiBg",
             "click townObjs/model/temple",
             "click gameUI/Tiamath/item2",
-            "click gameUI/DeployPanel/enterBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
             "wait 60",
             "show");
         screen = After(screen, "nameLbl  \"Young Wyrm\"");
