@@ -44,6 +44,14 @@ public class ActivityTests
             "click gameUI/activity/left/scrollView/grid/fun_50",
             "click gameUI/activity/commonPanel/ViewRewardBtn",
             "show");
+        // the players ranked, and no label of another tab on the panel
+        screen = After(screen, "nameLbl  \"战队名称\"");
+        screen = After(screen, "seqLbl  \"第1名\"");
+        screen = After(screen, "nameLbl  \"Rowan\"");
+        screen = After(screen, "countlbl  \"152000\"");
+        screen = After(screen, "seqLbl  \"第2名\"");
+        screen = After(screen, "nameLbl  \"Mira\"");
+        Assert.DoesNotMatch("领取|竞技场|sevenRec", screen.Substring(0, screen.IndexOf("RewardRank")));
         screen = After(screen, "rankreward  \"排行奖励\"");
         screen = After(screen, "seqLbl  \"第1名\"");
         screen = After(screen, "descLbl  \"Beast soul gem*3.\"");

@@ -235,7 +235,7 @@ public class HubTests
             "show",
             "click gameUI/CBActivity/closeBtn",
             "click gameUI/townUI/activityBtn",
-            "click gameUI/activity/commonPanel/sevenDayPanel/scrollView/sevenGrid/sevenItem(Clone)#2/btnGo",
+            "click gameUI/activity/commonPanel/scrollView/sevenGrid/sevenItem(Clone)#2/btnGo",
             "click gameUI/ShowReward/okBtn",
             "show",
             "click gameUI/activity/closeBtn",
