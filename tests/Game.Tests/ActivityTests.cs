@@ -125,14 +125,31 @@ public class ActivityTests
     [Fact]
     public void AtTheTopVipLevelVipAndRechargeShowItFull()
     {
+        string[] buy = { "click gameUI/vipPanel/rewards/getRewardBtnGo", "click gameUI/messageBox/okBtn", "show", "click gameUI/ShowReward/okBtn" };
         string screen = PlayWithState("tests/Game.Tests/states/topVip.json", ToTown.Concat(new[]
         {
             "click gameUI/mainUi/head/vipSp",
+            "show",
+        }).Concat(buy).Concat(new[] { "click gameUI/vipPanel/page/leftBtn" }).Concat(buy).Concat(new[]
+        {
+            "click gameUI/vipPanel/page/rightBtn",
+            "show",
+            "click gameUI/vipPanel/page/leftBtn",
             "show",
             "click gameUI/vipPanel/top/rechargeBtn",
             "show",
         }).ToArray());
         screen = After(screen, "maxVipGo  \"[e61612]VIP等级已满[-]\"");
+        // the VIP15 gift, then the VIP14 gift bought, each with its page's rewards; then both stay bought
+        screen = After(screen, "ShowReward");
+        Assert.Matches("goodName  \"Diamonds\"\n *goodVal  \"2000\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        screen = After(After(screen, "vipTitleLbl  \"VIP14特权\""), "ShowReward");
+        Assert.Matches("goodName  \"Coin\"\n *goodVal  \"1000000\"(.|\n)*goodName  \"Enchant dust\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        foreach (string vip in new[] { "VIP15", "VIP14" })
+        {
+            screen = After(screen, "vipTitleLbl  \"" + vip + "特权\"");
+            Assert.Contains("getRewardTipLbl  \"[61ea18]已购买[-]\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        }
         screen = After(screen, "rechargePanel");
         screen = After(screen, "progressLbl  \"150000/150000\"");
         After(screen, "maxVipTipGo  \"[e61612]VIP等级已满[-]\"");

@@ -183,12 +183,19 @@ public class SummonKaerTests
             "click gameUI/thoseYear/scrollView/grid/yearItem/leftBg",
             "show",
             "click gameUI/AwardShowView/okBtn",
+            "show",
+            "click gameUI/thoseYear/scrollView/grid/yearItem/rightBg",
             "show");
         screen = After(screen, "AwardShowView");
         screen = After(screen, "titleLb  \"恭喜获得以下奖励\"");
         screen = After(screen, "nameLb  \"[ACFD22]Gift Box\"");
         // OK closes it
-        Assert.DoesNotContain("AwardShowView", After(screen, "btn_lb  \"OK\""));
+        screen = After(screen, "btn_lb  \"OK\"");
+        Assert.DoesNotContain("AwardShowView", screen.Substring(0, screen.IndexOf("rightBg  sprite thoseYear3")));
+        // the right-hand gift gives its own reward, the diamonds
+        screen = After(screen, "AwardShowView");
+        screen = After(screen, "num  \"[FFFFFF]100\"");
+        After(screen, "nameLb  \"[E8E8E8]Diamonds\"");
     }
 
     [Fact]
