@@ -44,6 +44,14 @@ public class ActivityTests
             "click gameUI/activity/left/scrollView/grid/fun_50",
             "click gameUI/activity/commonPanel/ViewRewardBtn",
             "show");
+        // the players ranked, and no label of another tab on the panel
+        screen = After(screen, "nameLbl  \"战队名称\"");
+        screen = After(screen, "seqLbl  \"第1名\"");
+        screen = After(screen, "nameLbl  \"Rowan\"");
+        screen = After(screen, "countlbl  \"152000\"");
+        screen = After(screen, "seqLbl  \"第2名\"");
+        screen = After(screen, "nameLbl  \"Mira\"");
+        Assert.DoesNotMatch("领取|竞技场|sevenRec", screen.Substring(0, screen.IndexOf("RewardRank")));
         screen = After(screen, "rankreward  \"排行奖励\"");
         screen = After(screen, "seqLbl  \"第1名\"");
         screen = After(screen, "descLbl  \"Beast soul gem*3.\"");
@@ -117,14 +125,31 @@ public class ActivityTests
     [Fact]
     public void AtTheTopVipLevelVipAndRechargeShowItFull()
     {
+        string[] buy = { "click gameUI/vipPanel/rewards/getRewardBtnGo", "click gameUI/messageBox/okBtn", "show", "click gameUI/ShowReward/okBtn" };
         string screen = PlayWithState("tests/Game.Tests/states/topVip.json", ToTown.Concat(new[]
         {
             "click gameUI/mainUi/head/vipSp",
+            "show",
+        }).Concat(buy).Concat(new[] { "click gameUI/vipPanel/page/leftBtn" }).Concat(buy).Concat(new[]
+        {
+            "click gameUI/vipPanel/page/rightBtn",
+            "show",
+            "click gameUI/vipPanel/page/leftBtn",
             "show",
             "click gameUI/vipPanel/top/rechargeBtn",
             "show",
         }).ToArray());
         screen = After(screen, "maxVipGo  \"[e61612]VIP等级已满[-]\"");
+        // the VIP15 gift, then the VIP14 gift bought, each with its page's rewards; then both stay bought
+        screen = After(screen, "ShowReward");
+        Assert.Matches("goodName  \"Diamonds\"\n *goodVal  \"2000\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        screen = After(After(screen, "vipTitleLbl  \"VIP14特权\""), "ShowReward");
+        Assert.Matches("goodName  \"Coin\"\n *goodVal  \"1000000\"(.|\n)*goodName  \"Enchant dust\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        foreach (string vip in new[] { "VIP15", "VIP14" })
+        {
+            screen = After(screen, "vipTitleLbl  \"" + vip + "特权\"");
+            Assert.Contains("getRewardTipLbl  \"[61ea18]已购买[-]\"", screen.Substring(0, screen.IndexOf("townCamera")));
+        }
         screen = After(screen, "rechargePanel");
         screen = After(screen, "progressLbl  \"150000/150000\"");
         After(screen, "maxVipTipGo  \"[e61612]VIP等级已满[-]\"");
