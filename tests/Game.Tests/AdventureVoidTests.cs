@@ -71,7 +71,7 @@ public class AdventureVoidTests
             "click gameUI/fightWinResult/uiBg",
             "click gameUI/fightWinThing/uiBg",
             "show");
-        screen = After(screen, "fightValLbl  \"1565\"");
+        screen = After(screen, "fightValLbl  \"1580\"");
         screen = After(screen, "scene battle_Normal0");
         screen = After(screen, "fightWinResult");
         screen = After(screen, "scene town");

@@ -32,7 +32,7 @@ public class ArenaTests
             "click gameUI/arenaFightResult/uiBg",
             "show");
         // the formation with the team's heroes, then the arena battle: both teams on the field
-        screen = After(screen, "fightValLbl  \"1565\"");
+        screen = After(screen, "fightValLbl  \"1580\"");
         screen = After(screen, "scene PVP01");
         screen = After(screen, "0_1_0");
         screen = After(screen, "1_2_0");

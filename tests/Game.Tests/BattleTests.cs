@@ -188,4 +188,27 @@ public class BattleTests
         screen = After(screen, "scene town");
         After(screen, "pve  [click townObjs/model/pve]");
     }
+
+    [Fact]
+    public void TheSecondTrialIsWonWithTheHeroOfItsCamp()
+    {
+        // the player of this state file has the second trial open; of its heroes only hero 15 is of the trial's camp
+        string screen = PlayWithState("tests/Game.Tests/states/further.json", ToTown.Concat(new[] {
+            "click townObjs/model/pve",
+            "click gameUI/pve/dotaGo/jinwei",
+            "click gameUI/pve/grid/level(Clone)",
+            "show",
+            "click gameUI/DeployPanel/tableView/heroTable/item3",
+            "click gameUI/DeployPanel/enterBattleBtn",
+            "wait 30",
+            "show" }).ToArray());
+        screen = After(screen, "DeployPanel");
+        string formation = screen.Substring(0, screen.IndexOf("enterBattleBtn", System.StringComparison.Ordinal));
+        Assert.DoesNotContain("item0", formation);
+        screen = After(screen, "item3  [click gameUI/DeployPanel/tableView/heroTable/item3]");
+        // won, hero 15 on the field
+        screen = After(screen, "scene battle_Normal");
+        screen = After(screen, "fightWinThing");
+        After(screen, "heros\n      0_15_");
+    }
 }

@@ -1,7 +1,8 @@
+using System.Linq;
 using Xunit;
 using static HostSession;
 
-// The hero detail's tabs that stars open, the level-up with exp potions, and a hero summoned from its soul stones.
+// The hero detail's tabs that stars open, the level-up with exp potions, and heroes summoned from their soul stones, starred up and shown with their pieces.
 public class HeroTests
 {
     [Fact]
@@ -77,6 +78,11 @@ public class HeroTests
             "click gameUI/upStar/closeBtn",
             "click gameUI/heroListPanel/heroList/Table/heroItem4",
             "wait 3",
+            "show",
+            "click gameUI/getHeroInfo/viewbg",
+            "wait 3",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem4",
             "show");
         // ten stones of ten for hero 4, three of ten for hero 5, whose stones' sources open instead
         screen = After(screen, "heroItem4  [click gameUI/heroListPanel/heroList/Table/heroItem4]");
@@ -86,6 +92,46 @@ public class HeroTests
         // summoned: the summon scene shows the new hero
         screen = After(screen, "scene zhaohuan");
         screen = After(screen, "getHeroInfo");
-        After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
+        screen = After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
+        // its detail: the first rank's two pieces, to put on
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 4+1[-]");
+        screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
+        After(screen, "stateLbl  \"[61EA17]可装备\"");
+    }
+
+    [Fact]
+    public void HeroFiveIsSummonedAndStarredUpAndHeroEighteenWearsItsEquipment()
+    {
+        // the player of this state file owns hero 18 and has twenty of hero 5's soul stones
+        string screen = PlayWithState("tests/Game.Tests/states/further.json", ToTown.Concat(new[] {
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem18",
+            "show",
+            "click gameUI/herosPanel/closeBtn",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem5",
+            "wait 3",
+            "show",
+            "click gameUI/getHeroInfo/viewbg",
+            "wait 3",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
+            "click gameUI/heroListPanel/heroList/Table/heroItem5",
+            "click gameUI/herosPanel/info/upStar",
+            "wait 2",
+            "show" }).ToArray());
+        // hero 18: its model and its pieces
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 18+1[-]");
+        screen = After(screen, "posObj\n        18(Clone)");
+        screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
+        // hero 5 summoned from ten of its stones
+        screen = After(screen, "scene zhaohuan");
+        screen = After(screen, "nameLabel  \"[E8E8E8]Hero 5\"");
+        // its second star from ten more, its model and its pieces in the detail
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 5+1[-]");
+        screen = After(screen, "hyLabel  \"0/20\"");
+        screen = After(screen, "posObj\n        5(Clone)");
+        screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
+        screen = After(screen, "UpStarSuccessPanel");
+        After(screen, "rightLb  \"[61EA17]2\\n2\\n2\"");
     }
 }

@@ -12,17 +12,17 @@ public class HubTests
             "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "show",
             "click gameUI/herosPanel/tabs/skillTab",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill2/upLevelBtn",
             "show",
             "click gameUI/messageBox/okBtn",
             "click gameUI/herosPanel/skillPanel/addBtn",
             "show",
             "click gameUI/messageBox/okBtn",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill1/upLevelBtn",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill2/upLevelBtn",
             "click gameUI/herosPanel/skillPanel/skillGrid/skill1",
             "show",
             "click gameUI/skillIntroduce/closeBtn",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill2",
+            "click gameUI/herosPanel/skillPanel/skillGrid/skill3",
             "show",
             "click gameUI/skillIntroduce/closeBtn",
             "click gameUI/herosPanel/tabs/equipTab",
@@ -65,17 +65,17 @@ public class HubTests
         screen = After(screen, "expLabel  \"[FFFFFF]450/1950\"");
         screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
         screen = After(screen, "Label  \"一键装备\"");
-        // no skill point left: refused; fifty diamonds buy them back, then the skill goes from level 1 to 2
+        // no skill point left: refused; fifty diamonds buy them back, then the skill its green rank gives goes from level 1 to 2
         screen = After(screen, "skillValue  \"[FFDE00]0 (");
         screen = After(screen, "contentLbl  \"[ff0000]技能点不足[-]\"");
         screen = After(screen, "contentLbl  \"确定花费[FFFF00]50[-]钻石回满技能点，已经购买[FFFF00]0[-]次\"");
-        screen = After(screen, "nameLabel  \"[EAE0B5]Skill 1\"");
+        screen = After(screen, "nameLabel  \"[EAE0B5]Skill 201\"");
         screen = After(screen, "levelLabel  \"[EAE0B5]Lv.2\"");
         screen = After(screen, "costLabel  \"200\"");
         screen = After(screen, "introduceLb  \"[EAE0B5]Skill 1\"");
         // a skill of a rank not yet had: locked, its intro its description
-        screen = After(screen, "levelLabel  \"[ACFD22]绿色品质解锁[-]\"");
-        screen = After(screen, "introduceLb  \"[EAE0B5]Skill 201\"");
+        screen = After(screen, "levelLabel  \"[2DABFF]蓝色品质解锁[-]\"");
+        screen = After(screen, "introduceLb  \"[EAE0B5]Skill 301\"");
         // the server's answer: both worn, so the button ranks the hero up
         screen = After(screen, "equip2  [click gameUI/herosPanel/equipPanel/equips/equip2]");
         screen = After(screen, "stateLbl  \"\"");
@@ -84,8 +84,8 @@ public class HubTests
         screen = After(screen, "heroName  \"[2DABFF]Hero 1+3[-]");
         screen = After(screen, "stateLbl  \"[FF0000]需求英雄等级: 25\"");
         screen = After(screen, "stateLbl  \"[FFDE00]可合成\"");
-        screen = After(screen, "leftLb  \"[FFCC66]20\\n20\\n20\\n100\\n750\"");
-        screen = After(screen, "rightLb  \"[61EA17]30\\n30\\n30\\n100\\n760\"");
+        screen = After(screen, "leftLb  \"[FFCC66]20\\n20\\n20\\n100\\n780\"");
+        screen = After(screen, "rightLb  \"[61EA17]30\\n30\\n30\\n100\\n790\"");
         screen = After(screen, "equipName  \"[2DABFF]Equip 5\"");
         screen = After(screen, "contentLbl  \"等级不足无法装备\"");
         // two shards make the piece

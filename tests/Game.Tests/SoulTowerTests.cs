@@ -106,7 +106,7 @@ public class SoulTowerTests
         screen = After(screen, "enemyNameLb  \"[FFDE00]级  28   [-][EAE0B5]Tower Rival[-]\"");
         screen = After(screen, "stateLabel  \"[61EA17]点击配置战队\"");
         // the team set for the first stage; then the four fights and their result
-        screen = After(screen, "fightValueLb  \"[FFDE00]665\"");
+        screen = After(screen, "fightValueLb  \"[FFDE00]680\"");
         screen = After(screen, "winOrFaile  sprite ttItem");
         screen = After(screen, "ttWin");
         After(screen, "money1  \"50\"");

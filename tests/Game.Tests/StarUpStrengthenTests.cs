@@ -22,7 +22,7 @@ public class StarUpStrengthenTests
             "show",
             "click gameUI/UpStarSucessPanel1/BgBtn",
             "show",
-            "click gameUI/exChangePanel/heroView/grid/pubExchangeItem#4/upStarBtn",
+            "click gameUI/exChangePanel/heroView/grid/pubExchangeItem#5/upStarBtn",
             "wait 2",
             "show");
         // the server's answer: the hero's second star, its soul jade spent, the button back to exchange
