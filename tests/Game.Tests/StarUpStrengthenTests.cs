@@ -1,7 +1,8 @@
+using System.Linq;
 using Xunit;
 using static HostSession;
 
-// The pub's star-up through the exchange, of a hero owned and of one summoned from its stones; the kaer's one-key strengthen to the rank-up and an element put down.
+// The pub's star-up through the exchange, of a hero owned and of one summoned from its stones; the kaer's one-key strengthen to the rank-up, both pieces past the second rank, and an element put down.
 public class StarUpStrengthenTests
 {
     [Fact]
@@ -61,6 +62,42 @@ public class StarUpStrengthenTests
         // then ranked up: the next rank's colour and base property
         screen = After(screen, "nameLb  \"[ACFD22]Kaer Equip 1\"");
         After(screen, "[EAE0B5]Prop 1[-]: [FFDE00]20[-]");
+    }
+
+    [Fact]
+    public void BothKaerPiecesRankUpFromTheSecondRanksEndAndStrengthenOn()
+    {
+        // the player of this state file has both pieces at level 10, the end of their second rank
+        string screen = PlayWithState("tests/Game.Tests/states/further.json", ToTown.Concat(new[] {
+            "click townObjs/model/kaer",
+            "click gameUI/kaerPanel/3equipBtn",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "show",
+            "click gameUI/kaerShengJiePanel/shengJieBtn",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "show",
+            "click gameUI/kaerEquipStrengthPanel/strengthBtn",
+            "show",
+            "click gameUI/kaerEquipStrengthPanel/closeBtn",
+            "click gameUI/kaerPanel/kaerEquipView/equipGrid/kaerEquipItem#2",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "click gameUI/kaerShengJiePanel/shengJieBtn",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "click gameUI/kaerEquipStrengthPanel/strengthBtn",
+            "show" }).ToArray());
+        // the third rank's cost, then its colour and base property, a step's and its levels' costs, and a level of it
+        screen = After(screen, "kaerShengJiePanel");
+        screen = After(screen, "equipNum  \"[61EA17]5[-]/3\"");
+        screen = After(screen, "nameLb  \"[2DABFF]Kaer Equip 1\"");
+        screen = After(screen, "[EAE0B5]Prop 1[-]: [FFDE00]30[-]");
+        screen = After(screen, "nameLb  \"[2DABFF]10级Kaer Equip 1\"");
+        screen = After(screen, "strengthLb  \"[FFCC66]1000\"");
+        screen = After(screen, "onekeyStrengthLb  \"[FFCC66]2万\"");
+        screen = After(screen, "nameLb  \"[2DABFF]12级Kaer Equip 1\"");
+        screen = After(screen, "strengthLb  \"[FFCC66]1100\"");
+        screen = After(screen, "nameLb  \"[2DABFF]Kaer Equip 2\"");
+        screen = After(screen, "nameLb  \"[2DABFF]11级Kaer Equip 2\"");
+        After(screen, "[EAE0B5]Prop 4[-]: [FFDE00]60[-]");
     }
 
     [Fact]
