@@ -73,4 +73,34 @@ public class GuideTests
         Assert.DoesNotContain("  Guide\n", screen);
         Assert.DoesNotContain("guideTalkPanel", screen);
     }
+
+    [Fact]
+    public void AGuideSavedAtGuideThreeGoesByTheBattleBuildingAndAWonLevelToGuideFour()
+    {
+        // the login answers the guide progress "3,0": its talks, then the camera on the battle building, whose tap
+        // opens the level list (the hub's button is held back); the level, the formation, the fight won
+        string screen = After(PlayWithState("tests/Game.Tests/states/guide3.json", ToTown.Concat(new[] {
+            "click gameUI/guideTalkPanel/talkBg",
+            "click gameUI/guideTalkPanel/talkBg",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
+            "show",
+            "click townObjs/model/battle",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo0",
+            "click gameUI/selectLevel/rightPanel/bottom/enterfight",
+            "click gameUI/guideTalkPanel/talkBg",
+            "click gameUI/DeployPanel/tableView/heroTable/item0",
+            "click gameUI/DeployPanel/tableView/heroTable/item1",
+            "click gameUI/DeployPanel/tableView/heroTable/item2",
+            "click gameUI/DeployPanel/enterBattleBtn",
+            "wait 25",
+            "show",
+            "click gameUI/fightWinResult/uiBg",
+            "click gameUI/fightWinThing/uiBg",
+            "show" }).ToArray()), "scene town");
+        Assert.DoesNotContain("selectLevel", screen.Substring(0, screen.IndexOf("scene", System.StringComparison.Ordinal)));
+        screen = After(screen, "scene battle_Normal");
+        screen = After(screen, "fightWinResult");
+        screen = After(screen, "scene town");
+        After(screen, "talkLbl  \"[EAE0B5]让我来教你怎么穿装备\"");
+    }
 }

@@ -46,6 +46,17 @@ public class GuideMaskPanel : MonoBehaviour
         box.enabled = show;
     }
 
+    /// <summary>
+    /// 引导的目标已不在且还没找到下一个 (下一个在要从主城打开的界面里) 时, 遮罩不再挡住点击
+    /// </summary>
+    void Update()
+    {
+        if (box.enabled && GuideHandler.guideObj != null && GuideHandler.targetBtn == null)
+        {
+            box.enabled = false;
+        }
+    }
+
     void OnDestroy()
     {
         if (_instance == this)
