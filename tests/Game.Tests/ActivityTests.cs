@@ -17,7 +17,7 @@ public class ActivityTests
             "click gameUI/wonderfulActivePanel/tabs/bookTab",
             "click gameUI/wonderfulActivePanel/getBtn",
             "show",
-            "click gameUI/ShowReward/okBtn",
+            "click gameUI/tipsUI/btnok",
             "click gameUI/wonderfulActivePanel/tabs/cardTab",
             "click gameUI/wonderfulActivePanel/buyBtn",
             "show");
@@ -133,16 +133,16 @@ public class ActivityTests
     [Fact]
     public void TheMealRowIsClaimedInItsHoursOnly()
     {
-        string[] claim = { "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16", "click gameUI/task/scrollView/grid/3item/goBtnGo", "show" };
+        string[] claim = { "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16", "click gameUI/task/panel/ScrollView/Grid/3item/btns/btn", "show" };
         string screen = After(InTownAt(12, claim), "nameLbl  \"Meal-午餐\"");
         screen = After(screen, "getreve  \"已领取\"");
-        screen = After(screen, "ShowReward");
+        screen = After(screen, "tipsUI");
         screen = After(screen, "goodName  \"Physical power\"");
         After(screen, "goodVal  \"60\"");
         // at nine the button is greyed and the tap does nothing
         screen = After(InTownAt(9, claim), "explainLbl  \"每天12点-14点领取体力\"");
         screen = After(screen, "Sprite  sprite mainBlackBtn1");
-        Assert.DoesNotContain("ShowReward", screen);
+        Assert.DoesNotContain("tipsUI", screen);
     }
 
     [Fact]
@@ -152,7 +152,7 @@ public class ActivityTests
             "click townObjs/model/temple",
             "click gameUI/Tiamath/exchangeBtn",
             "click gameUI/tiamathShop/refreshBtn",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show",
             "wait 5",
             "show");

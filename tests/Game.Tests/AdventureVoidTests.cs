@@ -94,7 +94,7 @@ public class AdventureVoidTests
             "click gameUI/fightWinResult/uiBg",
             "click gameUI/fightWinThing/uiBg",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show");
         screen = After(screen, "nameLbl  \"Void Keeper 的领地\"");
         screen = After(screen, "levelLbl  \"3\"");

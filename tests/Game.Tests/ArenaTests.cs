@@ -143,14 +143,14 @@ public class ArenaTests
             "show",
             "click gameUI/overBattle/btn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/overBattle/getRewardbtn",
             "show");
         screen = After(screen, "remainLbl  \"2\"");
         screen = After(screen, "goodName  \"Coin\"");
         screen = After(screen, "goodVal  \"2500\"");
         screen = After(screen, "contentLbl  \"请先领奖\"");
-        screen = After(screen, "ShowReward");
+        screen = After(screen, "tipsUI");
         After(screen, "goodVal  \"2500\"");
     }
 }

@@ -137,7 +137,7 @@ public class BattleTests
             "show",
             "click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box",
             "show",
-            "click gameUI/ShowReward/okBtn",
+            "click gameUI/tipsUI/btnok",
             "show" }).ToArray());
         screen = After(screen, "levelName  \"Chapter 2\"");
         screen = After(screen, "box  [click gameUI/selectLevel/leftPanel/scrollview/Grid/go1/box]");

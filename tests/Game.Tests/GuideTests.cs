@@ -62,7 +62,7 @@ public class GuideTests
         // the login answers the guide progress "16,0"
         string screen = After(PlayWithState("tests/Game.Tests/states/guide16.json", ToTown.Concat(new[] {
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/skipGuide/skipBtn",
             "show" }).ToArray()), "scene town");
         screen = After(screen, "skipBtn  [click gameUI/skipGuide/skipBtn]");

@@ -88,7 +88,7 @@ public class GuildTests
             "type gameUI/guildCratePanel/NameInput Lions",
             "click gameUI/guildCratePanel/createBtnLabel",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click guildObjs/model/info",
             "show"), "CoinLabel  \"500\"");
         screen = After(screen, "contentLbl  \"确定建立公会？\"");
@@ -152,7 +152,7 @@ public class GuildTests
             "show",
             "click gameUI/kingShieldPanel/tabs/kingTask",
             "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem/TaskBtn",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/kingShieldPanel/tabs/baseInfo",
             "show"), "levelLabel  \"King shield 1\"");
         screen = After(screen, "expLabel  \"[EAE0B5]40/100\"");
@@ -185,9 +185,9 @@ public class GuildTests
             "type gameUI/chandGuildName/nameLabel Lions",
             "click gameUI/chandGuildName/changeBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/chandGuildName/closeBtn",
             "click gameUI/guildManager/closeBtn",
             "click guildObjs/model/info",
@@ -204,7 +204,7 @@ public class GuildTests
             "click guildObjs/model/manager",
             "click gameUI/guildManager/btn_jsgh",
             "click gameUI/freeGuild/freeGuildBtn",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show"), "scene gonghui");
         screen = After(screen, "guildCrateJoinPanel");
         Assert.DoesNotContain("guildManager", screen);
@@ -233,7 +233,7 @@ public class GuildTests
             "click gameUI/kingShieldPanel/tabs/kingTask",
             "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/TaskBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/RewardItem",
             "click gameUI/kingShieldChooseThing/table/rewardItem#2",
             "click gameUI/kingShieldPanel/panel3/ScrollView/table/taskItem#2/TaskBtn",

@@ -17,7 +17,7 @@ public class HeroTests
             "click gameUI/herosPanel/tabs/yellowPointTab",
             "click gameUI/herosPanel/yellowPointPanel/washPoint",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/herosPanel/yellowPointPanel/powerBtn",
             "show",
             "click gameUI/herosPanel/yellowPointPanel/washPoint",
@@ -50,7 +50,7 @@ public class HeroTests
             "click gameUI/upLevelPanel/grid/1item/useBtn",
             "click gameUI/upLevelPanel/grid/2item/useBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/upLevelPanel/closeBtn",
             "wait 2",
             "show");

@@ -32,7 +32,7 @@ public class ShopTaskTests
         string screen = InTown(
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16",
             "show",
-            "click gameUI/task/scrollView/grid/0item/goBtnGo",
+            "click gameUI/task/panel/ScrollView/Grid/0item/btns/btn",
             "show");
         screen = After(screen, "nameLbl  \"Win battles\"");
         screen = After(screen, "countLbl  \"[61ea17]3/3[-]\"");
@@ -41,7 +41,7 @@ public class ShopTaskTests
         screen = After(screen, "coinLabel  \"[EAE0B5]15万\"");
         screen = After(screen, "nameLbl  \"Win battles\"");
         screen = After(screen, "gotOverGo");
-        screen = After(screen, "ShowReward");
+        screen = After(screen, "tipsUI");
         screen = After(screen, "goodName  \"Coin\"");
         screen = After(screen, "goodVal  \"50000\"");
         After(screen, "goodName  \"Thing 1\"");
@@ -53,7 +53,7 @@ public class ShopTaskTests
         string screen = InTown(
             "click gameUI/mainUi/coin/addCoinBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show");
         screen = After(screen, "contentLbl  \"[EAE0B5]确定花费[61EA17]10[-]钻石\\n购买[61EA17]40000[-]金币\\n[-]\"");
         // the answer's team: fewer diamonds, more coins; then the offer of the next buy

@@ -14,7 +14,7 @@ public class SoulTowerTests
             "click gameUI/soulTryPanel/coinReplaceBtn",
             "show",
             "click gameUI/soulTryPanel/addBtn",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show");
         screen = After(screen, "leftTimes  \"[EAE0B5]今日剩余试练次数: [-][FFDE00]3[-]\"");
         screen = After(screen, "coinLabel  \"更换[FFDE00]1000\"");

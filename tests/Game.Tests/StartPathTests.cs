@@ -13,7 +13,7 @@ public class StartPathTests
             "type loginUI/login/pwdLbl",
             "click loginUI/login/loginBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "type loginUI/login/pwdLbl secret",
             "click loginUI/login/loginBtn",
             "click gameUI/systemMsg/btn",

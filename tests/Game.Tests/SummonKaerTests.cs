@@ -37,7 +37,7 @@ public class SummonKaerTests
             "click townObjs/model/pub",
             "click gameUI/pubPanel/highBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "wait 3",
             "show",
             "click gameUI/getHeroInfo/viewbg",

@@ -17,7 +17,12 @@ public class PanelCloseHandler : MonoBehaviour
             panel = panel.parent;
         }
         if (root != null && panel.parent == root)
+        {
             GameUiHandler.instance.RemoveToGameUi(panel.gameObject);
+            // 主城里关掉面板后没有别的面板时, 如返回按钮一样让新手引导继续
+            if (GameUiHandler.instance.uiList.Count == 0 && Application.loadedLevelName == SceneName.town.ToString())
+                GuideTownMoveHelper.CheckOpenFunction();
+        }
         else
             Destroy(panel.gameObject);
     }
