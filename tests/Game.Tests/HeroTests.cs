@@ -95,7 +95,7 @@ public class HeroTests
         screen = After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
         // its detail: the first rank's two pieces, to put on
         screen = After(screen, "heroName  \"[E8E8E8]Hero 4+1[-]");
-        screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
+        screen = After(screen, "0equipItem  [click gameUI/herosPanel/equipPanel/equipTable/0equipItem]");
         After(screen, "stateLbl  \"[61EA17]可装备\"");
     }
 

@@ -26,28 +26,28 @@ public class HubTests
             "show",
             "click gameUI/skillIntroduce/closeBtn",
             "click gameUI/herosPanel/tabs/equipTab",
-            "click gameUI/herosPanel/equipPanel/upLevel",
+            "click gameUI/herosPanel/equipPanel/UpBtn",
             "show",
-            "click gameUI/herosPanel/equipPanel/upLevel",
+            "click gameUI/herosPanel/equipPanel/UpBtn",
             "wait 2",
             "show",
-            "click gameUI/UpEquipLevelSuccessPanel/BgBtn",
-            "click gameUI/herosPanel/equipPanel/equips/equip1",
-            "click gameUI/composePanel/equipBtn",
+            "click gameUI/UpEquipLevelSuccessPanel/BG",
+            "click gameUI/herosPanel/equipPanel/equipTable/0equipItem",
+            "click gameUI/composePanel/putOnBtn",
             "show",
             "click gameUI/messageBox/btnok",
             "click gameUI/composePanel/closeBtn",
-            "click gameUI/herosPanel/equipPanel/equips/equip2",
+            "click gameUI/herosPanel/equipPanel/equipTable/1equipItem",
             "click gameUI/composePanel/compose/composeBtn",
             "show",
             "click gameUI/composePanel/closeBtn",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
             "click gameUI/herosPanel/tabs/equipTab",
-            "click gameUI/herosPanel/equipPanel/equips/equip1",
+            "click gameUI/herosPanel/equipPanel/equipTable/0equipItem",
             "show",
-            "click gameUI/composePanel/equipBtn",
+            "click gameUI/composePanel/putOnBtn",
             "show",
-            "click gameUI/herosPanel/equipPanel/equips/equip1",
+            "click gameUI/herosPanel/equipPanel/equipTable/0equipItem",
             "click gameUI/composePanel/fumoBtn",
             "click gameUI/fumo/scrollView/thingTable/thingItem#3",
             "click gameUI/fumo/scrollView/thingTable/thingItem#3",
@@ -77,7 +77,7 @@ public class HubTests
         screen = After(screen, "levelLabel  \"[2DABFF]蓝色品质解锁[-]\"");
         screen = After(screen, "introduceLb  \"[EAE0B5]Skill 301\"");
         // the server's answer: both worn, so the button ranks the hero up
-        screen = After(screen, "equip2  [click gameUI/herosPanel/equipPanel/equips/equip2]");
+        screen = After(screen, "1equipItem  [click gameUI/herosPanel/equipPanel/equipTable/1equipItem]");
         screen = After(screen, "stateLbl  \"\"");
         screen = After(screen, "Label  \"进阶\"");
         // rank 3: the rank's growth before and after, then its pieces: one needs level 25, one can be composed
@@ -96,8 +96,8 @@ public class HubTests
         screen = After(screen, "equipName  \"[E8E8E8]Equip 1\"");
         screen = After(screen, "equipNum  \"[EAE0B5]数量: [-]5\"");
         screen = After(screen, "toast  \"[61EA17]Prop 3+10[-]\"");
-        screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
-        Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("equip2")));
+        screen = After(screen, "0equipItem  [click gameUI/herosPanel/equipPanel/equipTable/0equipItem]");
+        Assert.Contains("stateLbl  \"\"", screen.Substring(0, screen.IndexOf("1equipItem")));
         // the worn piece enchanted with two of the dust: level +1 and its property's share
         screen = After(screen, "num  \"2/4\"");
         screen = After(screen, "levelLbl  \"[61EA17]+1\"");
