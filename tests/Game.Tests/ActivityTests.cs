@@ -17,7 +17,7 @@ public class ActivityTests
             "click gameUI/wonderfulActivePanel/tabs/bookTab",
             "click gameUI/wonderfulActivePanel/getBtn",
             "show",
-            "click gameUI/ShowReward/okBtn",
+            "click gameUI/tipsUI/btnok",
             "click gameUI/wonderfulActivePanel/tabs/cardTab",
             "click gameUI/wonderfulActivePanel/buyBtn",
             "show");
@@ -125,7 +125,7 @@ public class ActivityTests
     [Fact]
     public void AtTheTopVipLevelVipAndRechargeShowItFull()
     {
-        string[] buy = { "click gameUI/vipPanel/rewards/getRewardBtnGo", "click gameUI/messageBox/okBtn", "show", "click gameUI/ShowReward/okBtn" };
+        string[] buy = { "click gameUI/vipPanel/rewards/getRewardBtnGo", "click gameUI/messageBox/btnok", "show", "click gameUI/tipsUI/btnok" };
         string screen = PlayWithState("tests/Game.Tests/states/topVip.json", ToTown.Concat(new[]
         {
             "click gameUI/mainUi/head/vipSp",
@@ -141,9 +141,9 @@ public class ActivityTests
         }).ToArray());
         screen = After(screen, "maxVipGo  \"[e61612]VIP等级已满[-]\"");
         // the VIP15 gift, then the VIP14 gift bought, each with its page's rewards; then both stay bought
-        screen = After(screen, "ShowReward");
+        screen = After(screen, "tipsUI");
         Assert.Matches("goodName  \"Diamonds\"\n *goodVal  \"2000\"", screen.Substring(0, screen.IndexOf("townCamera")));
-        screen = After(After(screen, "vipTitleLbl  \"VIP14特权\""), "ShowReward");
+        screen = After(After(screen, "vipTitleLbl  \"VIP14特权\""), "tipsUI");
         Assert.Matches("goodName  \"Coin\"\n *goodVal  \"1000000\"(.|\n)*goodName  \"Enchant dust\"", screen.Substring(0, screen.IndexOf("townCamera")));
         foreach (string vip in new[] { "VIP15", "VIP14" })
         {
@@ -158,16 +158,16 @@ public class ActivityTests
     [Fact]
     public void TheMealRowIsClaimedInItsHoursOnly()
     {
-        string[] claim = { "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16", "click gameUI/task/scrollView/grid/3item/goBtnGo", "show" };
+        string[] claim = { "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_16", "click gameUI/task/panel/ScrollView/Grid/3item/btns/btn", "show" };
         string screen = After(InTownAt(12, claim), "nameLbl  \"Meal-午餐\"");
         screen = After(screen, "getreve  \"已领取\"");
-        screen = After(screen, "ShowReward");
+        screen = After(screen, "tipsUI");
         screen = After(screen, "goodName  \"Physical power\"");
         After(screen, "goodVal  \"60\"");
         // at nine the button is greyed and the tap does nothing
         screen = After(InTownAt(9, claim), "explainLbl  \"每天12点-14点领取体力\"");
         screen = After(screen, "Sprite  sprite mainBlackBtn1");
-        Assert.DoesNotContain("ShowReward", screen);
+        Assert.DoesNotContain("tipsUI", screen);
     }
 
     [Fact]
@@ -177,7 +177,7 @@ public class ActivityTests
             "click townObjs/model/temple",
             "click gameUI/Tiamath/exchangeBtn",
             "click gameUI/tiamathShop/refreshBtn",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "show",
             "wait 5",
             "show");

@@ -18,7 +18,7 @@ public class HeroTests
             "click gameUI/herosPanel/tabs/yellowPointTab",
             "click gameUI/herosPanel/yellowPointPanel/washPoint",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/herosPanel/yellowPointPanel/powerBtn",
             "show",
             "click gameUI/herosPanel/yellowPointPanel/washPoint",
@@ -51,7 +51,7 @@ public class HeroTests
             "click gameUI/upLevelPanel/grid/1item/useBtn",
             "click gameUI/upLevelPanel/grid/2item/useBtn",
             "show",
-            "click gameUI/messageBox/okBtn",
+            "click gameUI/messageBox/btnok",
             "click gameUI/upLevelPanel/closeBtn",
             "wait 2",
             "show");
@@ -95,7 +95,7 @@ public class HeroTests
         screen = After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
         // its detail: the first rank's two pieces, to put on
         screen = After(screen, "heroName  \"[E8E8E8]Hero 4+1[-]");
-        screen = After(screen, "equip1  [click gameUI/herosPanel/equipPanel/equips/equip1]");
+        screen = After(screen, "0equipItem  [click gameUI/herosPanel/equipPanel/equipTable/0equipItem]");
         After(screen, "stateLbl  \"[61EA17]可装备\"");
     }
 
