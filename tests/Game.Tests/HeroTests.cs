@@ -46,13 +46,13 @@ public class HeroTests
         string screen = InTown(
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem1",
-            "click gameUI/herosPanel/info/upLevel",
+            "click gameUI/herosPanel/upLevelBtn",
             "show",
-            "click gameUI/upLevelPanel/grid/1item/useBtn",
-            "click gameUI/upLevelPanel/grid/2item/useBtn",
+            "click gameUI/upLevelPanel/Grid/1item/useBtn",
+            "click gameUI/upLevelPanel/Grid/2item/useBtn",
             "show",
             "click gameUI/messageBox/btnok",
-            "click gameUI/upLevelPanel/closeBtn",
+            "click gameUI/upLevelPanel/BG",
             "wait 2",
             "show");
         screen = After(screen, "sliderLabel  \"[FFFFFF]450/1950\"");
@@ -116,7 +116,7 @@ public class HeroTests
             "wait 3",
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem5",
-            "click gameUI/herosPanel/info/upStar",
+            "click gameUI/herosPanel/upStarBtn",
             "wait 2",
             "show" }).ToArray());
         // hero 18: its model and its pieces

@@ -11,18 +11,18 @@ public class HubTests
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem1",
             "show",
-            "click gameUI/herosPanel/tabs/skillTab",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill2/upLevelBtn",
+            "click gameUI/herosPanel/2tabBtnSkill",
+            "click gameUI/herosPanel/skillPanel/skillGird/1skillItem/upSkillLevelBtn",
             "show",
             "click gameUI/messageBox/btnok",
             "click gameUI/herosPanel/skillPanel/addBtn",
             "show",
             "click gameUI/messageBox/btnok",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill2/upLevelBtn",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill1",
+            "click gameUI/herosPanel/skillPanel/skillGird/1skillItem/upSkillLevelBtn",
+            "click gameUI/herosPanel/skillPanel/skillGird/0skillItem",
             "show",
             "click gameUI/skillIntroduce/closeBtn",
-            "click gameUI/herosPanel/skillPanel/skillGrid/skill3",
+            "click gameUI/herosPanel/skillPanel/skillGird/2skillItem",
             "show",
             "click gameUI/skillIntroduce/closeBtn",
             "click gameUI/herosPanel/tabs/equipTab",
@@ -57,7 +57,7 @@ public class HubTests
             "show",
             "click gameUI/fumo/closeBtn",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#3",
-            "click gameUI/herosPanel/info/upStar",
+            "click gameUI/herosPanel/upStarBtn",
             "wait 2",
             "show");
         // hero 1 at rank 2: its two rank-2 pieces can be put on, the button puts on all at once
@@ -115,21 +115,21 @@ public class HubTests
         string screen = InTown(
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_12",
             "show",
-            "click gameUI/bag/rightPanel/usedGo",
+            "click gameUI/bag/rightPanel/bg/usebtn",
             "show",
             "click gameUI/tipsUI/btnok",
             "click gameUI/bag/scrollView/Table/206",
-            "click gameUI/bag/rightPanel/usedGo",
+            "click gameUI/bag/rightPanel/bg/usebtn",
             "click gameUI/bagBulkUse/addBtn",
             "click gameUI/bagBulkUse/addBtn",
             "show",
-            "click gameUI/bagBulkUse/useBtn",
+            "click gameUI/bagBulkUse/rightPanel/usebtn",
             "click gameUI/tipsUI/btnok",
             "click gameUI/bag/tabs/equipBtn",
             "show");
+        screen = After(screen, "usebtn  [click gameUI/bag/rightPanel/bg/usebtn]");
         screen = After(screen, "nameLbl  \"Gift Box\"");
         screen = After(screen, "countLbl  \"数量：1\"");
-        screen = After(screen, "usedGo  [click gameUI/bag/rightPanel/usedGo]");
         // what it gave
         screen = After(screen, "goodName  \"Thing 1\"");
         screen = After(screen, "goodVal  \"2\"");
