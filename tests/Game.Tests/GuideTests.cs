@@ -103,4 +103,43 @@ public class GuideTests
         screen = After(screen, "scene town");
         After(screen, "talkLbl  \"[EAE0B5]让我来教你怎么穿装备\"");
     }
+
+    [Fact]
+    public void SweepsThatBringLevelsTwelveAndFifteenStartTheStaminaGuideAndTheAdventureGuide()
+    {
+        // a player at level 11 past the guide; the sweep of level 7 answers level 12, the sweep of level 8 level 15
+        string screen = After(PlayWithState("tests/Game.Tests/states/level11.json", ToTown.Concat(new[] {
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo6",
+            "click gameUI/selectLevel/rightPanel/mopUpBtn",
+            "click gameUI/teamLevelSuccessPanel/BgBtn",
+            "click gameUI/mopUp2/backGo",
+            "click gameUI/selectLevel/closeBtn",
+            "show",
+            "click gameUI/mainUi/physical/addPhysicalBtn",
+            "show",
+            "click gameUI/messageBox/btncancle",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo7",
+            "click gameUI/selectLevel/rightPanel/mopUpBtn",
+            "click gameUI/teamLevelSuccessPanel/BgBtn",
+            "click gameUI/mopUp2/backGo",
+            "click gameUI/selectLevel/closeBtn",
+            "click townObjs/model/adventure",
+            "click gameUI/enterFightPanel/closeBtn",
+            "show",
+            "click gameUI/guideTalkPanel/talkBg",
+            "click townObjs/model/adventure",
+            "click gameUI/enterFightPanel/Scroll View/Table/0enterFightItem",
+            "show" }).ToArray()), "scene town");
+        // level 12: the stamina guide points at the stamina button, whose tap offers stamina for diamonds
+        screen = After(screen, "mainLevelLabel  \"[EAE0B5]12\"");
+        screen = After(screen, "talkLbl  \"[EAE0B5]这里可以购买到体力哦\"");
+        screen = After(screen, "contentLbl  \"[EAE0B5]确定花费[61EA17]50[-]钻石\\n购买[61EA17]100[-]体力");
+        // level 15: once a panel is closed in town, guide 24 turns the camera to the adventure building; its first entry opens the arena
+        screen = After(screen, "mainLevelLabel  \"[EAE0B5]15\"");
+        screen = After(screen, "talkLbl  \"[EAE0B5]点击开始战斗\"");
+        screen = After(screen, "mainLevelLabel");
+        After(screen, "\n  arenaPanel\n");
+    }
 }
