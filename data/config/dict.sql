@@ -235,7 +235,7 @@ CREATE TABLE Dict_EveryDoActiveContext (id INTEGER PRIMARY KEY, everyDoActiveIte
 INSERT INTO Dict_EveryDoActiveContext VALUES (1, 1, 3, '', '');
 INSERT INTO Dict_EveryDoActiveContext VALUES (2, 2, 1, '', '');
 INSERT INTO Dict_EveryDoActiveContext VALUES (3, 3, 1, '', '');
-INSERT INTO Dict_EveryDoActiveContext VALUES (4, 4, 5, '', '');
+INSERT INTO Dict_EveryDoActiveContext VALUES (4, 11, 5, '', '');
 CREATE TABLE Dict_FilterWords (id INTEGER PRIMARY KEY, name TEXT, level INTEGER, isChat INTEGER, isPlayerName INTEGER, version TEXT);
 CREATE TABLE Dict_Chapter_FullStar_Reward (id INTEGER PRIMARY KEY, chapterId INTEGER, checkPointType INTEGER, conditionTypeId INTEGER, conditionObj INTEGER, conditionValue REAL, description TEXT, version TEXT);
 INSERT INTO Dict_Chapter_FullStar_Reward VALUES (1, 2, 1, 1, 2, 5000, 'Chapter 2 chest', '');
@@ -292,7 +292,7 @@ INSERT INTO Dict_EveryDoActiveReward VALUES (2, 1, 2, 1, 2, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (3, 2, 1, 3, 20, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (4, 3, 1, 2, 10000, '', '');
 INSERT INTO Dict_EveryDoActiveReward VALUES (5, 10, 1, 7, 60, '', '');
-INSERT INTO Dict_EveryDoActiveReward VALUES (6, 4, 2, 215, 10, '', '');
+INSERT INTO Dict_EveryDoActiveReward VALUES (6, 11, 2, 215, 10, '', '');
 CREATE TABLE Dict_Task_Rp_HeroNum (id INTEGER PRIMARY KEY);
 CREATE TABLE Dict_Sub_CheckPoint (id INTEGER PRIMARY KEY, checkPointId INTEGER, indexOrder INTEGER, lifeRadio REAL, outHurtRadio REAL, outDefenceRadio REAL, innerHurtRadio REAL, innerDefenceRadio REAL);
 INSERT INTO Dict_Sub_CheckPoint VALUES (1, 1, 1, 1, 1, 1, 1, 1);
@@ -952,7 +952,7 @@ CREATE TABLE Dict_EveryDoActiveItem (id INTEGER PRIMARY KEY, name TEXT, openLeve
 INSERT INTO Dict_EveryDoActiveItem VALUES (1, 'Win battles', 1, 1, 'Win 3 battles today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (2, 'Buy coins', 1, 34, 'Buy coins once today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (3, 'Arena fight', 1, 23, 'Fight once in the arena today', '', '');
-INSERT INTO Dict_EveryDoActiveItem VALUES (4, 'Hero trial', 1, 1, 'Win 5 battles today', '', '');
+INSERT INTO Dict_EveryDoActiveItem VALUES (11, 'Hero trial', 1, 1, 'Win 5 battles today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (10, 'Meal', 1, 0, 'Physical power at mealtimes', '', '');
 CREATE TABLE Dict_ZhuanShu_Consume (id INTEGER PRIMARY KEY, zhuanShuLevel INTEGER, conditionObj INTEGER, conditionValue REAL);
 INSERT INTO Dict_ZhuanShu_Consume VALUES (1, 1, 3, 1);
