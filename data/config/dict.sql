@@ -584,6 +584,8 @@ INSERT INTO Dict_Hero_Equip VALUES (13, 5, 1, 1, 1, 'Equip 1', '');
 INSERT INTO Dict_Hero_Equip VALUES (14, 5, 1, 2, 2, 'Equip 2', '');
 INSERT INTO Dict_Hero_Equip VALUES (181, 18, 1, 1, 1, 'Equip 1', '');
 INSERT INTO Dict_Hero_Equip VALUES (182, 18, 1, 2, 2, 'Equip 2', '');
+INSERT INTO Dict_Hero_Equip VALUES (183, 18, 2, 3, 1, 'Equip 3', '');
+INSERT INTO Dict_Hero_Equip VALUES (184, 18, 2, 4, 2, 'Equip 4', '');
 CREATE TABLE Dict_Star (id INTEGER PRIMARY KEY, fightValue REAL);
 INSERT INTO Dict_Star VALUES (1, 10);
 INSERT INTO Dict_Star VALUES (2, 20);
