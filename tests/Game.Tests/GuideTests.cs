@@ -75,6 +75,28 @@ public class GuideTests
     }
 
     [Fact]
+    public void GuideSixteenWithoutTheSkipWinsLevelSixWhoseAnswerOpensLevelEightForGuideEighteen()
+    {
+        // the message box's OK, the talk, the battle building, level 6 and the won fight; guide 17 then lets the hub's
+        // button open the level list, where level 8 is open and chosen
+        string screen = After(PlayWithState("tests/Game.Tests/states/guide16.json", ToTown.Concat(new[] {
+            "click gameUI/messageBox/btnok",
+            "click gameUI/guideTalkPanel/talkBg",
+            "click townObjs/model/battle",
+            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo5",
+            "click gameUI/selectLevel/rightPanel/bottom/enterfight",
+            "click gameUI/DeployPanel/enterBattleBtn",
+            "wait 70",
+            "click gameUI/fightWinResult/uiBg",
+            "click gameUI/fightWinThing/uiBg",
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
+            "show" }).ToArray()), "scene battle_Normal");
+        screen = After(screen, "scene town");
+        screen = After(screen, "skipBtn  [click gameUI/skipGuide/skipBtn]");
+        After(screen, "levelNameLbl  \"[FFDE00]Level 8\"");
+    }
+
+    [Fact]
     public void AGuideSavedAtGuideThreeGoesByTheBattleBuildingAndAWonLevelToGuideFour()
     {
         // the login answers the guide progress "3,0": its talks, then the camera on the battle building, whose tap
