@@ -51,12 +51,14 @@ public static class HostSession
             server.StandardOutput.ReadToEndAsync();
             try
             {
-                string log;
-                return TypeInto(Start("Host.dll", "", url), commands, out log);
+                return TypeInto(Start("Host.dll", "", url), commands, out Log);
             }
             finally { server.Kill(); }
         }
     }
+
+    // the host's log of the last PlayWithState
+    [ThreadStatic] public static string Log;
 
     // what the screen shows after the mark; the mark must be there
     public static string After(string screen, string mark)
