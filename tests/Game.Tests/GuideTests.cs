@@ -142,14 +142,14 @@ public class GuideTests
         // button open the level list, where level 8 is open and chosen
         string screen = After(PlayWithState("tests/Game.Tests/states/guide16.json", ToTown.Concat(new[] {
             "click gameUI/messageBox/btnok",
-            "click gameUI/guideTalkPanel/talkBg",
+            Talk,
             "click townObjs/model/battle",
-            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo5",
-            "click gameUI/selectLevel/rightPanel/bottom/enterfight",
-            "click gameUI/DeployPanel/enterBattleBtn",
+            Level + 5,
+            Enter,
+            Fight,
             "wait 70",
-            "click gameUI/fightWinResult/uiBg",
-            "click gameUI/fightWinThing/uiBg",
+            Won[1],
+            Won[2],
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
             "show" }).ToArray()), "scene battle_Normal");
         screen = After(screen, "scene town");
@@ -163,22 +163,22 @@ public class GuideTests
         // the login answers the guide progress "3,0": its talks, then the camera on the battle building, whose tap
         // opens the level list (the hub's button is held back); the level, the formation, the fight won
         string screen = After(PlayWithState("tests/Game.Tests/states/guide3.json", ToTown.Concat(new[] {
-            "click gameUI/guideTalkPanel/talkBg",
-            "click gameUI/guideTalkPanel/talkBg",
+            Talk,
+            Talk,
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
             "show",
             "click townObjs/model/battle",
-            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo0",
-            "click gameUI/selectLevel/rightPanel/bottom/enterfight",
-            "click gameUI/guideTalkPanel/talkBg",
+            Level + 0,
+            Enter,
+            Talk,
             "click gameUI/DeployPanel/tableView/heroTable/item0",
             "click gameUI/DeployPanel/tableView/heroTable/item1",
             "click gameUI/DeployPanel/tableView/heroTable/item2",
-            "click gameUI/DeployPanel/enterBattleBtn",
+            Fight,
             "wait 25",
             "show",
-            "click gameUI/fightWinResult/uiBg",
-            "click gameUI/fightWinThing/uiBg",
+            Won[1],
+            Won[2],
             "show" }).ToArray()), "scene town");
         Assert.DoesNotContain("selectLevel", screen.Substring(0, screen.IndexOf("scene", System.StringComparison.Ordinal)));
         screen = After(screen, "scene battle_Normal");
@@ -193,7 +193,7 @@ public class GuideTests
         // a player at level 11 past the guide; the sweep of level 7 answers level 12, the sweep of level 8 level 15
         string screen = After(PlayWithState("tests/Game.Tests/states/level11.json", ToTown.Concat(new[] {
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
-            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo6",
+            Level + 6,
             "click gameUI/selectLevel/rightPanel/mopUpBtn",
             "click gameUI/teamLevelSuccessPanel/BgBtn",
             "click gameUI/mopUp2/backGo",
@@ -203,7 +203,7 @@ public class GuideTests
             "show",
             "click gameUI/messageBox/btncancle",
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_1",
-            "click gameUI/selectLevel/leftPanel/scrollview/Grid/goo7",
+            Level + 7,
             "click gameUI/selectLevel/rightPanel/mopUpBtn",
             "click gameUI/teamLevelSuccessPanel/BgBtn",
             "click gameUI/mopUp2/backGo",
@@ -211,7 +211,7 @@ public class GuideTests
             "click townObjs/model/adventure",
             "click gameUI/enterFightPanel/closeBtn",
             "show",
-            "click gameUI/guideTalkPanel/talkBg",
+            Talk,
             "click townObjs/model/adventure",
             "click gameUI/enterFightPanel/Scroll View/Table/0enterFightItem",
             "show" }).ToArray()), "scene town");
