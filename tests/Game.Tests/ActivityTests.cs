@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static HostSession;
 
-// The events hub, the wealth rank's rewards, first recharge, the notice's activities, the lucky bottle, VIP, the meal row and the Tiamath shop's timer.
+// The events hub, the wealth rank's rewards, first recharge, the notice's activities, the lucky bottle, VIP and the golden hand, the meal row and the Tiamath and swamp shops' timers.
 public class ActivityTests
 {
     [Fact]
@@ -128,6 +128,11 @@ public class ActivityTests
         string[] buy = { "click gameUI/vipPanel/rewards/getRewardBtnGo", "click gameUI/messageBox/btnok", "show", "click gameUI/tipsUI/btnok" };
         string screen = PlayWithState("tests/Game.Tests/states/topVip.json", ToTown.Concat(new[]
         {
+            "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_67",
+            "click gameUI/wonderfulActivePanel/getBtn",
+            "show",
+            "click gameUI/tipsUI/btnok",
+            "click gameUI/wonderfulActivePanel/closeBtn",
             "click gameUI/mainUi/head/vipSp",
             "show",
         }).Concat(buy).Concat(new[] { "click gameUI/vipPanel/page/leftBtn" }).Concat(buy).Concat(new[]
@@ -139,6 +144,10 @@ public class ActivityTests
             "click gameUI/vipPanel/top/rechargeBtn",
             "show",
         }).ToArray());
+        // the golden hand bought: its day's coins claimed
+        screen = After(screen, "getBtn  [click gameUI/wonderfulActivePanel/getBtn]");
+        screen = After(screen, "goodName  \"Coin\"");
+        screen = After(screen, "goodVal  \"50000\"");
         screen = After(screen, "maxVipGo  \"[e61612]VIP等级已满[-]\"");
         // the VIP15 gift, then the VIP14 gift bought, each with its page's rewards; then both stay bought
         screen = After(screen, "tipsUI");
@@ -170,13 +179,15 @@ public class ActivityTests
         Assert.DoesNotContain("tipsUI", screen);
     }
 
-    [Fact]
-    public void TheTiamathShopTimerCountsOnceASecondAfterARefresh()
+    [Theory]
+    [InlineData("temple", "Tiamath/exchangeBtn", "tiamathShop")]
+    [InlineData("tavern", "swamp/shopBtn", "swampShop")]
+    public void TheShopTimerCountsOnceASecondAfterARefresh(string building, string shopBtn, string shop)
     {
         string screen = InTown(
-            "click townObjs/model/temple",
-            "click gameUI/Tiamath/exchangeBtn",
-            "click gameUI/tiamathShop/refreshBtn",
+            "click townObjs/model/" + building,
+            "click gameUI/" + shopBtn,
+            "click gameUI/" + shop + "/refreshBtn",
             "click gameUI/messageBox/btnok",
             "show",
             "wait 5",

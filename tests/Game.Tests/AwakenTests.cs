@@ -1,7 +1,7 @@
 using Xunit;
 using static HostSession;
 
-// Awakening, for a player at level 60: a hero's materials, tasks and fights, the last fight won, then awakened.
+// Awakening, for a player at level 60 (its green hero's skills first): a hero's materials, tasks and fights, the last fight won, then awakened.
 public class AwakenTests
 {
     [Fact]
@@ -11,6 +11,8 @@ public class AwakenTests
         {
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem1",
+            "click gameUI/herosPanel/2tabBtnSkill",
+            "show",
             "click gameUI/herosPanel/tabs/awakeTab",
             "click gameUI/herosPanel/heroList/scrollView/grid/herosItem#2",
             "click gameUI/herosPanel/awakePanel/materialBtn",
@@ -45,6 +47,10 @@ public class AwakenTests
         ToTown.CopyTo(all, 0);
         commands.CopyTo(all, ToTown.Length);
         string screen = After(PlayWithState("tests/Game.Tests/states/awaken.json", all), "scene town");
+        Assert.DoesNotContain("Exception", Log);
+        // the green hero's skills: its green skill learnt
+        screen = After(screen, "nameLabel  \"[EAE0B5]Skill 201\"");
+        screen = After(screen, "levelLabel  \"[EAE0B5]Lv.1\"");
         // the second hero has too few of its second material, so only its first fight counts; a draw brings the rest
         screen = After(screen, "heroName  \"[E8E8E8]Hero 2\"");
         screen = After(screen, "heroStateLb  \"觉醒条件: [FF0000]1/3\"");

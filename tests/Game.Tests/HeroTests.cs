@@ -54,6 +54,15 @@ public class HeroTests
             "click gameUI/messageBox/btnok",
             "click gameUI/upLevelPanel/BG",
             "wait 2",
+            "show",
+            "click gameUI/herosPanel/2tabBtnSkill",
+            "click gameUI/herosPanel/skillPanel/skillGird/1skillItem",
+            "show",
+            "click gameUI/skillIntroduce/closeBtn",
+            "click gameUI/herosPanel/tabs/equipTab",
+            "click gameUI/herosPanel/equipPanel/UpBtn",
+            "click gameUI/herosPanel/equipPanel/UpBtn",
+            "wait 2",
             "show");
         screen = After(screen, "sliderLabel  \"[FFFFFF]450/1950\"");
         screen = After(screen, "numLabel  \"2\"");
@@ -64,8 +73,11 @@ public class HeroTests
         screen = After(screen, "numLabel  \"1\"");
         screen = After(screen, "contentLbl  \"经验书数量不足\"");
         // closed: the potion used on the server, the hero at level 21
-        screen = After(screen, "heroName  \"[ACFD22]Hero 1+2[-][FFFFFF]   级  21\"");
-        After(screen, "expLabel  \"[FFFFFF]500/2050\"");
+        screen = After(screen, "heroName  \"[ACFD22]Hero 1[-][FFFFFF]   级  21\"");
+        screen = After(screen, "expLabel  \"[FFFFFF]500/2050\"");
+        // the skill its green rank opened has its intro; the rank-up to blue names the skill it opens
+        screen = After(screen, "introduceLb  \"[EAE0B5]Skill 201\"");
+        After(screen, "skillNameLb  \"[EAE0B5]开启[FFCC66]Skill 301[-]技能[-]\"");
     }
 
     [Fact]
@@ -74,6 +86,9 @@ public class HeroTests
         string screen = InTown(
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem5",
+            "show",
+            "click gameUI/upStar/closeBtn",
+            "click gameUI/heroListPanel/heroList/Table/heroItem18",
             "show",
             "click gameUI/upStar/closeBtn",
             "click gameUI/heroListPanel/heroList/Table/heroItem4",
@@ -89,12 +104,14 @@ public class HeroTests
         screen = After(screen, "progressValue  \"可召唤\"");
         screen = After(screen, "progressValue  \"3/10\"");
         screen = After(screen, "upStar");
+        // hero 18's own stones' sources
+        screen = After(screen, "equipName  \"[ACFD22]Hero 18 soul stone\"");
         // summoned: the summon scene shows the new hero
         screen = After(screen, "scene zhaohuan");
         screen = After(screen, "getHeroInfo");
         screen = After(screen, "nameLabel  \"[E8E8E8]Hero 4\"");
         // its detail: the first rank's two pieces, to put on
-        screen = After(screen, "heroName  \"[E8E8E8]Hero 4+1[-]");
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 4[-]");
         screen = After(screen, "0equipItem  [click gameUI/herosPanel/equipPanel/equipTable/0equipItem]");
         After(screen, "stateLbl  \"[61EA17]可装备\"");
     }
@@ -102,8 +119,11 @@ public class HeroTests
     [Fact]
     public void HeroFiveIsSummonedAndStarredUpAndHeroEighteenWearsItsEquipment()
     {
-        // the player of this state file owns hero 18 and has twenty of hero 5's soul stones
+        // the player of this state file owns hero 18 and has twenty of hero 5's soul stones; the pub opens first
         string screen = PlayWithState("tests/Game.Tests/states/further.json", ToTown.Concat(new[] {
+            "click townObjs/model/pub",
+            "show",
+            "click gameUI/mainUi/returnBtn",
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_3",
             "click gameUI/heroListPanel/heroList/Table/heroItem18",
             "show",
@@ -119,15 +139,18 @@ public class HeroTests
             "click gameUI/herosPanel/upStarBtn",
             "wait 2",
             "show" }).ToArray());
+        // the pub first, its costs read
+        Assert.DoesNotContain("Exception", Log);
+        screen = After(screen, "freeCostLb  \"[FFDE00]x1[-][EAE0B5](剩余1个)[-]\"");
         // hero 18: its model and its pieces
-        screen = After(screen, "heroName  \"[E8E8E8]Hero 18+1[-]");
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 18[-]");
         screen = After(screen, "posObj\n        18(Clone)");
         screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
         // hero 5 summoned from ten of its stones
         screen = After(screen, "scene zhaohuan");
         screen = After(screen, "nameLabel  \"[E8E8E8]Hero 5\"");
         // its second star from ten more, its model and its pieces in the detail
-        screen = After(screen, "heroName  \"[E8E8E8]Hero 5+1[-]");
+        screen = After(screen, "heroName  \"[E8E8E8]Hero 5[-]");
         screen = After(screen, "hyLabel  \"0/20\"");
         screen = After(screen, "posObj\n        5(Clone)");
         screen = After(screen, "stateLbl  \"[61EA17]可装备\"");

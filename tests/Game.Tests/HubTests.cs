@@ -61,7 +61,7 @@ public class HubTests
             "wait 2",
             "show");
         // hero 1 at rank 2: its two rank-2 pieces can be put on, the button puts on all at once
-        screen = After(screen, "heroName  \"[ACFD22]Hero 1+2[-][FFFFFF]   级  20\"");
+        screen = After(screen, "heroName  \"[ACFD22]Hero 1[-][FFFFFF]   级  20\"");
         screen = After(screen, "expLabel  \"[FFFFFF]450/1950\"");
         screen = After(screen, "stateLbl  \"[61EA17]可装备\"");
         screen = After(screen, "Label  \"一键装备\"");
@@ -81,7 +81,7 @@ public class HubTests
         screen = After(screen, "stateLbl  \"\"");
         screen = After(screen, "Label  \"进阶\"");
         // rank 3: the rank's growth before and after, then its pieces: one needs level 25, one can be composed
-        screen = After(screen, "heroName  \"[2DABFF]Hero 1+3[-]");
+        screen = After(screen, "heroName  \"[2DABFF]Hero 1[-]");
         screen = After(screen, "stateLbl  \"[FF0000]需求英雄等级: 25\"");
         screen = After(screen, "stateLbl  \"[FFDE00]可合成\"");
         screen = After(screen, "leftLb  \"[FFCC66]20\\n20\\n20\\n100\\n780\"");
@@ -162,12 +162,31 @@ public class HubTests
     }
 
     [Fact]
-    public void AFriendIsGivenAGift()
+    public void AFriendIsGivenAGiftAndFoughtAnotherFoundAndADiceRewardClaimed()
     {
         string screen = InTown(
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_38",
             "show",
             "click gameUI/friendPanel/listView/scrollView/grid/friendItem/zsBtn",
+            "show",
+            "click gameUI/friendPanel/tabs/recommendBtn",
+            "type gameUI/friendPanel/recommendView/findInput Borin",
+            "click gameUI/friendPanel/recommendView/findBtn",
+            "show",
+            "click gameUI/friendPanel/tabs/sizeBtn",
+            "click gameUI/friendPanel/sizeView/getBtn",
+            "show",
+            "click gameUI/tipsUI/btnok",
+            "click gameUI/friendPanel/tabs/listBtn",
+            "click gameUI/friendPanel/listView/scrollView/grid/friendItem/jlBtn",
+            "click gameUI/friendInterflowPanel/infoBtn",
+            "show",
+            "click gameUI/friendInfoPanel/closeBtn",
+            "click gameUI/friendInterflowPanel/fightBtn",
+            "click gameUI/DeployPanel/enterBattleBtn",
+            "wait 3",
+            "show",
+            "wait 60",
             "show");
         screen = After(screen, "nameLb  \"[FFCC66]Ayla[-]\"");
         screen = After(screen, "zsLb  \"赠送\"");
@@ -176,6 +195,21 @@ public class HubTests
         string row = screen.Substring(0, screen.IndexOf("applyView"));
         Assert.DoesNotContain("zsBtn", row);
         Assert.Contains("jlBtn", row);
+        // the search finds Borin
+        screen = After(screen, "recommendItem");
+        screen = After(screen, "nameLb  \"[FFCC66]Borin[-]\"");
+        // the dice achievements: the reachable one claimed, its coins
+        screen = After(screen, "[FFCC66]Win 5 rounds[-]  [EAE0B5]5/5[-]  [61EA17]可领取[-]");
+        screen = After(screen, "goodName  \"Coin\"");
+        screen = After(screen, "goodVal  \"2000\"");
+        // Ayla's line-up, then the fight against it: her heroes on the field, no result yet after 3 seconds
+        screen = After(screen, "nameLb  \"[FFDE00]Ayla[-]\"");
+        screen = After(screen, "levelLabel  \"[FFFFFF]18\"");
+        screen = After(screen, "levelLabel  \"[FFFFFF]16\"");
+        screen = After(screen, "scene PVP01");
+        Assert.DoesNotContain("arenaFightResult", screen.Substring(0, screen.IndexOf("1_2_0")));
+        screen = After(screen, "1_2_0");
+        After(screen, "arenaFightResult");
     }
 
     [Fact]
@@ -244,6 +278,9 @@ public class HubTests
             "show",
             "click gameUI/FCactivity/closeBtn",
             "click gameUI/townUI/rightbuttomwidget/GameObject/btns/fun_74",
+            "click gameUI/thoseYear/scrollView/grid/yearItem#2/leftBg",
+            "show",
+            "click gameUI/messageBox/btnok",
             "click gameUI/thoseYear/scrollView/grid/yearItem/leftBg",
             "show");
         // next-day login: its coins
@@ -261,7 +298,9 @@ public class HubTests
         // welfare: the reached level's diamonds taken
         screen = After(screen, "stateLb  \"[61EA17]已领取\"");
         screen = After(screen, "stateLb  \"[DA9659]不满足\"");
-        // those years: the first year's left gift taken
+        // those years: the second year's gift refused, it has not started
+        screen = After(screen, "contentLbl  \"[EAE0B5]This year has not started yet[-]\"");
+        // the first year's left gift taken
         screen = After(screen, "leftBg  sprite thoseYear3");
         After(screen, "leftNameLb  \"[EAE0B5]Gift Boxx1\"");
     }

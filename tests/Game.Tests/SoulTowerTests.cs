@@ -2,7 +2,7 @@ using Xunit;
 using static HostSession;
 
 // The soul trial: its three opponents and their rewards, another set for coins, a fight time bought, a challenge
-// fought to its reward; the tower: its entry, the rank, the tiers, the shop, the stages set against the enemy's and fought.
+// fought to its reward (after the town's minutely player request); the tower: its entry, the rank, the tiers, the shop, the stages set against the enemy's and fought.
 public class SoulTowerTests
 {
     [Fact]
@@ -33,6 +33,7 @@ public class SoulTowerTests
     {
         string screen = InTown(
             "click townObjs/model/soulTry",
+            "wait 62",
             "click gameUI/soulTryPanel/item1",
             "click gameUI/DeployPanel/tableView/heroTable/item0",
             "click gameUI/DeployPanel/enterBattleBtn",

@@ -54,6 +54,11 @@ public class StarUpStrengthenTests
             "click gameUI/kaerEquipStrengthPanel/closeBtn",
             "click gameUI/kaerPanel/kaerEquipView/upBtn",
             "click gameUI/kaerShengJiePanel/shengJieBtn",
+            "show",
+            "click gameUI/kaerPanel/kaerEquipView/equipGrid/kaerEquipItem#2",
+            "click gameUI/kaerPanel/kaerEquipView/upBtn",
+            "show",
+            "click gameUI/kaerShengJiePanel/obtain/scrollView/itemGrid/ThingSourceItem#2/frame/fightBtn",
             "show");
         // the server's answer: level 5, the rank's end, so nothing left to one-key
         screen = After(screen, "kaerEquipStrengthPanel");
@@ -61,7 +66,11 @@ public class StarUpStrengthenTests
         screen = After(screen, "onekeyStrengthLb  \"[FFCC66]0\"");
         // then ranked up: the next rank's colour and base property
         screen = After(screen, "nameLb  \"[ACFD22]Kaer Equip 1\"");
-        After(screen, "[EAE0B5]Prop 1[-]: [FFDE00]20[-]");
+        screen = After(screen, "[EAE0B5]Prop 1[-]: [FFDE00]20[-]");
+        // the second piece's rank-up material drops in the chapter's levels; a level's fight button opens it
+        screen = After(screen, "chapterNameLabel  \"[EAE0B5]Level 2\"");
+        screen = After(screen, "scene town");
+        After(screen, "levelNameLbl  \"[FFDE00]Level 2\"");
     }
 
     [Fact]

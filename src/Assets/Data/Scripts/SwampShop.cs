@@ -68,6 +68,7 @@ public class SwampShop : ExtendedMonoBehaviour {
     Y4.CoolingTime coolingTime = data.coolingTime.Count > 0 ? data.coolingTime[0] : null;
     if (coolingTime != null) {
       coolTime = int.Parse(coolingTime.remainTime) / 1000;
+      CancelInvoke("UpdateRefreshTime");
       if (coolTime > 0) {
         InvokeRepeating("UpdateRefreshTime", 0, 1);
       }
