@@ -140,6 +140,11 @@ public class NetHandler : ExtendedMonoBehaviour
 				}
 				
             }
+            else
+            {
+                gameObject.name = gameObject.name + "_over";
+                Destroy(gameObject);
+            }
             MessageBox.isShowTop();
         }
         else
