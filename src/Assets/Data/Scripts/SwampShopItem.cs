@@ -53,6 +53,7 @@ public class SwampShopItem : ClickObject {
     }
 
     sellOutGo.SetActive(false);
+    buyBtnGo.SetActive(true);
     if (item.isSale == "1") {
       buyBtnGo.SetActive(false);
       sellOutGo.SetActive(true);
