@@ -111,7 +111,7 @@ public class ThingSourceItem : MonoBehaviour {
 
 		ArrayList fightNpcList = new ArrayList();
 		foreach(DictSubCheckPoint dict1 in subCheckPointList){
-			fightNpcList = DictManager.findData<DictSubCheckPointFightNpc>(new string[]{"subCheckPointId"},new object[]{dict1.id});
+			fightNpcList.AddRange(DictManager.findData<DictSubCheckPointFightNpc>(new string[]{"subCheckPointId"},new object[]{dict1.id}));
 		}
 		int fightId = 0;
 		foreach(DictSubCheckPointFightNpc f in fightNpcList){
