@@ -98,6 +98,7 @@ public class ArenaItemHandler : MonoBehaviour {
                 BattleConst.instKaer = new InstKaer();
                 BattleConst.instKaer.id = int.Parse(robotDict.id);
                 BattleConst.instKaer.nowLevel = robotDict.kaerLevel + string.Empty;
+                BattleConst.kaerElementList.RemoveRange(0, BattleConst.kaerElementList.Count);
                 InstKaerElement kaerElement = new InstKaerElement();
                 kaerElement.typeId = 1 + string.Empty;
                 kaerElement.level = robotDict.bingLevel + string.Empty;
@@ -110,6 +111,7 @@ public class ArenaItemHandler : MonoBehaviour {
                 kaerElement.typeId = 3 + string.Empty;
                 kaerElement.level = robotDict.huoLevel + string.Empty;
                 BattleConst.kaerElementList.Add(kaerElement);
+                BattleConst.kaerEqipList.RemoveRange(0, BattleConst.kaerEqipList.Count);
                 List<DictKaerEquipBaseProp> dictKaerEquipBaseList = DictManager.FindData<DictKaerEquipBaseProp>(new string[] { "rpId" }, new object[] { robotDict.kaerequipRpid });
                 foreach (DictKaerEquipBaseProp eachKaerEquip in dictKaerEquipBaseList) {
                     InstKaerEquip instKaerEquip = new InstKaerEquip();
