@@ -246,6 +246,8 @@ public class HerosPanelHandler : ExtendedMonoBehaviour
 			ArrayList synList = DictManager.findData<DictHeroSynthesisConsume> (new string[] {"heroId","star"}, new object[] {curHerosItem.instHero.heroId, int.Parse (curHerosItem.instHero.star) + 1});
 			if ( synList.Count > 0 )
 				dhsc = synList [0] as DictHeroSynthesisConsume;
+			else
+				dhsc = null;
 			if (dhsc != null) {
 				InstPlayerThing instThing = DataLogic.getThingById (dhsc.conditionObj + "");
 				hySlider.value = instThing == null ? 0 : int.Parse (instThing.num) / dhsc.conditionValue;
