@@ -78,7 +78,7 @@ public class DailyActivitySystem : ExtendedMonoBehaviour
 
     public void OnItemClick(DailyActivityItem clickItem)
     {
-        if (this.curType == clickItem.activityType)
+        if (this.curItem == clickItem)
             return;
 
         curItem = clickItem;
@@ -165,6 +165,7 @@ public class DailyActivitySystem : ExtendedMonoBehaviour
 
     void OnEnable()
     {
+        Instance = this;
         EventManager.RegisterHandler(EventName.RedPoint, redPintHandler);
     }
 }
