@@ -49,7 +49,7 @@ public class HerosLogic : MonoBehaviour {
 						AddProp (tempProp5.id, tempProp5.name, baseProp.boolReply * equipProp.fightValue, needList);
 					}
 					if (baseProp.interDefense > 0) {
-						DictFightProp tempProp6 = DictManager.getDataById<DictFightProp> (7 + string.Empty);
+						DictFightProp tempProp6 = DictManager.getDataById<DictFightProp> (6 + string.Empty);
 						AddProp (tempProp6.id, tempProp6.name, baseProp.interDefense * equipProp.fightValue, needList);
 					}
 					
@@ -326,7 +326,7 @@ public class HerosLogic : MonoBehaviour {
 				return -1;
 			}
 		}
-		return 1;
+		return 0;
 	}
 	
 	
