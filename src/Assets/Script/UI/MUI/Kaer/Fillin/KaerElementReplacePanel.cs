@@ -52,6 +52,7 @@ public class KaerElementReplacePanel : I10NLibrary.Extensions.ExtendedMonoBehavi
 		InstKaerElement inst = null;
 		//先决清理界面
 		GameUiHandler.instance.RemoveGridAllChild( elementGrid );
+		bagItemList.Clear();
 		
 		//装备道具列表中元素结晶
 		for( int i=0; i<repData.instKaerElement.Count; i++ )
