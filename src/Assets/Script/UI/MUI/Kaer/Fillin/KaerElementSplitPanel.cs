@@ -212,7 +212,7 @@ public class KaerElementSplitPanel : I10NLibrary.Extensions.ExtendedMonoBehaviou
 						}
 					}
 				}else{//小生原素全部分解
-					if(bagItemList[i].selected || bagItemList[i].instElement.level == 1 + string.Empty || bagItemList[i].instElement.level == 0 + string.Empty)
+					if(bagItemList[i].instElement.level == 1 + string.Empty || bagItemList[i].instElement.level == 0 + string.Empty)
 					{
 						for(int j=0; j<repData.instKaerElement.Count; j++)
 						{
