@@ -159,13 +159,14 @@ public class SwampFightResult : ExtendedMonoBehaviour
         if (data.instAbyss.Count > 0)
         {
             abyssInfo = data.instAbyss[0];
-            if (hurtPersent == 100)
+            if (hurtPersent != 100)
             {
                 timLbl.text = _("造成伤害：");
                 timeLbl.text = hurtPersent.ToString() + "%";
             }
             else
             {
+                timLbl.text = _("击杀用时：");
                 timeLbl.text = abyssInfo.finishTime + _("秒");
             }
         }
