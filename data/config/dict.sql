@@ -988,7 +988,7 @@ INSERT INTO Dict_EveryDoActiveItem VALUES (1, 'Win battles', 1, 1, 'Win 3 battle
 INSERT INTO Dict_EveryDoActiveItem VALUES (2, 'Buy coins', 1, 34, 'Buy coins once today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (3, 'Arena fight', 1, 23, 'Fight once in the arena today', '', '');
 INSERT INTO Dict_EveryDoActiveItem VALUES (11, 'Hero trial', 1, 1, 'Win 5 battles today', '', '');
-INSERT INTO Dict_EveryDoActiveItem VALUES (10, 'Meal', 1, 0, 'Physical power at mealtimes', '', '');
+INSERT INTO Dict_EveryDoActiveItem VALUES (10, 'Meal', 1, 42, 'Physical power at mealtimes', '', '');
 CREATE TABLE Dict_ZhuanShu_Consume (id INTEGER PRIMARY KEY, zhuanShuLevel INTEGER, conditionObj INTEGER, conditionValue REAL);
 INSERT INTO Dict_ZhuanShu_Consume VALUES (1, 1, 3, 1);
 INSERT INTO Dict_ZhuanShu_Consume VALUES (2, 2, 3, 2);

@@ -227,7 +227,7 @@ public class TaskRowItem : ExtendedMonoBehaviour {
     #endregion
 
     private void TimerLister() {
-        if (goBtnGo.activeInHierarchy) {
+        if (!goBtnGo.activeSelf || goBtnGo.GetComponent<UIButton>().isEnabled) {
             CancelInvoke("TimerLister");
             return;
         }
