@@ -51,6 +51,7 @@ public class ActivitySystem : ExtendedMonoBehaviour
     private TimeSpan span;
     private ReponseBody wealthRankData;
     private ActivityItem curItem;
+    private Coroutine bindGridRoutine;
 
     public UILabel btnget_1;
     public UILabel btnget_2;
@@ -126,6 +127,7 @@ public class ActivitySystem : ExtendedMonoBehaviour
     void OnItemClick(ActivityItem item)
     {
         if (curType == item.itemType) { return; }
+        if (bindGridRoutine != null) { StopCoroutine(bindGridRoutine); bindGridRoutine = null; }
         curItem = item;
         curType = item.itemType;
         clickActivity = item.activityType;
@@ -458,8 +460,9 @@ public class ActivitySystem : ExtendedMonoBehaviour
 
     void GetLevelGiftInfo(ReponseBody data)
     {
-        if (data.flag == 0) { return; }
-        StartCoroutine(BindGrid(data));
+        if (data.flag == 0 || curType != ActivityType_Enum.LevelGift) { return; }
+        if (bindGridRoutine != null) { StopCoroutine(bindGridRoutine); }
+        bindGridRoutine = StartCoroutine(BindGrid(data));
     }
 
     IEnumerator BindGrid(ReponseBody data)
