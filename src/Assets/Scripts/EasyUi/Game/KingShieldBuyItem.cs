@@ -53,10 +53,13 @@ public class KingShieldBuyItem : ExtendedMonoBehaviour
             DictPlayerBaseProp pDict = DictManager.getDataById<DictPlayerBaseProp>(reward.conditionObj + "");
             rewardt1Text = pDict.name + reward.conditionValue;
             reward1.text = string.Format("[EAE0B5]{0}[-] [61EA17]{1}[-]", pDict.name, reward.conditionValue);
-            reward = rewardList[1] as DictFactionShieldXianJiReward;
-            pDict = DictManager.getDataById<DictPlayerBaseProp>(reward.conditionObj + "");
-            rewardt2Text = pDict.name + reward.conditionValue;
-            reward2.text = string.Format("{0} [FFDE00]{1}[-]", pDict.name, reward.conditionValue);
+            if (rewardList.Count > 1)
+            {
+                reward = rewardList[1] as DictFactionShieldXianJiReward;
+                pDict = DictManager.getDataById<DictPlayerBaseProp>(reward.conditionObj + "");
+                rewardt2Text = pDict.name + reward.conditionValue;
+                reward2.text = string.Format("{0} [FFDE00]{1}[-]", pDict.name, reward.conditionValue);
+            }
         }
 
     }
