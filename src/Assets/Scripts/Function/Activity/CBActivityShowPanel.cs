@@ -74,7 +74,9 @@ public class CBActivityShowPanel : ExtendedMonoBehaviour {
             functionId = 33;
             btnGo.GetComponentInChildren<UILabel>().text = _("前往充值");
         } else if (state == "1") {
+            functionId = 0;
             btnGo.SetActive(true);
+            btnGo.GetComponentInChildren<UILabel>().text = _("领取");
             tipLbl.gameObject.SetActive(false);
         } else if (state == "2") {
             btnGo.SetActive(false);
