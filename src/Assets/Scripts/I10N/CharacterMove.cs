@@ -83,7 +83,7 @@ public class CharacterMove : MonoBehaviour {
 		{
 			transform.rotation = Quaternion.Slerp(transform.rotation, qua, Time.deltaTime*rotateSpeed);
 			
-			if(Mathf.Approximately(Vector3.Dot(transform.forward,qua.eulerAngles),0))
+			if(Mathf.Approximately(Quaternion.Angle(transform.rotation, qua),0))
 			{
 				startRotate = false;
 				startMove = true;
