@@ -26,6 +26,8 @@ public static class UnixTime
 
 	public static string ConvertoStringTime(int time, TimeType type)
 	{
+		if (time < 0)
+			time = 0;
 		switch (type) {
 		case TimeType.Hour:
 			return ConvertoStringTime(time);
