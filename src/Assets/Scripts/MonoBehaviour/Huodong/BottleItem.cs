@@ -62,6 +62,7 @@ public class BottleItem : ExtendedMonoBehaviour
 		void OpenBottle_Handler (Y4.ReponseBody data)
 		{
 				if (data.flag == 0) {
+						doing = false;
 						return;
 				}
 				bottleCount -= useNum;
