@@ -67,7 +67,7 @@ public class BottleSystem : ExtendedMonoBehaviour
 
 		void GetBag_handler (Y4.ReponseBody data)
 		{
-				if (data.flag == 0) {
+				if (data.flag == 0 || bottleList == null) {
 						return;
 				}
 				int i = 0;
@@ -86,7 +86,7 @@ public class BottleSystem : ExtendedMonoBehaviour
 				}
 		}
 
-		void OnDisable ()
+		void OnDestroy ()
 		{
 				bottleList = null;
 				bottleThings = null;
