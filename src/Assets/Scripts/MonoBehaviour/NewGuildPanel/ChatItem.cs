@@ -40,7 +40,7 @@ public class ChatItem : ExtendedMonoBehaviour
         time = msgTime;
         DateTime nowTime = DateTime.Now;
         TimeSpan tim = nowTime - msgTime;
-        int hour = tim.Hours;
+        int hour = (int)tim.TotalHours;
         if (hour >= 1)
         {
             timeStr = string.Format("{0}小时前".@_(), hour);//------文字工具---3
