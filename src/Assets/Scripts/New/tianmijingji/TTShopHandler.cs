@@ -43,8 +43,10 @@ public class TTShopHandler : MonoBehaviour {
 
     private Int32 SortHandler(InstPlayerShop instA, InstPlayerShop instB)
     {
-        if (int.Parse(instA.indexOrder) <= int.Parse(instB.indexOrder))
+        if (int.Parse(instA.indexOrder) < int.Parse(instB.indexOrder))
         { return -1; }
+        else if (int.Parse(instA.indexOrder) == int.Parse(instB.indexOrder))
+        { return 0; }
         else
         { return 1; }
     }
