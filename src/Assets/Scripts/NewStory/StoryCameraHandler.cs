@@ -32,7 +32,7 @@ public class StoryCameraHandler : StoryHeroShowBase
             }
             else
             {
-                table.Add("path", paths);
+                table.Add("path", paths.ToArray());
             }
             if (lookAtObj != null)
             {
