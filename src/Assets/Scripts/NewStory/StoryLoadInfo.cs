@@ -55,7 +55,7 @@ public class StoryLoadInfo : MonoBehaviour
             teamVo.star = dict.star;
             teamVo.team = dict.team;
             DictHero dictHero = (DictHero)DictManager.findData<DictHero>(new string[] { "id" },
-                new object[] { dict.id + string.Empty })[0];
+                new object[] { dict.heroId + string.Empty })[0];
             teamVo.npcTypeId = dictHero.heroTypeId;
             teamVo.level = dict.heroLevel;
             teamVo.heroId = dict.heroId;
