@@ -76,11 +76,15 @@ public class FriendListView : MonoBehaviour {
 
 	int SortList(Y4.InstFriend aa, Y4.InstFriend bb)
 	{
-		if(aa.isOnline == "0" && bb.level =="1")
+		if(aa.isOnline == "0" && bb.isOnline =="1")
 		{
 			return -1;
 		}
-		return 1;
+		if(aa.isOnline == "1" && bb.isOnline =="0")
+		{
+			return 1;
+		}
+		return 0;
 	}
 
 	string getColor(string color,string str){
