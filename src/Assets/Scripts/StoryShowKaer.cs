@@ -75,7 +75,8 @@ public class StoryShowKaer : StoryHeroShowBase
             {
                 GameObject eff = Instantiate(effObj) as GameObject;
                 eff.transform.parent = GameObject.Find("battle").transform;
-                eff.transform.position = targetList[0].transform.position + offset;
+                if (targetList.Count > 0)
+                    eff.transform.position = targetList[0].transform.position + offset;
                 Destroy(eff, 3);
                 for (int i = 0; i < targetList.Count; i++)
                 {
