@@ -471,7 +471,10 @@ public class DeploySystem : ExtendedMonoBehaviour
         }
 
         var otherList = new List<InstBloodPVPAttr>();
-        otherList = BloodArenaHandler.Instance.pvpList.FindAll(a => !a.isSelf.Equals("1"));
+        if (BloodArenaHandler.Instance.pvpList != null)
+        {
+            otherList = BloodArenaHandler.Instance.pvpList.FindAll(a => !a.isSelf.Equals("1"));
+        }
 
         BloodArenaHandler.Instance.pvpList = data.instBloodPVPAttr;
 
