@@ -176,7 +176,7 @@ public class EmailSystem : ExtendedMonoBehaviour
 
             }
             var emp = playerEmailList.Find(a => a.mailId == curMailId);
-            if (!string.IsNullOrEmpty(emp.rewardTime))
+            if (emp != null && !string.IsNullOrEmpty(emp.rewardTime))
             {
                 rewardBtnLbl.transform.parent.gameObject.SetActive(false);
                 getOverLbl.gameObject.SetActive(true);
