@@ -786,17 +786,18 @@ public class BattleHandler : MonoBehaviour
                 }
             }
             float addPower = 0f, addAgile = 0f, addLearn = 0f;
-            if (battleKaerHander.kaerProp.ContainsKey(15 + string.Empty))
+            BattleKaerHander kaerHander = isEnemy ? enemyKaerHander : battleKaerHander;
+            if (kaerHander.kaerProp.ContainsKey(15 + string.Empty))
             {
-                addPower = vo.power * (battleKaerHander.kaerProp[15 + string.Empty].prePorpValue / 100);
+                addPower = vo.power * (kaerHander.kaerProp[15 + string.Empty].prePorpValue / 100);
             }
-            if (battleKaerHander.kaerProp.ContainsKey(16 + string.Empty))
+            if (kaerHander.kaerProp.ContainsKey(16 + string.Empty))
             {
-                addAgile = vo.agile * (battleKaerHander.kaerProp[16 + string.Empty].prePorpValue / 100);
+                addAgile = vo.agile * (kaerHander.kaerProp[16 + string.Empty].prePorpValue / 100);
             }
-            if (battleKaerHander.kaerProp.ContainsKey(17 + string.Empty))
+            if (kaerHander.kaerProp.ContainsKey(17 + string.Empty))
             {
-                addLearn = vo.intellect * (battleKaerHander.kaerProp[17 + string.Empty].prePorpValue / 100);
+                addLearn = vo.intellect * (kaerHander.kaerProp[17 + string.Empty].prePorpValue / 100);
             }
 
             ArrayList bps = DictManager.findData<DictBaserProp>(new string[] { "heroAndNpcTypeId" }, new string[] { vo.npcTypeId + string.Empty });
