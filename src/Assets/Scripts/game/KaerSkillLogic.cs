@@ -58,7 +58,7 @@ public class KaerSkillLogic : MonoBehaviour
                 if (h.HeroInfo.isDead)
                 {
                     h.markNum.Clear();
-                    return;
+                    continue;
                 }
                 #region 卡儿技能效果类型 1: hp, 2: mp, 3: 加buff, 4:减buff, 8:加怒, 7:眩晕, 6:冻伤, 9:沉默 , 18: 去除Buff
                 if (grop.skillEffectTypeId == 1)
