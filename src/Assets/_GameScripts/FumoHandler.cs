@@ -260,10 +260,10 @@ public class FumoHandler : ExtendedMonoBehaviour
                 continue;
             }
 
-            if (i != thingList.Count - 1)
+            if (num.Length != 0)
             {
-                pid += (fp.voThings.pid + ",");
-                num += (fp.costNum + ",");
+                pid += ("," + fp.voThings.pid);
+                num += ("," + fp.costNum);
             }
             else
             {
