@@ -491,7 +491,7 @@ public class PositionHandler
 
         else if (type == 27)
         {
-            int ranRet = UnityEngine.Random.Range(1, 2);
+            int ranRet = UnityEngine.Random.Range(1, 3);
             List<BattleHeroHandler> targetList2 = new List<BattleHeroHandler>();
             foreach (var item in list)
             {
