@@ -50,6 +50,7 @@ public class BattleLogic : MonoBehaviour
                 if (Application.loadedLevelName == "skill")
                 {
                     lo.skillScopeId = 6;
+                    probabilityTable.Add(lo.id, targetlist);
                 }
                 else if (Application.loadedLevelName == "lunjian02")
                 {
@@ -264,7 +265,7 @@ public class BattleLogic : MonoBehaviour
 							float skillRestrain=Restrain(hero,attteacker);
 							if(skillRestrain>0)
 							{
-								attackHurt+=attackHurt*skillRestrain;
+								attackHurt*=skillRestrain;
 							}
 							//当前被攻击者能量增加
 							attteacker.power += (int)((attackHurt / attteacker.HeroInfo.blood) * 900);
