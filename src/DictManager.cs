@@ -29,8 +29,15 @@ public class DictManager
             {
                     
             }
-            File.WriteAllBytes(databasePath, www.bytes);
-            Debug.Log("文件拷贝完成");
+            if (string.IsNullOrEmpty(www.error) && www.bytes != null && www.bytes.Length > 0)
+            {
+                File.WriteAllBytes(databasePath, www.bytes);
+                Debug.Log("文件拷贝完成");
+            }
+            else
+            {
+                Debug.LogError("文件拷贝失败: " + www.error);
+            }
         }
         string databasePath2 = databasePath;
         _connection = factory.Create(databasePath2);
