@@ -369,6 +369,10 @@ public class BattleHeroHandler : MonoBehaviour
             }
             else if (vo.num <= 0 && vo.gobj != null)
             {
+                if (vo.prop == 9)
+                {
+                    heroInfo.speed -= vo.value;
+                }
                 Destroy(vo.gobj);
                 vo.gobj = null;
             }
@@ -536,6 +540,10 @@ public class BattleHeroHandler : MonoBehaviour
 
         foreach(BattleBuffVo obj in buffs)
         {
+            if (obj.prop == 9 && obj.gobj != null)
+            {
+                heroInfo.speed -= obj.value;
+            }
             GameObject.Destroy(obj.gobj);
             obj.gobj = null;
             obj.num = 0;
@@ -1473,7 +1481,7 @@ public class BattleHeroHandler : MonoBehaviour
                 if(string.IsNullOrEmpty(genSkill.skillId))
                 {
                     DictHeroSkill orderr = (DictHeroSkill)DictManager.findData<DictHeroSkill>(new string[] { "heroId", "skillTypeId" }, new object[] { heroInfo.id, 5 })[0];
-                    genSkill.skillId = orderr.id;
+                    genSkill.skillId = orderr.skillId + string.Empty;
                 }
                 foreach (DictSkillRelease order in orders)
                 {
