@@ -83,6 +83,7 @@ public class HeroListPanelHandler : MonoBehaviour
     public IEnumerator LoadItem()
     {
         List<HeroInfoThread.HeroInfo> heroInfoList = HeroInfoThread.HeroInfoList;
+        GameUiHandler.instance.RemoveTableAllChild(table);
 		heroList.Clear();
         int index = 0;
 
@@ -173,9 +174,9 @@ public class HeroListPanelHandler : MonoBehaviour
 
             for (int u = 0; u < data.instHero.Count; u++)
             {
-                for (int i = 0; i < heroList.Count; i++)
+                for (int i = 0; i < HeroInfoThread.HeroInfoList.Count; i++)
                 {
-                    if (heroList[i].heroInfo.dictHero.id == data.instHero[u].heroId)
+                    if (HeroInfoThread.HeroInfoList[i].dictHero.id == data.instHero[u].heroId)
                     {
                         PubController.isOnlyShowHero = true;
                         PubController.newHeroId = "" + data.instHero[u].heroId;
