@@ -20,7 +20,8 @@ public class GuildHeroEmptyItem : MonoBehaviour
     public void OnAddClick()
     {
         SoundManager.clickSound();
-        OnChangeHero(null);
+        if (OnChangeHero != null)
+            OnChangeHero(null);
     }
 
     internal void SetInfo(string info)

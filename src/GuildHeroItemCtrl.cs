@@ -39,6 +39,7 @@ public class GuildHeroItemCtrl : MonoBehaviour
         }
         else
         {
+            emptyItem.SetInfo(OnChangeHero);
             emptyItem.gameObject.SetActive(false);
             heroItem.gameObject.SetActive(true);
             heroItem.SetInfo(heroId, OnChangeHero);
