@@ -69,6 +69,7 @@ public class BattleTalkLogic
 	static void TalkResult()
 	{
 		BattleLogic.isPause=false;
+		GuideHandler.guideEndHandler -= TalkResult;
 		if (thingHandler != null && thingHandler.GetInvocationList ().Length > 0) {
 			thingHandler ();
 		}
