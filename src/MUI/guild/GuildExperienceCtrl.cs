@@ -180,8 +180,16 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
 
     private void GetRewardHandler(ReponseBody data)
     {
+        if (data.flag == 0)
+        {
+            return;
+        }
         instGEList = data.instFactionLiLian;
         instGE = instGEList.Find((InstFactionLiLian a) => { return a.liLianType == targetType; });
+        if (instGE == null)
+        {
+            return;
+        }
         dictGE = GEData.Find((DictFactionLiLian a) => { return a.type.ToString() == instGE.liLianType && a.level.ToString() == instGE.liLianLevel; });
         SetDescription();
         levelImg.mainTexture = Resources.Load("img/guild/" + curState.ToString() + dictGE.level) as Texture;
@@ -236,28 +244,12 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
             {
                 MessageBox.Show(delegate()
                     {
-                        StringBuilder heroIds = new StringBuilder();
-                        for (int i = 0; i < addHeroes.Count; i++)
-                        {
-                            heroIds.Append(addHeroes[i].heroId + ",");
-                        }
-                        if (heroIds.Length > 0)
-                        {
-                            heroIds = heroIds.Remove(heroIds.Length - 1, 1);
-                        }
-                        Common.netRequest("179", delegate(ReponseBody data)
-                        {
-                            if (data.flag == 0)
-                            {
-                                return;
-                            }
-                            holdingHeroList.AddRange(addHeroes);
-                            addHeroes.Clear();
-                            instGE.state = "1";
-                            SetState();
-                            Common.netRequest("180", GEStart_Handler, true, dictGE.type.ToString());
-                        }, true, dictGE.type.ToString(), heroIds.ToString());
+                        StartExperience();
                     }, _("占领英雄未满，收益不能最大化"), string.Empty);
+            }
+            else
+            {
+                StartExperience();
             }
         }
         else if (instGE.state == "1")
@@ -268,11 +260,40 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
                 {
                     Common.netRequest("182", delegate(ReponseBody data)
                     {
+                        if (data.flag == 0)
+                        {
+                            return;
+                        }
                         instGE.state = "2";
                         SetState();
                     }, true, dictGE.type.ToString());
                 }, string.Format(_("确定还费{0}钻石立即完成"), (int)dictQF[0].conditionValue * span), string.Empty);
         }
+    }
+
+    private void StartExperience()
+    {
+        StringBuilder heroIds = new StringBuilder();
+        for (int i = 0; i < addHeroes.Count; i++)
+        {
+            heroIds.Append(addHeroes[i].heroId + ",");
+        }
+        if (heroIds.Length > 0)
+        {
+            heroIds = heroIds.Remove(heroIds.Length - 1, 1);
+        }
+        Common.netRequest("179", delegate(ReponseBody data)
+        {
+            if (data.flag == 0)
+            {
+                return;
+            }
+            holdingHeroList.AddRange(addHeroes);
+            addHeroes.Clear();
+            instGE.state = "1";
+            SetState();
+            Common.netRequest("180", GEStart_Handler, true, dictGE.type.ToString());
+        }, true, dictGE.type.ToString(), heroIds.ToString());
     }
 
     private void GEStart_Handler(ReponseBody data)
@@ -477,7 +498,7 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
     private void SetState()
     {
         boxRewardGo.SetActive(false);
-        if (instGE.state == "0")
+        if (instGE == null || instGE.state == "0")
         {
             persentLbl.text = string.Format("{0}/3", instGE == null ? 3 : 3 - int.Parse(instGE.refTimes));
             if (curState == ExperienceState.Defend)
@@ -526,6 +547,7 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
             {
                 CancelInvoke(methodName);
             }
+            spanDic.Remove(curState);
         }
     }
 
@@ -607,6 +629,7 @@ public class GuildExperienceCtrl : I10NLibrary.Extensions.ExtendedMonoBehaviour
         }
         instGEList.Find((InstFactionLiLian a) => { return a.liLianType == lilianType; }).state = "2";
         holdingHeroList.RemoveAll((GEHero a) => { return a.state == state; });
+        spanDic.Remove(state);
         if (curState == state)
         {
             foreach (GuildHeroItemCtrl tempItem in heroItemList)
