@@ -478,7 +478,7 @@ public class TTItemInfo
                 }, new object[]
                 {
                     dataById8.equipTypeId,
-                    DataLogic.kaerEqipList[j].rpId,
+                    TTDetailHandler.repData.instKaerEquip[j].rpId,
                     2
                 });
                 if (arrayList4.Count > 0)
@@ -495,7 +495,7 @@ public class TTItemInfo
                     }, new object[]
                     {
                         dataById8.equipTypeId,
-                        DataLogic.kaerEqipList[j].level,
+                        TTDetailHandler.repData.instKaerEquip[j].level,
                         3
                     });
                     if (arrayList5.Count > 0)
@@ -513,7 +513,7 @@ public class TTItemInfo
                     }, new object[]
                     {
                         dataById8.equipTypeId,
-                        DataLogic.kaerEqipList[j].level,
+                        TTDetailHandler.repData.instKaerEquip[j].level,
                         26
                     });
                     if (arrayList6.Count > 0)
@@ -531,7 +531,7 @@ public class TTItemInfo
                     }, new object[]
                     {
                         dataById8.equipTypeId,
-                        DataLogic.kaerEqipList[j].level,
+                        TTDetailHandler.repData.instKaerEquip[j].level,
                         4
                     });
                     if (arrayList7.Count > 0)
