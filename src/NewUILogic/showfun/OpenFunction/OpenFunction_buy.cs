@@ -107,6 +107,10 @@ public class OpenFunction_buy : I10NLibrary.Extensions.ExtendedMonoBehaviour
 			{
 				DictGoldToCoin goldToCoin = DictManager.getDataById<DictGoldToCoin>(
 											int.Parse(GlobalDataManager.playerProp.goldToCoinHaveBuyTimes) - 1 + "");
+				if (null == goldToCoin)
+				{
+					goldToCoin = DictManager.getDataById<DictGoldToCoin>("11");
+				}
 				DictTeamLevelCoin teamLevel = DictManager.findData<DictTeamLevelCoin>(
 					new string[] { "teamLevel" }, new object[] { GlobalDataManager.player.level })[0] as DictTeamLevelCoin;
 				int bonusCoin = (int)((int.Parse(data.singleParam[0].indexOrder) - 1) 
