@@ -146,9 +146,12 @@ public class SkillHandler : MonoBehaviour {
         {
             heroObj.SetActive(activeSkillPanel);
         }
-        if (null != npcObj)
+        foreach (BattleHeroHandler npc in npcsList)
         {
-            npcObj.SetActive(activeSkillPanel);
+            if (null != npc)
+            {
+                npc.gameObject.SetActive(activeSkillPanel);
+            }
         }
     }
 }
