@@ -13,6 +13,11 @@ public class ModelClickCtrl : MonoBehaviour
         EasyTouch.On_SimpleTap += EasyTouch_On_SimpleTap;
     }
 
+    void OnDisable()
+    {
+        OnRemoveEvent();
+    }
+
     void OnDestroy()
     {
         OnRemoveEvent();
