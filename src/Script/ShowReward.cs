@@ -92,7 +92,7 @@ public class ShowReward : ExtendedMonoBehaviour {
 
 	private void CreateEmptyItem(int count)
 	{
-		int num = 4 - count % 4;
+		int num = (4 - count % 4) % 4;
 		//补足空num
 		if (count > 4 && num > 0) {
             for (int i = 0; i < num; i++) {
