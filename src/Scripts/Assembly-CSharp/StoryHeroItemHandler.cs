@@ -14,7 +14,7 @@ public class StoryHeroItemHandler : MonoBehaviour {
 	private UISlider poo;
 	
 
-	List<StoryHeroHandler> targetlist;
+	List<StoryHeroHandler> targetlist = new List<StoryHeroHandler>();
 
 
 	
