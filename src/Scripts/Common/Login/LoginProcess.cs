@@ -319,6 +319,8 @@ public class LoginProcess : I10NLibrary.Extensions.ExtendedMonoBehaviour
         ChangeServerEvent eve = e as ChangeServerEvent;
 
         ServerLoginModel model = svrModelList.Find(a => a.pid.Equals(eve.Id));
+        if (model == null)
+            return;
 
         serverNameLbl.text = model.serverName;
         GlobalDataManager.serverKey = model.serverKey;
