@@ -97,6 +97,13 @@ public class ProgressHandler : I10NLibrary.Extensions.ExtendedMonoBehaviour
 
             yield return loader_www;
 
+            if (!string.IsNullOrEmpty(loader_www.error))
+            {
+                Debug.Log(loader_www.error);
+                loginUI.GetComponentInChildren<LoginProcess>().RequestPlayerInfo();
+                yield break;
+            }
+
             DecompressFileLZMA(loader_www.bytes, Application.persistentDataPath + "/dictd.b");
 
             FileInfo fileInfo_v = new FileInfo(Application.persistentDataPath + "/dictVersion.txt");
