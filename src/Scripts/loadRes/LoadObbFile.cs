@@ -59,6 +59,12 @@ public class LoadObbFile : ExtendedMonoBehaviour
             yield return new WaitForSeconds(2);
             RestartApplication();
         }
+        else
+        {
+            loadInfoLb.text = "Download failed: " + loderwww.error + ", retrying...";
+            yield return new WaitForSeconds(2);
+            StartCoroutine(ObbLoader(obbFile));
+        }
     }
 
     void LoadFinish()
