@@ -38,6 +38,8 @@ public class NoticeItem : MonoBehaviour
             texture.mainTexture = imageW.texture;
             loadComplete = true;
             Debug.Log("加载图片资源从服务器上");
+            if (!string.IsNullOrEmpty(imageW.error))
+                yield break;
             FileInfo fileInfo_v = new FileInfo(UnityEngine.Application.persistentDataPath + "/" + imgName);
             Stream strm_v = fileInfo_v.Create();
             strm_v.Write(imageW.bytes, 0, imageW.bytes.Length);
