@@ -108,6 +108,7 @@ public class ThoseYearItem : MonoBehaviour
         if (int.Parse(a[0]) == int.Parse(dictOldYear.id))
         {
             leftTime = int.Parse(a[1]);
+            CancelInvoke("TimeOutHandler");
             InvokeRepeating("TimeOutHandler", 0, 1.0f);
         }
         else if (int.Parse(a[0]) < int.Parse(dictOldYear.id))
