@@ -32,7 +32,10 @@ public class TiamathSystem : ExtendedMonoBehaviour
         exchange.GetComponentInChildren<UILabel>().text = _("兑换");
 
         Common.netRequest("74", OpenTiamath_Handler, true);
+    }
 
+    void OnEnable()
+    {
         EventManager.RegisterHandler(EventName.TiamathShopBuy, TiamathShopBuyHandler);
         EventManager.RegisterHandler(EventName.BattleWin, BattleWinHandler);
     }
