@@ -129,7 +129,7 @@ public class DIYStoryHeroItem : MonoBehaviour
 		transform.FindChild ("headTexture").GetComponent<UITexture>().mainTexture = Resources.Load(UrlManager.BattlePhoto + vo.heroId ) as Texture;
 		UIGrid grid = transform.Find("hero/starGird").GetComponent<UIGrid>();
 		GameObject starPrefab = Resources.Load("array/star") as GameObject;
-		for(int i = 1; i < vo.star; i ++ ){
+		for(int i = 1; i <= vo.star; i ++ ){
 			GameObject go = NGUITools.AddChild(grid.gameObject, starPrefab);
 		}
 		grid.Reposition();
