@@ -6,10 +6,13 @@ public class StoryHeroBloodEvent : MonoBehaviour
 	
 	public int startNewStoryIndex = 0;
 
+	private bool triggered = false;
+
 	void Update()
 	{
-		if(GetComponent<StoryHeroVo>().blood <= blood){
+		if(!triggered && GetComponent<StoryHeroVo>().blood <= blood){
 			if(startNewStoryIndex != 0){
+				triggered = true;
 				GameObject.Find("StoryCtrl").GetComponent<StoryCtrl>().startStory(startNewStoryIndex);
 			}
 		}
