@@ -246,7 +246,7 @@ public class GuideHandler : MonoBehaviour
             return;
         }
 
-        if (guideIndex > btnNameList.Length)
+        if (guideIndex >= btnNameList.Length)
         {
             if (gameObject != null)
                 Destroy(gameObject);
@@ -294,7 +294,7 @@ public class GuideHandler : MonoBehaviour
     {
         if (talkInfoList.Length > 0 && talkInfoList[guideIndex] != string.Empty && talkInfoList[guideIndex] != null && GuideTalkHandler.talkString != talkInfoList[guideIndex])
         {
-            GameObject go = null;
+            GameObject go = GuideTalkHandler.instance != null ? GuideTalkHandler.instance.gameObject : null;
 
             if (GuideTalkHandler.instance == null)
             {
