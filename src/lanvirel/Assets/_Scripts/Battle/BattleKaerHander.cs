@@ -142,7 +142,6 @@ public class BattleKaerHander : MonoBehaviour {
         }
 
         Vector3 v = camera.WorldToScreenPoint(obj.transform.position);
-        v = targetCamera.WorldToScreenPoint(v);
         v.z = 1f;
         v = targetCamera.ScreenToWorldPoint(v);
         v.y = 0;
@@ -316,7 +315,7 @@ public class BattleKaerHander : MonoBehaviour {
                     GameObject drop1 = Object.Instantiate(eff2) as GameObject;
                     drop1.transform.localRotation = this.transform.localRotation;
                     drop1.transform.parent = bhh.gameObject.transform;
-                    drop1.transform.localPosition = bhh.transform.localPosition;
+                    drop1.transform.localPosition = Vector3.zero;
                     Object.Destroy(drop1, 2f);
                     if (bhh.hitHp < 0) {   //防止加血时播放动作
                         //背景
