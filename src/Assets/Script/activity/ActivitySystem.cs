@@ -126,7 +126,7 @@ public class ActivitySystem : ExtendedMonoBehaviour
 
     void OnItemClick(ActivityItem item)
     {
-        if (curType == item.itemType) { return; }
+        if (curItem == item) { return; }
         if (bindGridRoutine != null) { StopCoroutine(bindGridRoutine); bindGridRoutine = null; }
         curItem = item;
         curType = item.itemType;
