@@ -144,9 +144,13 @@ public class ArenaShopHandler : ExtendedMonoBehaviour {
 	
 	private int SortHandler(Y4.InstPlayerShop instA ,Y4.InstPlayerShop instB)
 	{
-		if(int.Parse(instA.indexOrder)<=int.Parse(instB.indexOrder))
+		if(int.Parse(instA.indexOrder)<int.Parse(instB.indexOrder))
 		{
 			return -1;
+		}
+		else if(int.Parse(instA.indexOrder)==int.Parse(instB.indexOrder))
+		{
+			return 0;
 		}
 		return 1;
 	}
