@@ -209,7 +209,8 @@ public class StoryHeroShowAttack : StoryHeroShowBase, IStoryAttack
                 GameObject eff = Instantiate(hitEff) as GameObject;
                 eff.transform.localRotation = transform.localRotation;
                 eff.transform.parent = GameObject.Find("battle").transform;
-                hitPos = targetList[0].transform.position;
+                if (targetList.Count > 0)
+                    hitPos = targetList[0].transform.position;
                 eff.transform.position = hitPos;
                 Destroy(eff, 3);
             }
@@ -233,7 +234,8 @@ public class StoryHeroShowAttack : StoryHeroShowBase, IStoryAttack
             GameObject hited = Instantiate(hit) as GameObject;
             hited.transform.localRotation = transform.localRotation;
             hited.transform.parent = GameObject.Find("battle").transform;
-            hitPos = targetList[0].transform.position;
+            if (targetList.Count > 0)
+                hitPos = targetList[0].transform.position;
             hited.transform.position = hitPos;
             Destroy(hited, 3);
         }

@@ -183,7 +183,8 @@ public class StoryHeroShowSkill : StoryHeroShowBase, IStoryAttack
             GameObject hited = Instantiate(hit) as GameObject;
             hited.transform.localRotation = transform.localRotation;
             hited.transform.parent = GameObject.Find("battle").transform;
-            hitPos = targetList[0].transform.position;
+            if (targetList.Count > 0)
+                hitPos = targetList[0].transform.position;
             hited.transform.position = hitPos;
             Destroy(hited, 3);
         }
