@@ -35,10 +35,13 @@ public class SelectServer : ExtendedMonoBehaviour
         newLandLb.text = _("最近登录");
         ServerLoginModel selectSvr = svrModelList.Find(a => a.pid.Equals(selectedSvrPid));
         //当前分区
-        ServerLoginModelGroup selectGroup = svrGroupList.Find(a => a.pid.Equals(selectSvr.serverGroupId));
+        ServerLoginModelGroup selectGroup = selectSvr == null ? null : svrGroupList.Find(a => a.pid.Equals(selectSvr.serverGroupId));
         //指定当前服务器，当前服务器状态
-        UsingServerLbl.text = selectSvr.serverName;
-        UsingServerStateLbl.text = selectSvr.serverState;
+        if (selectSvr != null)
+        {
+            UsingServerLbl.text = selectSvr.serverName;
+            UsingServerStateLbl.text = selectSvr.serverState;
+        }
         Common.ClearChildren(ServerRangeGrid.gameObject);
         foreach (ServerLoginModelGroup svrGroup in svrGroupList)
         {
