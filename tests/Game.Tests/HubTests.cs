@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using static HostSession;
 
@@ -141,17 +142,21 @@ public class HubTests
         After(screen, "countLbl  \"数量：7\"");
     }
 
-    [Fact]
-    public void AMailIsReadAndItsAttachmentTaken()
+    // newMail.json: the reward mail has no record of the player's yet
+    [Theory]
+    [InlineData(null)]
+    [InlineData("tests/Game.Tests/states/newMail.json")]
+    public void AMailIsReadAndItsAttachmentTaken(string state)
     {
-        string screen = InTown(
+        string screen = PlayWithState(state, ToTown.Concat(new[] {
             "click townObjs/model/mail",
             "click gameUI/email/fullPanel/left/scrollView/grid/emailItem(Clone)",
             "show",
             "click gameUI/email/fullPanel/rightPanel/rewardBtn",
             "show",
             "click gameUI/tipsUI/btnok",
-            "show");
+            "show" }).ToArray());
+        Assert.DoesNotContain("Exception", Log);
         screen = After(screen, "sprite  sprite read");
         screen = After(screen, "contentLbl  \"Welcome to the town. Here is a small gift.\"");
         screen = After(screen, "rewardBtnLbl  \"领取\"");
