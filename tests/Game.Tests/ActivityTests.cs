@@ -105,6 +105,16 @@ public class ActivityTests
     }
 
     [Fact]
+    public void ABottleTheServerRefusesIsTappedAgain()
+    {
+        string[] tap = { "click gameUI/bottle/bottles/bottle1/oneBtn", "show", "click gameUI/messageBox/btnok" };
+        string screen = PlayWithState("tests/Game.Tests/states/bottlesClosed.json",
+            ToTown.Concat(new[] { "click gameUI/townUI/bottleBtn" }).Concat(tap).Concat(tap).ToArray());
+        screen = After(screen, "contentLbl  \"[EAE0B5]The bottles are closed today[-]\"");
+        After(screen, "contentLbl  \"[EAE0B5]The bottles are closed today[-]\"");
+    }
+
+    [Fact]
     public void TheVipPagesGoToTheLast()
     {
         string[] right = Enumerable.Repeat("click gameUI/vipPanel/page/rightBtn", 13).ToArray();
