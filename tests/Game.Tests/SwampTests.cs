@@ -48,6 +48,8 @@ public class SwampTests
         screen = After(screen, "addHurtLbl  \"120%\"");
         screen = After(screen, "scene battle_boss");
         screen = After(screen, "seqLbl  \"第3名\"");
+        // a boss not killed: the damage done, not a kill time
+        screen = After(screen, "timLbl  \"造成伤害：\"");
         screen = After(screen, "progressLbl  \"15%\"");
         screen = After(screen, "goodVal  \"1000\"");
         screen = After(screen, "progressLbl  \"30%\"");
