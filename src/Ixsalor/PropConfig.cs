@@ -3,7 +3,7 @@
 /// </summary>
 public enum PropConfig
 {
-    LILIANG = 15, //力量
-    MINJIE = 16,  //敏捷
-    ZHILI = 17    //智力
+    LILIANG = Static_FightProp.power, //力量
+    MINJIE = Static_FightProp.agile,  //敏捷
+    ZHILI = Static_FightProp.intellect    //智力
 }
