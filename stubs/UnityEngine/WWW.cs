@@ -140,8 +140,7 @@ namespace UnityEngine
                 {
                     List<string> parts = new List<string>();
                     foreach (Field f in fields) parts.Add(Uri.EscapeDataString(f.name) + "=" + Uri.EscapeDataString(Encoding.UTF8.GetString(f.value)));
-                    byte[] b = Encoding.UTF8.GetBytes(string.Join("&", parts));
-                    return b;
+                    return Encoding.UTF8.GetBytes(string.Join("&", parts));
                 }
                 foreach (Field f in fields)
                 {
