@@ -229,15 +229,6 @@ public class SwipeCtrl : MonoBehaviour
         EasyTouch.On_SimpleTap -= EasyTouch_On_SimpleTap;
     }
 
-    void OnDestroy()
-    {
-        EasyTouch.On_DragStart -= EasyTouch_On_DragStart;
-        EasyTouch.On_Drag -= EasyTouch_On_Drag;
-        EasyTouch.On_DragEnd -= EasyTouch_On_DragEnd;
-        EasyTouch.On_TouchStart -= EasyTouch_On_TouchStart;
-        EasyTouch.On_SimpleTap -= EasyTouch_On_SimpleTap;
-    }
-
     void Update()
     {
         if (!canChangeDepth)
