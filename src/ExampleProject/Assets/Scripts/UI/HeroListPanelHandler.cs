@@ -171,12 +171,13 @@ public class HeroListPanelHandler : MonoBehaviour
         if (data.flag == 1)
         {
             StartCoroutine(LoadItem());
+            List<HeroInfoThread.HeroInfo> heroInfoList = HeroInfoThread.HeroInfoList;
 
             for (int u = 0; u < data.instHero.Count; u++)
             {
-                for (int i = 0; i < HeroInfoThread.HeroInfoList.Count; i++)
+                for (int i = 0; i < heroInfoList.Count; i++)
                 {
-                    if (HeroInfoThread.HeroInfoList[i].dictHero.id == data.instHero[u].heroId)
+                    if (heroInfoList[i].dictHero.id == data.instHero[u].heroId)
                     {
                         PubController.isOnlyShowHero = true;
                         PubController.newHeroId = "" + data.instHero[u].heroId;
