@@ -191,7 +191,7 @@ public class StoryHeroItemHandler : MonoBehaviour {
 			one.markNum --;
 		}
 			
-		handler.mySkill = handler.attackingSkill;
+		handler.attackingSkill = handler.mySkill;
 		handler.heroAttack();
 		
 
