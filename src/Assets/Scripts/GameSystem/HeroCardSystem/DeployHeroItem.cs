@@ -69,6 +69,10 @@ public class DeployHeroItem : HeroItemBase
                 return;
             }
         }
+        else if (!autoUp && GuideHandler.guideObj != null)//上阵新手引导模式下， 教学过程不允许下阵
+        {
+            return;
+        }
         if (!autoUp)//Mod: 点击图标 响应 ; 无条件更改
         {
             isUp = !isUp;
